@@ -1,0 +1,7 @@
+using WixToolset.Mba.Core;
+
+namespace Logger;
+
+public interface ILogger {
+    void Log(LogLevel logLevel, string message);
+}

@@ -1,0 +1,9 @@
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    public enum PortableOrMobileEnum
+    {
+        NotCare = 0,
+        JustPortable = 1,
+        JustMobile = 2
+    }
+}

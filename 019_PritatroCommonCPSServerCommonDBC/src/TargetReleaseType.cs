@@ -1,0 +1,8 @@
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    public enum TargetReleaseType
+    {
+        Base = 0,
+        Feat = 1
+    }
+}

@@ -1,0 +1,9 @@
+namespace Pritatro.CommonCPS.Server.CommonDBConstants
+{
+    public enum WorkMode
+    {
+        Any = 0,
+        Template,
+        Configuration
+    }
+}

@@ -1,0 +1,497 @@
+using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.InteropServices;
+using System.Runtime.Versioning;
+using System.Security;
+using System.Security.Permissions;
+using System.Security.Policy;
+using System.Security.Principal;
+using System.Threading;
+using Microsoft.VisualC;
+using custom_datatypes;
+using b;
+internal partial class Module1
+{
+    [FixedAddressValueType]
+	internal static int uninitialized;
+
+	[FixedAddressValueType]
+	internal static Progress.State moduleState;
+
+	[FixedAddressValueType]
+	internal static bool defaultDomainFlag;
+
+	[FixedAddressValueType]
+	internal static Progress.State nativeState;
+
+	[FixedAddressValueType]
+	internal static int initialized;
+
+	[FixedAddressValueType]
+	internal static Progress.State processState;
+
+	[FixedAddressValueType]
+	internal static Progress.State domainState;
+
+	[FixedAddressValueType]
+	internal static uint __exit_list_size_app_domain;
+
+	[FixedAddressValueType]
+	internal static g domainRoot;
+
+	[FixedAddressValueType]
+	internal unsafe static delegate*<void>* __onexitbegin_app_domain;
+
+	[FixedAddressValueType]
+	internal unsafe static delegate*<void>* __onexitend_app_domain;
+
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static void* _getFiberPtrId();
+
+    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void _amsg_exit(int code);
+
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void __security_init_cookie();
+
+	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void Sleep(uint milliseconds);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void ReportLoadFailure(string message, Exception innerException);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void ReportLoadFailure(string message);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void ReportNestedLoadFailure();
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void ReportUnloadFailure(Exception innerException, Exception nestedException);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void RegisterDomainUnload(EventHandler handler);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void _cexit();
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static void terminate();
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static int __FrameUnwindFilter(_EXCEPTION_POINTERS* pointers);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static void delete(void* pointer);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static void FreeBuffer(void* pointer);
+
+	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static void* @new(uint size);
+
+	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static sbyte* inet_ntoa(in_addr address);
+
+	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static uint ntohl(uint value);
+
+	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true), MethodImpl(MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public extern static ushort ntohs(ushort value);
+
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static void* AllocBuffer(uint size);
+
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static PeerManager* CreatePeerManager(PeerManager* manager, CommFeedBack* feedBack);
+
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static void DestroyPeerManager(PeerManager* manager);
+
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static int PeerInitPeer(PeerManager* manager, byte localType, uint localID, ushort localPort, uint remoteIPAddress, ushort remotePort, ushort systemID, [MarshalAs(UnmanagedType.U1)] bool authSupport, byte* authKey, [MarshalAs(UnmanagedType.U1)] bool altUDPTransport, [MarshalAs(UnmanagedType.U1)] bool voiceSupport, [MarshalAs(UnmanagedType.U1)] bool dataSupport, [MarshalAs(UnmanagedType.U1)] bool slaveSupport, [MarshalAs(UnmanagedType.U1)] bool masterSupport, [MarshalAs(UnmanagedType.U1)] bool consoleAppSupport, [MarshalAs(UnmanagedType.U1)] bool monitorSupport, [MarshalAs(UnmanagedType.U1)] bool csbkSupport, [MarshalAs(UnmanagedType.U1)] bool remoteProgramSupport, byte stateStatus, byte signalingMode, byte slot1Config, byte slot2Config);
+
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static int PeerStartLinkEstablishment(PeerManager* manager);
+
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static int PeerStopLinkEstablishment(PeerManager* manager);
+
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static int PeerSendDeregistrationToAll(PeerManager* manager);
+
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static byte* PeerReceive(PeerManager* manager, uint* size, bool* flag);
+
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static void PeerGetInfo(PeerManager* manager, uint* peerID, uint* ipAddress, ushort* port, uint* value);
+
+	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe extern static int PeerSend(PeerManager* manager, uint peerID, uint ipAddress, ushort port, byte type, ushort* result);
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool IsManagedCodeAllowed()
+	{
+		int num;
+		if (__native_dllmain_reason == uint.MaxValue)
+		{
+			num = 0;
+		}
+		else
+		{
+			num = 1;
+		}
+		int result;
+		if ((byte)num == 0)
+		{
+			result = 1;
+			return result != 0;
+		}
+		int num2;
+		if (__native_vcclrit_reason == uint.MaxValue)
+		{
+			num2 = 0;
+		}
+		else
+		{
+			num2 = 1;
+		}
+		if ((byte)num2 != 0)
+		{
+			result = 1;
+			return result != 0;
+		}
+		int num3;
+		if (__native_dllmain_reason != 1u && __native_dllmain_reason != 0u)
+		{
+			num3 = 1;
+		}
+		else
+		{
+			num3 = 0;
+		}
+		result = num3;
+		return result != 0;
+	}
+
+	internal static unsafe int DefaultDomainCallback(void* cookie)
+	{
+		GC.KeepAlive(2147483647);
+		return 0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool NeedsDefaultDomainInit()
+	{
+		int num;
+		if (bp() && !aj)
+		{
+			num = 1;
+		}
+		else
+		{
+            if (bq() && !al)
+            {
+                num = (int)__native_startup_state==0 ? 1 : 0 ;
+            }
+            else
+            {
+                num = 0;
+            }
+		}
+		return num != 0;
+	}
+
+	internal static void ResetInitialized()
+	{
+		initialized = 0;
+	}
+
+	internal static void ResetUninitialized()
+	{
+		uninitialized = 0;
+	}
+
+	internal static void ResetDefaultDomainFlag()
+	{
+		defaultDomainFlag = false;
+	}
+
+	internal static void ResetProcessState()
+	{
+		processState = (Progress.State)0;
+	}
+
+	internal static void ResetNativeState()
+	{
+		nativeState = (Progress.State)0;
+	}
+
+	internal static void ResetDomainState()
+	{
+		domainState = (Progress.State)0;
+	}
+
+	internal static void ResetModuleState()
+	{
+		moduleState = (Progress.State)0;
+	}
+
+	internal unsafe static void InitializeDefaultDomain(LanguageSupport* p)
+	{
+		SetStringRoot((c*)p, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		bs();
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static void RegisterUnloadEvents(LanguageSupport* p)
+	{
+		SetStringRoot((c*)p, "The C++ module failed to load during registration for the unload events.\n");
+		RegisterDomainUnload(new EventHandler(OnDomainUnload));
+	}
+
+	internal static void RunAppExitCallbacks()
+	{
+		_app_exit_callback();
+	}
+
+	internal unsafe static int DefaultDomainExit(void* cookie)
+	{
+		_exit_callback();
+		aj = false;
+		if (ap)
+		{
+			_cexit();
+			__native_startup_state = (__enative_startup_state)0;
+			ap = false;
+		}
+		al = false;
+		return 0;
+	}
+
+	[PrePrepareMethod]
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	internal static void OnDomainUnload(object source, EventArgs arguments)
+	{
+		if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
+		{
+			bool flag = Interlocked.Decrement(ref am) == 0;
+			_app_exit_callback();
+			if (flag)
+			{
+				ck();
+			}
+		}
+	}
+
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	[DebuggerStepThrough]
+	internal unsafe static void Cleanup(LanguageSupport* p, Exception innerException)
+	{
+		try
+		{
+			bool flag = Interlocked.Decrement(ref am) == 0;
+			RunAppExitCallbacks();
+			if (flag)
+			{
+				ck();
+			}
+		}
+		catch (Exception ex)
+		{
+			ReportUnloadFailure(innerException, ex);
+		}
+	}
+
+	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+	[DebuggerStepThrough]
+	internal unsafe static void Initialize(LanguageSupport* p)
+	{
+		bool flag = false;
+		RuntimeHelpers.PrepareConstrainedRegions();
+		try
+		{
+			SetStringRoot((c*)p, "The C++ module failed to load.\n");
+			RuntimeHelpers.PrepareConstrainedRegions();
+			try
+			{
+			}
+			finally
+			{
+				Interlocked.Increment(ref am);
+				flag = true;
+			}
+			ch(p);
+		}
+		catch (Exception ex)
+		{
+			if (flag)
+			{
+				Cleanup(p, ex);
+			}
+			ReportLoadFailure(GetStringRoot((c*)p), ex);
+		}
+	}
+
+	internal unsafe static LanguageSupport* ConstructLanguageSupport(LanguageSupport* p)
+	{
+		AllocStringRoot((c*)p);
+		return p;
+	}
+
+	internal unsafe static void DestructLanguageSupport(LanguageSupport* p)
+	{
+		FreeStringRoot((c*)p);
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static c* AllocStringRoot(c* p)
+	{
+		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
+		*(int*)p = intPtr.ToInt32();
+		return p;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static void FreeStringRoot(c* p)
+	{
+		IntPtr intPtr = new IntPtr(*(int*)p);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Free();
+		*(int*)p = 0;
+	}
+
+    [DebuggerStepThrough]
+    internal unsafe static c* SetStringRoot(c* p, string t)
+    {
+        IntPtr intPtr = new IntPtr(*(int*)p);
+        GCHandle gCHandle = (GCHandle)intPtr;
+        gCHandle.Target = t;
+        return p;
+    }
+
+	internal unsafe static string GetStringRoot(c* p)
+	{
+        IntPtr intPtr = new IntPtr(*(int*)p);
+        GCHandle gCHandle = (GCHandle)intPtr;
+        return (string)gCHandle.Target;
+	}
+
+	internal unsafe static void RegisterDomainExit()
+	{
+		_atexit_m_appdomain((delegate*<void>)(&cx));
+	}
+
+	[DebuggerStepThrough]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool EnsureDomainReady()
+	{
+		if (!cv())
+		{
+			cu();
+		}
+		return cv();
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static int _initatexit_m()
+	{
+		bool flag = true;
+		int result = 0;
+		if (EnsureDomainReady() == flag)
+		{
+			IntPtr intPtr = Marshal.AllocHGlobal(128);
+			ay = (delegate*<void>*)intPtr.ToPointer();
+			ax = ay;
+			aw = 32u;
+			result = 1;
+		}
+		return result;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static int _initatexit_app_domain()
+	{
+		bool flag = true;
+		if (EnsureDomainReady() == flag)
+		{
+			IntPtr intPtr = Marshal.AllocHGlobal(128);
+			__onexitbegin_app_domain = (delegate*<void>*)intPtr.ToPointer();
+			__onexitend_app_domain = __onexitbegin_app_domain;
+			__exit_list_size_app_domain = 32u;
+		}
+		return 1;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static ValueType GetDomainHandle(g* p)
+	{
+		uint num = (uint)(*(int*)p);
+		if (num != 0u)
+		{
+			IntPtr value = new IntPtr(num);
+			return (ValueType)GCHandle.FromIntPtr(value);
+		}
+		return null;
+	}
+
+	[DebuggerStepThrough]
+	internal static ModuleHandle GetThisModuleHandle()
+	{
+		return typeof(ThisModule).Module.ModuleHandle;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static delegate*<void*> ResolveMethodPointer(delegate*<void*> methodToken)
+	{
+		IntPtr functionPointer = GetThisModuleHandle().ResolveMethodHandle((int)methodToken).GetFunctionPointer();
+		return (delegate*<void*>)functionPointer.ToPointer();
+	}
+
+	internal unsafe static void RaiseStatusChange(MCallBack* p, uint eventType, uint eventID, uint peerID)
+	{
+        IntPtr intPtr = new IntPtr(*(int*)((byte*)p + 4));
+        GCHandle gCHandle = (GCHandle)intPtr;
+        ((LEAdaptor.MRemoteSystem)gCHandle.Target).raise_OnStatusChange(eventType, eventID, peerID);
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static void FreeSystemRoot(i* p)
+	{
+		IntPtr intPtr = new IntPtr(*(int*)p);
+		GCHandle gCHandle = (GCHandle)intPtr;
+		gCHandle.Free();
+		*(int*)p = 0;
+	}
+}

@@ -1,0 +1,34 @@
+namespace DraraNo.EntitlementOrderService {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1067.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:com.macrovision:flexnet/operations")]
+    public class failedSimpleEntitlementDataType {
+        
+        private createSimpleEntitlementDataType simpleEntitlementField;
+        
+        private string reasonField;
+        
+        public createSimpleEntitlementDataType simpleEntitlement {
+            get {
+                return this.simpleEntitlementField;
+            }
+            set {
+                this.simpleEntitlementField = value;
+            }
+        }
+        
+        public string reason {
+            get {
+                return this.reasonField;
+            }
+            set {
+                this.reasonField = value;
+            }
+        }
+    }
+}

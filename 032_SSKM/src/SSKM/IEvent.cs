@@ -1,0 +1,10 @@
+namespace SSKM
+{
+    public interface IEvent
+    {
+        object Sender
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace SSKM
+{
+    public interface IObserver
+    {
+        void Notify(IEvent ev);
+    }
+}

@@ -1,0 +1,449 @@
+namespace phoenix_cpservices
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Globalization;
+    using System.Xml;
+    using cfsapphandler;
+    using cptags;
+    using custom_exception;
+    using modelhandler;
+
+    public partial class CCPXmlHandling
+    {
+        private void AddAliasForAvailableMemberList(string fldID, int listID, int listLetID, XmlNodeList itemTypes, bool isIDFld, ref XmlDocument itemRangeXml, ref XmlDocument updNodes, ArrayList delItems)
+        {
+            XmlNode node2;
+            XmlNode node3;
+            int num;
+            XmlNode node4;
+            string name;
+            XmlElement element;
+            XmlNode newChild;
+            string str3;
+            bool flag;
+            XmlNodeList list;
+            string str4;
+            string str5;
+            SortedList list2;
+            int num2;
+            XmlNode node6;
+            string innerText;
+            string str7;
+            string str8;
+            XmlNode node7;
+            string str9;
+            XmlElement element2;
+            CCustomException exception;
+            try
+            {
+                this.GetPtrToSpecificNode("SCANLSTELH_SLTY", listID, -1, out node2);
+                node3 = itemRangeXml.DocumentElement.SelectSingleNode("RANGE");
+                for (num = 0; num < itemTypes.Count; num++)
+                {
+                    node4 = itemTypes[num];
+                    if (node4.NodeType.Equals(XmlNodeType.Element))
+                    {
+                        name = node4.Name;
+                        if (node2.InnerText.Equals("PRIORITYSCAN") && fldID.Equals("SP_CNVPERCOMPID") && (itemTypes.Count == 1))
+                        {
+                            name = "TRK_PER_CMP_TYPE";
+                        }
+                        if (name.Equals("NONE"))
+                        {
+                            if (!isIDFld)
+                            {
+                                element = (XmlElement)itemRangeXml.CreateNode(XmlNodeType.Element, name, string.Empty);
+                                element.SetAttribute("TypeID", name);
+                                element.SetAttribute("CP", node4.Attributes["CP"].Value);
+                                node3.AppendChild(element);
+                            }
+                            else
+                            {
+                                str3 = node4.Attributes["CP"].Value;
+                                newChild = itemRangeXml.CreateNode(XmlNodeType.Element, string.Concat(new object[] { "ID", str3 }), string.Empty);
+                                ((XmlElement)newChild).SetAttribute("CP", str3);
+                                node3.AppendChild(newChild);
+                            }
+                        }
+                        else if ((!node2.InnerText.Equals("CONVENTIONALSCAN") || !name.Equals("TRK_PER_CMP_TYPE")) && (!node2.InnerText.Equals("PRIORITYSCAN") || !name.Equals("CNV_PER_CMP_TYPE")))
+                        {
+                            this.GetAliasField(name, out str4, out flag);
+                            str5 = "//" + name;
+                            if (node2.InnerText == "PRIORITYSCAN")
+                            {
+                                str9 = node2.ParentNode["SCANLSTELH_TRKSYSITEM"].InnerText;
+                                str5 = str5 + "[TRKP_TSITEM=" + XPathLiteral(str9) + "]";
+                            }
+                            str5 = (str5 + "/") + str4;
+                            list = this.guiData.SelectNodes(str5);
+                            list2 = null;
+                            if (delItems != null)
+                            {
+                                list2 = this.GetDelSortedList(delItems, name);
+                            }
+                            for (num2 = 0; num2 < list.Count; num2++)
+                            {
+                                node6 = list[num2];
+                                innerText = node6.InnerText;
+                                if (flag)
+                                {
+                                    str7 = node6.Attributes["ListLetID"].Value;
+                                }
+                                else
+                                {
+                                    str7 = node6.Attributes["ListID"].Value;
+                                }
+                                if ((list2 == null) || (list2[Convert.ToInt32(str7, CultureInfo.InvariantCulture)] == null))
+                                {
+                                    if (isIDFld)
+                                    {
+                                        str8 = str7;
+                                        node7 = itemRangeXml.CreateNode(XmlNodeType.Element, string.Concat(new object[] { "ID", str8 }), string.Empty);
+                                        ((XmlElement)node7).SetAttribute("CP", str8);
+                                        node3.AppendChild(node7);
+                                        continue;
+                                    }
+                                    if (innerText.Length <= 0)
+                                    {
+                                        continue;
+                                    }
+                                    if (node6.ParentNode.Name.Equals("TRK_PER_CMP_TYPE"))
+                                    {
+                                        XmlNode node8 = node6.ParentNode["TRKP_TGLSTEN"];
+                                        string str10 = node8.Attributes["TypeID"].Value;
+                                        if (str10.Equals("ATG") || str10.Equals("DYN"))
+                                        {
+                                            continue;
+                                        }
+                                    }
+                                    element2 = (XmlElement)itemRangeXml.CreateNode(XmlNodeType.Element, "ALIAS", string.Empty);
+                                    element2.SetAttribute("TypeID", name);
+                                    element2.SetAttribute("CP", str7);
+                                    element2.InnerText = innerText;
+                                    node3.AppendChild(element2);
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch (CCustomException exception2)
+            {
+                throw exception2;
+            }
+            catch (NullReferenceException)
+            {
+                exception = CCustomExceptionHandler.CreateException(0x412U, base.GetType().ToString(), "AddAliasForScanList", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
+                throw exception;
+            }
+            catch (Exception exception3)
+            {
+                CCustomExceptionHandler.HandleE(exception3);
+            }
+        }
+
+        private void ValidateRng4Paste(ref XmlNode fieldNode, bool checkOnly, ref XmlDocument updNodes, ref ArrayList delItems)
+        {
+            string name = fieldNode.Name;
+            string str2 = fieldNode.InnerText;
+            int listID = int.Parse(fieldNode.Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo);
+            int num2;
+            string str4 = null;
+            if (fieldNode.Attributes["ListLetID"] != null)
+            {
+                num2 = int.Parse(fieldNode.Attributes["ListLetID"].Value, NumberFormatInfo.InvariantInfo);
+            }
+            else
+            {
+                num2 = -1;
+            }
+            XmlNode node2 = fieldNode;
+            XmlNode parentNode = node2.ParentNode;
+            if (fieldNode.Attributes["TypeID"] != null)
+            {
+                XmlNode node10;
+                XmlNode node11;
+                string str5 = string.Empty;
+                if (node2.Attributes["Alias"] != null)
+                {
+                    str5 = node2.Attributes["Alias"].Value;
+                }
+                else if (node2.Attributes["ALIAS"] != null)
+                {
+                    str5 = node2.Attributes["ALIAS"].Value;
+                }
+                string str6 = null;
+                bool flag;
+                XmlDocument rangeXml = null;
+                this.fldRangeObj.GetFixedRange(name, out str6, out flag, out rangeXml);
+                if (str6.Equals("true"))
+                {
+                    if (!this.fldRangeObj.ValidateFixedRange(name, str6))
+                    {
+                        string fieldValue = null;
+                        this.fldRangeObj.GetDefault(name, out fieldValue);
+                        UpdateFieldValue(node2, fieldValue);
+                    }
+                    return;
+                }
+                bool flag2 = true;
+                XmlNode node3 = null;
+                if ((name == "TRKP_SLITEM") && !this.inSameArchiveForPaste)
+                {
+                    flag2 = false;
+                }
+                if (((name == "TRKS_DYNTGPER") || (name == "TRKS_ATGTGPER")) && this.inSameArchiveForPaste)
+                {
+                    flag2 = false;
+                }
+                if (flag2)
+                {
+                    this.GetDynamicRange(name, listID, num2, false, ref rangeXml, ref updNodes, delItems);
+                    node3 = rangeXml.DocumentElement.SelectSingleNode("RANGE");
+                    string xpath = "node()[name()!='ALIAS' and name()=" + XPathLiteral(str5) + "]";
+                    node10 = node3.SelectSingleNode(xpath);
+                    if (node10 != null)
+                    {
+                        string str8 = node10.Attributes["TypeID"].Value;
+                        string str9 = node10.Attributes["CP"].Value;
+                        node2.Attributes["TypeID"].Value = str8;
+                        node2.InnerText = str9;
+                        if (fieldNode.Name.Equals("TRKP_TSITEM"))
+                        {
+                            str4 = str9;
+                        }
+                        flag2 = true;
+                    }
+                    else
+                    {
+                        string[] strArray1 = new string[] { "node()[name()='ALIAS' and text()=", XPathLiteral(str5), " and @TypeID=", XPathLiteral(node2.Attributes["TypeID"].Value), "]" };
+                        xpath = string.Concat(strArray1);
+                        node10 = node3.SelectSingleNode(xpath);
+                        if (node10 != null)
+                        {
+                            string str10 = node10.Attributes["TypeID"].Value;
+                            string str11 = node10.Attributes["CP"].Value;
+                            node2.Attributes["TypeID"].Value = str10;
+                            node2.InnerText = str11;
+                            if (fieldNode.Name.Equals("TRKP_TSITEM"))
+                            {
+                                str4 = str11;
+                            }
+                            flag2 = true;
+                        }
+                        else
+                        {
+                            flag2 = false;
+                        }
+                    }
+                    bool flag3 = true;
+                    string str12 = name + "type".ToUpper(CultureInfo.InvariantCulture);
+                    string str13 = name + "ID".ToUpper(CultureInfo.InvariantCulture);
+                    XmlNode node12 = parentNode[str12];
+                    XmlNode node13 = parentNode[str13];
+                    string fieldValue = node2.Attributes["TypeID"].Value;
+                    string str15 = node2.InnerText;
+                    if (flag3)
+                    {
+                        UpdateFieldValAttr(node12, fieldValue, fieldNode.Attributes["Applicable"].Value);
+                        UpdateFieldValAttr(node13, str15, fieldNode.Attributes["Applicable"].Value);
+                    }
+                }
+                if (!flag2)
+                {
+                    XmlNode node16;
+                    XmlNode node17;
+                    string str17;
+                    string str18;
+                    string str20;
+                    string str21;
+                    string str26;
+                    switch (name)
+                    {
+                        case "ZP_PERSIT":
+                            break;
+
+                        case "CP_RXSIGSYSIT":
+                        case "CP_TXSIGSYSIT":
+                            str17 = name + "type".ToUpper(CultureInfo.InvariantCulture);
+                            str18 = name + "ID".ToUpper(CultureInfo.InvariantCulture);
+                            this.fldRangeObj.GetDefault(str17, out str20);
+                            this.fldRangeObj.GetDefault(str18, out str21);
+                            node16 = parentNode[str17];
+                            node17 = parentNode[str18];
+                            UpdateItemFldValue(node2, str20, str21);
+                            UpdateFieldValue(node16, str20);
+                            UpdateFieldValue(node17, str21);
+                            break;
+
+                        case "TRKP_TSITEM":
+                            str17 = name + "type".ToUpper(CultureInfo.InvariantCulture);
+                            str18 = name + "ID".ToUpper(CultureInfo.InvariantCulture);
+                            node11 = node3.SelectSingleNode("ALIAS");
+                            str20 = node11.Attributes["TypeID"].Value;
+                            str21 = node11.Attributes["CP"].Value;
+                            str4 = node11.Attributes["CP"].Value;
+                            str26 = node3.InnerText;
+                            UpdateItemFldValue(node2, str20, str21);
+                            if (node2.Attributes["Alias"] != null)
+                            {
+                                node2.Attributes["Alias"].Value = str26;
+                            }
+                            else
+                            {
+                                node2.Attributes["ALIAS"].Value = str26;
+                            }
+                            node16 = parentNode[str17];
+                            node17 = parentNode[str18];
+                            UpdateFieldValue(node16, str20);
+                            UpdateFieldValue(node17, str21);
+                            break;
+
+                        default:
+                            str17 = name + "type".ToUpper(CultureInfo.InvariantCulture);
+                            str18 = name + "ID".ToUpper(CultureInfo.InvariantCulture);
+                            node16 = parentNode[str17];
+                            node17 = parentNode[str18];
+                            this.fldRangeObj.GetDefault(str17, out str20);
+                            this.fldRangeObj.GetDefault(str18, out str21);
+                            UpdateItemFldValue(node2, str20, str21);
+                            UpdateFieldValue(node16, str20);
+                            UpdateFieldValue(node17, str21);
+                            bool flag4 = this.ValidateRange(name, str2, listID, num2, ref updNodes, delItems);
+                            if (!flag4)
+                            {
+                                if (node2.Attributes["TypeID"] != null)
+                                {
+                                    str17 = name + "type".ToUpper(CultureInfo.InvariantCulture);
+                                    str18 = name + "ID".ToUpper(CultureInfo.InvariantCulture);
+                                    this.fldRangeObj.GetDefault(str17, out str20);
+                                    this.fldRangeObj.GetDefault(str18, out str21);
+                                    node16 = parentNode[str17];
+                                    node17 = parentNode[str18];
+                                    UpdateItemFldValue(node2, str20, str21);
+                                    UpdateFieldValue(node16, str20);
+                                    UpdateFieldValue(node17, str21);
+                                }
+                                else
+                                {
+                                    string str27;
+                                    this.fldRangeObj.GetDefault(name, out str27);
+                                    UpdateFieldValue(node2, str27);
+                                }
+                            }
+                            break;
+                    }
+                }
+                if (name == "TRKP_TSITEM")
+                {
+                    XmlNode node18 = null;
+                    XmlNode node19 = null;
+                    node18 = this.guiDataCache.RetrieveSingleNode(this.guiData, "TRKS_HMINDID", Convert.ToInt32(fieldNode.Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo), -1);
+                    node19 = this.updDataCache.RetrieveSingleNode(updNodes, "SHADOW_HMINDID", int.Parse(fieldNode.Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo), -1);
+                    if ((node18 != null) && (node19 != null))
+                    {
+                        node19.InnerText = node18.InnerText;
+                    }
+                    List<XmlNode> list = this.guiDataCache.RetrieveNodeList(this.guiData, "SCAN_PER_DLH_TYPE");
+                    string str25 = null;
+                    XmlNode node20 = null;
+                    foreach (XmlNode node21 in list)
+                    {
+                        if (node21.SelectSingleNode("SCANLSTELH_SLTY").InnerText.Equals("PRIORITYSCAN"))
+                        {
+                            str25 = node21.SelectSingleNode("SCANLSTELH_TRKSYSITEM").InnerText;
+                            if (!str25.Equals(str4))
+                            {
+                                List<XmlNode> list2 = this.guiDataCache.RetrieveNodeList(this.guiData, "SP_CNVPERCOMP");
+                                if (list2 != null)
+                                {
+                                    foreach (XmlNode current in list2)
+                                    {
+                                        if (current.InnerText.Equals(fieldNode.Attributes["ListID"].Value))
+                                        {
+                                            node20 = this.guiDataCache.RetrieveSingleNode(this.guiData, "SCAN_PER_DLL_TYPE", Convert.ToInt32(current.ParentNode.Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo), Convert.ToInt32(current.ParentNode.Attributes["ListLetID"].Value, NumberFormatInfo.InvariantInfo));
+                                            node20.ParentNode.RemoveChild(node20);
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            else
+            {
+                XmlDocument rangeXmlDoc = null;
+                if (name == "TRKS_TRKCHANBANDW")
+                {
+                    if (fieldNode.InnerText.Equals("STR_12PT5KHZAT900M"))
+                    {
+                        this.HndlFldValueDpd("TRKS_BDSEL", "STR_900", listID, num2, false, ref updNodes, ref rangeXmlDoc);
+                    }
+                    else
+                    {
+                        this.HndlFldValueDpd("TRKS_BDSEL", "STR_700800", listID, num2, false, ref updNodes, ref rangeXmlDoc);
+                    }
+                    return;
+                }
+                bool flag5 = this.ValidateRange(name, str2, listID, num2, ref updNodes, delItems);
+                if (!flag5)
+                {
+                    string defaultValue = null;
+                    this.GetDefault(name, listID, out defaultValue, ref updNodes, delItems);
+                    UpdateFieldValue(node2, defaultValue);
+                }
+                if (name.Equals("TBP_TOPBTNSHORT", StringComparison.InvariantCulture) || name.Equals("TBP_TOPBTNLONG", StringComparison.InvariantCulture))
+                {
+                    this.HndlFldValueDpd_EMERGENCYONOFF(ref fieldNode, checkOnly, ref updNodes, ref rangeXmlDoc);
+                }
+            }
+        }
+
+        private static string XPathLiteral(string value)
+        {
+            if (value == null)
+            {
+                value = string.Empty;
+            }
+            if (value.IndexOf('\'') < 0)
+            {
+                return "'" + value + "'";
+            }
+            if (value.IndexOf('"') < 0)
+            {
+                return "\"" + value + "\"";
+            }
+            return "concat('" + value.Replace("'", "',\"'\",'") + "')";
+        }
+
+        private static void UpdateFieldValue(XmlNode fieldNode, string fieldValue)
+        {
+            fieldNode.InnerText = fieldValue;
+        }
+
+        private void UpdateItemFldValue(XmlNode fieldNode, string itemTypeValue, string itemIDValue)
+        {
+            if (fieldNode.Attributes["TypeID"] == null)
+            {
+                CCustomException exception = CCustomExceptionHandler.CreateException(0x41dU, base.GetType().ToString(), "UpdateItemFldValue", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
+                throw exception;
+            }
+            fieldNode.Attributes["TypeID"].Value = itemTypeValue;
+            fieldNode.InnerText = itemIDValue;
+        }
+
+        private static void UpdateFieldValAttr(XmlNode fieldNode, string fieldValue, string applicValue)
+        {
+            fieldNode.InnerText = fieldValue;
+            fieldNode.Attributes["Applicable"].Value = applicValue;
+        }
+
+        private void GetDefault(string fieldName, int listID, out string defaultValue, ref XmlDocument updNodes, ArrayList deletedItems)
+        {
+            this.fldRangeObj.GetDefault(fieldName, out defaultValue);
+        }
+    }
+}
