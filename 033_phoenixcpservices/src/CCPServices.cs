@@ -8,7 +8,6 @@ using xml_handler;
 using System.Reflection;
 using System.Globalization;
 using System.Runtime.Remoting.Messaging;
-using phoenix_IO;
 using custom_exception;
 
 namespace phoenix_cpservices
@@ -141,7 +140,8 @@ namespace phoenix_cpservices
             unassigned = 0,
             paste = 1,
             chkRange = 2,
-            pasteChkRange = 3
+            pasteChkRange = 3,
+            chkAccess = 4
         }
         #endregion
     }//end of class
@@ -162,13 +162,15 @@ namespace phoenix_cpservices
         }
     }
 
-    public struct DeleteItemDataNewID
+    public class DeleteItemDataNewID
     {
         internal string sTypeID;
         internal int iListID;
         internal int iListLetID;
         internal int iNewListID;
         internal int iNewListLetID;
+
+        public DeleteItemDataNewID() { }
 
         public DeleteItemDataNewID(string sTypeIDVal,int iListIDVal,int iListLetIDVal,int iNewLIDVal,int iNewLLIDVal)
         {

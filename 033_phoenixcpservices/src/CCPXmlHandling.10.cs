@@ -8,12 +8,8 @@ using System.Diagnostics ;
 
 using xml_handler ;
 using custom_exception ;
-using sskm;
-using communication_controller;
 
 using constants;
-using file_op;
-using automate_workbook;
 
 
 #endregion ..................... End of Using Directives ..........................

@@ -6,9 +6,6 @@ using System.Globalization;
 
 using xml_handler;
 using custom_exception;
-using communication_controller;
-using SSKMSrvLib;
-using cfsapp_handler;
 
 namespace phoenix_cpservices
 {

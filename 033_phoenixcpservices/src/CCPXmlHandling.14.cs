@@ -2,11 +2,7 @@ using System;
 using System.Collections;
 using System.Globalization;
 using System.Xml;
-using communicationcontroller;
-using tagsproxy;
 using custom_exception;
-using Phoenix.SoftSwitch.SwitchboardMgr;
-using ModelAPI;
 
 namespace phoenix_cpservices
 {

@@ -5,8 +5,6 @@ namespace phoenix_cpservices
     using System.Collections.Generic;
     using System.Globalization;
     using System.Xml;
-    using cfsapphandler;
-    using cptags;
     using custom_exception;
     using modelhandler;
 
@@ -81,7 +79,7 @@ namespace phoenix_cpservices
                             list2 = null;
                             if (delItems != null)
                             {
-                                list2 = this.GetDelSortedList(delItems, name);
+                                list2 = GetDelSortedList(delItems, name);
                             }
                             for (num2 = 0; num2 < list.Count; num2++)
                             {

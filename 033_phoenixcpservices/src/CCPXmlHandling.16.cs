@@ -3,11 +3,8 @@ using System.Globalization;
 using System.Xml;
 using System.Collections;
 using custom_exception;
-using cptags;
 using xml_handler;
 using System.Diagnostics;
-using cfsapphandler;
-using communicationcontroller;
  
 namespace phoenix_cpservices
 {

@@ -9,15 +9,11 @@ namespace phoenix_cpservices // starts namespace
 using System;
 using System.Xml;
 using custom_exception;
-using model_handler;
-using encasulation_XML_handler;
-using cps_xml_handler;
 
 using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Collections;
 using System.Collections.Generic;
-using cfs_app_handler;
 
 #endregion USING
 

@@ -2,11 +2,7 @@ using System;
 using System.Xml;
 using System.Collections;
 using System.Globalization;
-using phoenix_communicationController;
-using phoenix_customException;
-using phoenix_cptags;
-using phoenix_cfsAppHandler;
-using phoenix_xmlhandler;
+using custom_exception;
 
 namespace phoenix_cpservices
 {

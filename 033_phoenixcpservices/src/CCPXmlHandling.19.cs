@@ -4,10 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using custom_exception;
-using cfsapphandler;
 using xml_handler;
-using cptags;
-using communicationcontroller;
 namespace phoenix_cpservices
 {
 	public partial class CCPXmlHandling 
@@ -470,21 +467,6 @@ namespace phoenix_cpservices
 
 			//return the zoomed codeplug
 			resultXml = searchResult.OuterXml;
-		}
-
-		/// <summary>
-		/// Returns the value as an XPath string literal, whatever quotes it holds.
-		/// </summary>
-		/// <param name="value">Value to be quoted</param>
-		private static string ToXPathLiteral(string value)
-		{
-			if(value == null)
-				value = string.Empty;
-			if(value.IndexOf('"') < 0)
-				return "\"" + value + "\"";
-			if(value.IndexOf('\'') < 0)
-				return "'" + value + "'";
-			return "concat(\"" + value.Replace("\"", "\", '\"', \"") + "\")";
 		}
 
 		/// <summary>

@@ -2,8 +2,6 @@ using System;
 using System.Xml;
 using System.Globalization;
 
-using phoenix_sskm;
-using phoenix_modelhandler;
 using custom_exception;
 
 
@@ -486,7 +484,7 @@ namespace phoenix_cpservices
                         case "CALLALRT":
                         case "PRIVCALL":
                         case "PHONE":
-                            GetDefault("OTC_STTMSGONETCHIN", listID, out type, ref updNodes);
+                            GetDefault("OTC_STTMSGONETCHIN", listID, out type, ref updNodes, null);
                             HndlValAttrDpd(parentNode, "OTC_STTMSGONETCHIN", type, "Disabled", listID,
                                            listLetID, valCheck, attrCheck, ref updNodes, ref chkNodes);
 
@@ -534,7 +532,7 @@ namespace phoenix_cpservices
                             GetPtrToSpecificNode("OTC_CALLTYPE", listID, listLetID, out callTypeNode);
                             if (!callTypeNode.InnerText.Equals(newVal))
                             {
-                                GetDefault("OTC_STTMSGONETCHIN", listID, out type, ref updNodes);
+                                GetDefault("OTC_STTMSGONETCHIN", listID, out type, ref updNodes, null);
                                 HndlValAttrDpd(parentNode, "OTC_STTMSGONETCHIN", type, "Enabled", listID,
                                                listLetID, valCheck, attrCheck, ref updNodes, ref chkNodes);
                             }

@@ -4,13 +4,6 @@ using System.Globalization;
 using System.Security.Cryptography;
 using System.Xml;
 using custom_exception;
-using communication_controller;
-using messagebank_info;
-using cfs_app_handler;
-using cptags;
-using my_ssmgr;
-using model_handler;
-using Microsoft.Win32;
 
     namespace phoenix_cpservices
 {

@@ -2,10 +2,8 @@ using System;
 using System.Globalization;
 using System.Xml;
 
-using communication_controller;
 using custom_exception;
 using phoenix_cpservices;
-using sskm;
 using xml_handler;
 namespace phoenix_cpservices
 {

@@ -6,9 +6,8 @@ using System.Globalization;
 
 using constants;
 using xml_handler;
-using CFSAppFeatures;
+using phoenix_cpservices.CFSAppFeatures;
 using custom_exception;
-using cptags;
 
 namespace phoenix_cpservices
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using models;
 using xml_handler;
 using custom_exception;
 using constants;

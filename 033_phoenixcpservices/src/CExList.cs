@@ -5,7 +5,6 @@ using custom_exception;
 using System.Collections;
 using System.Xml.XPath;
 using System.Globalization;
-using cfsapphandler;
 
 namespace phoenix_cpservices
 {

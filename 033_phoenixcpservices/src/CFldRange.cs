@@ -4,13 +4,11 @@ using System.Collections;
 using System.IO;
 using System.Security.Cryptography;
 using System.Diagnostics;
-using phoenix_cpservices.constants;
+using constants;
 using phoenix_cpservices.CFSAppFeatures;
-using phoenix_cpservices.Properties;
-using CCommServices;
-using phoenix_cpservices.communication;
 using System.Globalization;
 using custom_exception;
+using menuhandler;
 
 namespace phoenix_cpservices
 {
@@ -18,9 +16,9 @@ namespace phoenix_cpservices
     {
         #region Private Consts
 
-        private const string VALIDATEAVAILXML = "\\trunking3600_validateavail.lmx";
-        private const string RANGEVALIDATIONXML = "\\trunking3600_rangevalidation.lmx";
-        private const string PACKUNPACKXML = "\\trunking3600_packunpack.lmx";
+        private static readonly string VALIDATEAVAILXML = Path.DirectorySeparatorChar + "trunking3600_validateavail.lmx";
+        private static readonly string RANGEVALIDATIONXML = Path.DirectorySeparatorChar + "trunking3600_rangevalidation.lmx";
+        private static readonly string PACKUNPACKXML = Path.DirectorySeparatorChar + "trunking3600_packunpack.lmx";
 
         private const string ELEMENT = "element";
         private const uint PWR10 = 10;

@@ -7,10 +7,6 @@ namespace phoenix_cpservices {
 
     using xml_handler;
     using custom_exception;
-    using cptags;
-    using communicationcontroller;
-    using sskm;
-    using cfsapphandler;
     using System.Collections.Generic;
 
 public partial class CLTDApp

@@ -1,5 +1,4 @@
 using System.Globalization;
-using phoenix_databuilder;
 using custom_exception;
 using System;
 using System.Diagnostics;

@@ -7,13 +7,11 @@ using System.Text;
 using System.Xml;
 
 using CommunicationController;
-using pcf_xmlutil;
 using constants;
 using modelhandler;
-using archhandler;
 using custom_exception;
+using menuhandler;
 
-using sskm;
 
 namespace phoenix_cpservices {
 	#region Class: CLTDApp
@@ -84,7 +82,7 @@ namespace phoenix_cpservices {
 
 				// add the signature into archive file
 				string xmlString = cpXmlHandling.guiData.OuterXml;
-                CSecure.ApplySignature(this.installPath + "\\resources//", CSecure.SignatureType.ARCHIVES, ref xmlString);
+                CSecure.ApplySignature(System.IO.Path.Combine(this.installPath, "resources") + System.IO.Path.DirectorySeparatorChar, CSecure.SignatureType.ARCHIVES, ref xmlString);
 
 				byte[] fileBytes = System.Text.Encoding.UTF8.GetBytes( xmlString );
 
@@ -299,7 +297,7 @@ namespace phoenix_cpservices {
 				SortedList alNewIDtoDelete = new SortedList();
 				// save the new id list for later validation
 				for ( int i = 0; i < listID.Count; ++i ) {
-					DeleteItemDataNewID d;
+					DeleteItemDataNewID d = new DeleteItemDataNewID();
 					d.sTypeID = typeID;
 					d.iListID = Convert.ToInt32( listID[i], System.Globalization.NumberFormatInfo.InvariantInfo );
 					d.iListLetID = Convert.ToInt32( listLetID[i], System.Globalization.NumberFormatInfo.InvariantInfo );
@@ -424,7 +422,7 @@ namespace phoenix_cpservices {
 				SortedList alNewIDtoDelete = new SortedList();
 				// save the new id list for later validation
 				for ( int i = 0; i < listID.Count; ++i ) {
-					DeleteItemDataNewID d;
+					DeleteItemDataNewID d = new DeleteItemDataNewID();
 					d.sTypeID = typeID;
 					d.iListID = Convert.ToInt32( listID[i], System.Globalization.NumberFormatInfo.InvariantInfo );
 					d.iListLetID = Convert.ToInt32( listLetID[i], System.Globalization.NumberFormatInfo.InvariantInfo );

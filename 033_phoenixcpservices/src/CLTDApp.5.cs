@@ -2,21 +2,9 @@ using System;
 using System.Collections;
 using System.Xml;
 using System.Globalization ;
-using C4.DiagnosticServices;
-using C4.DataIntegrity;
-using C4.Management ;
-using cptags;
-using cpXmlHandling = cfsapphandler.CFSXMLHandling;
-using CstWsHandler = cfsapphandler.DeviceApplication<trunking3600_cpservices.CQuantarCstWsHandler,System.Xml.XmlNode>;
-using CstAdminWsMgr = communication_controller.CCstAdminWsMgr;
-using CstQdmsWsMgr = communication_controller.CCstQdmsWsMgr;
 using System.Resources;
 using System.Runtime.CompilerServices;
-using CstHwWsMgr = communication_controller.CCstHwWsMgr;
 using System.Xml.XPath;
-using system ;
-using cpPlatform ;
-using CstBaseMgr = communication_controller.CCstBaseMgr;
 
 namespace phoenix_cpservices
 {

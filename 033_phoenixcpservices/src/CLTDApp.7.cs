@@ -2,13 +2,9 @@ using System;
 using System.Collections;
 using System.Xml;
 using System.Globalization;
-using cfsapphandler;
 using custom_exception;
 using xml_handler;
-using codeplug_commapps;
 using modelhandler;
-using handler_struct;
-using CodeplugIOHandling;
 using CommunicationController;
 
 

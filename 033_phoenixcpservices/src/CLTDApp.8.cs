@@ -8,24 +8,9 @@ using System.IO;
 using System.Xml;
 using CommunicationController;
 
-using cfsappdata;
-using cfsappgen;
-using cfshelperfuncs;
-using cfshelperfunchwcfg;
-using cfsprocrsp;
-using cfsprocrsphwcfg;
-using cfsprocxml;
-using cfsprocxmlhwcfg;
-using cfsreqdata;
-using cfsreqhandler;
-using cfsrsphandler;
-using cptags;
 using custom_exception;
-using errorexception;
 using modelhandler;
 using phoenix_cpservices;
-using sskm;
-using trace;
 using xml_handler;
 
 #endregion

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using sskm;
-using cfsapphandler;
 using custom_exception;
-using cptags;
 using System.Collections;
 using System.Globalization;
 

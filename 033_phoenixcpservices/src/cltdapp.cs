@@ -1,7 +1,7 @@
 namespace phoenix_cpservices
 {
 	#region using
-
+	using menuhandler;
 	#endregion using
 
 	public partial class CLTDApp
@@ -16,10 +16,10 @@ namespace phoenix_cpservices
 
         private const int PSDTLENGTH = 7;
         private const int VERSLENGTH = 4;
-        private const string PACKUNPACKXML = "\\trunking3600_packunpack.lmx";
-        private const string TYPEIDXML = "\\trunking3600_typeid.lmx";
+        private static readonly string PACKUNPACKXML = System.IO.Path.DirectorySeparatorChar + "trunking3600_packunpack.lmx";
+        private static readonly string TYPEIDXML = System.IO.Path.DirectorySeparatorChar + "trunking3600_typeid.lmx";
 
-        private const  string LAYOUTCONVERSION = "\\trunking3600_layout_conversion.lmx";
+        private static readonly string LAYOUTCONVERSION = System.IO.Path.DirectorySeparatorChar + "trunking3600_layout_conversion.lmx";
 
         //Tag, Structure and Function Name Constants
         private const string STR_CONCATWDASH = "ConcatWDash";
@@ -133,7 +133,7 @@ namespace phoenix_cpservices
 		private const string SZ_QUERY_RADIO_SOFTWAREVERSION = "QUERYRADIOSOFTWAREVERSION";
 		private const string MODEL_TYPE = "MODEL_TYPE";
         private const string READ_DEVICE = "ReadDevice";
-		private const string LANGUAGEPACK_DIR = "\\languagepacks";
+		private static readonly string LANGUAGEPACK_DIR = System.IO.Path.DirectorySeparatorChar + "languagepacks";
 		private const string RESOURCE_DIR = "\\resources";
 		private const string FTN_CHECKCPVERSION = "CheckCPVersion";
 		private const string FTN_SORTSYNCHRINDEX = "SortAndSynchronizeIndex";

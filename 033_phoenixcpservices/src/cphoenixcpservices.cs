@@ -8,7 +8,7 @@ using custom_exception;
 using xml_handler;
 using modelhandler;
 using CommunicationController;
-using cfsapphandler;
+using phoenix_interfaces;
 
 namespace phoenix_cpservices
 {

@@ -12,10 +12,7 @@ using System.Xml.Schema;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 using custom_exception;
-using cfsapphandler;
-using sskm;
 using modelhandler;
-using cptags;
 
 namespace phoenix_cpservices
 {
