@@ -47,7 +47,7 @@ namespace FleetDatabaseUpgrade
         {
             try
             {
-                using (StreamWriter sw = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + "\\dbupgrade.log", true))
+                using (StreamWriter sw = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dbupgrade.log"), true))
                 {
                     sw.WriteLine(string.Format("{0} # {1}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss.fff"), response));
                     sw.Dispose();
@@ -58,7 +58,7 @@ namespace FleetDatabaseUpgrade
             {
                 try
                 {
-                    using (StreamWriter sw2 = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + "\\dbupgrade_2.log", true))
+                    using (StreamWriter sw2 = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dbupgrade_2.log"), true))
                     {
                         sw2.WriteLine(string.Format("{0} # {1}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss.fff"), response));
                         sw2.Dispose();
@@ -69,7 +69,7 @@ namespace FleetDatabaseUpgrade
                 {
                     try
                     {
-                        using (StreamWriter sw3 = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + "\\dbupgrade_3.log", true))
+                        using (StreamWriter sw3 = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dbupgrade_3.log"), true))
                         {
                             sw3.WriteLine(string.Format("{0} # {1}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss.fff"), response));
                             sw3.Dispose();
@@ -80,7 +80,7 @@ namespace FleetDatabaseUpgrade
                     {
                         try
                         {
-                            using (StreamWriter sw4 = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + "\\dbupgrade_4.log", true))
+                            using (StreamWriter sw4 = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dbupgrade_4.log"), true))
                             {
                                 sw4.WriteLine(string.Format("{0} # {1}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss.fff"), response));
                                 sw4.Dispose();

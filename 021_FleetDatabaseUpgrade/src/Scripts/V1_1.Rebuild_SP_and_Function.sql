@@ -1,0 +1,1 @@
+-- FleetManagement 1.1: stored procedures and functions. The upgrade runs only the 4.0 rebuild (Program.cs:218); this version holds nothing the program uses.

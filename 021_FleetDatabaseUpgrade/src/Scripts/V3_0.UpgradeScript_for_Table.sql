@@ -1,0 +1,1 @@
+-- FleetManagement 3.0: table changes. This version changes no table that the upgrade program reads or writes.
