@@ -5,7 +5,7 @@ namespace FleetDatabaseUpgrade
 {
     class Monitor
     {
-        static string logFile = "dbupgrade.log";
+        static string logFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dbupgrade.log");
         public static void Write(string log)
         {
             try
