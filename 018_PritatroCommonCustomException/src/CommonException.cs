@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace Pritatro.Common.CustomException
 {
     [Serializable]
-    public sealed class CommonException : Exception, ISerializable
+    public class CommonException : Exception, ISerializable
     {
         CommonErrorCode errorCode;
         public CommonErrorCode ErrorCode
@@ -14,13 +14,13 @@ namespace Pritatro.Common.CustomException
                 return errorCode;
             }
         }
-        CommonException(SerializationInfo info, StreamingContext context)
+        protected CommonException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
             errorCode = (CommonErrorCode)info.GetValue("ErrorID1", typeof(CommonErrorCode));
         }
         public CommonException(CommonErrorCode errorID, Exception systemException)
-            : base(systemException.Message, systemException)
+            : base(systemException?.Message ?? errorID.ToString(), systemException)
         {
             errorCode = errorID;
         }
@@ -57,6 +57,30 @@ namespace Pritatro.Common.CustomException
             : base(message, ex)
         {
             errorCode = errorID;
+        }
+        #endregion
+        #region ========= Constructors of the derived error libraries (GeneralError, CommonCommunicationError) ============
+        public int ErrorNumber { get; private set; }
+        public string ErrorId { get; private set; }
+        public CommonException(int errorNumber, string errorId)
+            : this(errorNumber, errorId, errorId)
+        {
+        }
+        public CommonException(int errorNumber, string errorId, String message)
+            : base(message)
+        {
+            ErrorNumber = errorNumber;
+            ErrorId = errorId;
+        }
+        public CommonException(int errorNumber, string errorId, System.Exception ex)
+            : this(errorNumber, errorId, ex?.Message ?? errorId, ex)
+        {
+        }
+        public CommonException(int errorNumber, string errorId, String message, System.Exception ex)
+            : base(message, ex)
+        {
+            ErrorNumber = errorNumber;
+            ErrorId = errorId;
         }
         #endregion
     }
