@@ -1,0 +1,37 @@
+// The EF v1 model attributes that the entity designer generates beside the entity classes; they were lost.
+// Each EdmRelationship joins the two ends that the navigation properties name.
+using System.Data.Metadata.Edm;
+using System.Data.Objects.DataClasses;
+using Pritatro.CommonCPS.Server.EntityModel;
+
+[assembly: EdmSchema]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "APXTemplateASTROVoiceAnnouncement", "APXTemplate", RelationshipMultiplicity.Many, typeof(APXTemplate), "ASTROVoiceAnnouncement", RelationshipMultiplicity.Many, typeof(ASTROVoiceAnnouncement))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "DeviceGroup", "Group", RelationshipMultiplicity.Many, typeof(Group), "Device", RelationshipMultiplicity.Many, typeof(Device))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_APXCodeplug_ASTROFirmware", "ASTROFirmware", RelationshipMultiplicity.ZeroOrOne, typeof(ASTROFirmware), "APXCodeplug", RelationshipMultiplicity.Many, typeof(APXCodeplug))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_APXDataProfile_APXCodeplug", "APXDataProfile", RelationshipMultiplicity.Many, typeof(APXDataProfile), "APXCodeplug", RelationshipMultiplicity.ZeroOrOne, typeof(APXCodeplug))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_APXRadioSystem_APXCodeplug", "APXRadioSystem", RelationshipMultiplicity.Many, typeof(APXRadioSystem), "APXCodeplug", RelationshipMultiplicity.ZeroOrOne, typeof(APXCodeplug))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_APXTemplate_ASTROLanguagePack", "APXTemplate", RelationshipMultiplicity.Many, typeof(APXTemplate), "ASTROLanguagePack", RelationshipMultiplicity.ZeroOrOne, typeof(ASTROLanguagePack))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_Codeplug_Device", "Device", RelationshipMultiplicity.ZeroOrOne, typeof(Device), "Codeplug", RelationshipMultiplicity.Many, typeof(Codeplug))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_Codeplug_Template", "Template", RelationshipMultiplicity.ZeroOrOne, typeof(Template), "Codeplug", RelationshipMultiplicity.Many, typeof(Codeplug))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_Device_RadioFeature", "Device", RelationshipMultiplicity.ZeroOrOne, typeof(Device), "RadioFeature", RelationshipMultiplicity.Many, typeof(RadioFeature))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_GroupParentChild", "Group1", RelationshipMultiplicity.Many, typeof(Group), "Group", RelationshipMultiplicity.ZeroOrOne, typeof(Group))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_Job_Codeplug", "Codeplug", RelationshipMultiplicity.ZeroOrOne, typeof(Codeplug), "Job", RelationshipMultiplicity.Many, typeof(Job))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_Job_JobContainer", "JobContainer", RelationshipMultiplicity.ZeroOrOne, typeof(JobContainer), "Job", RelationshipMultiplicity.Many, typeof(Job))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_Job_Radio", "Job", RelationshipMultiplicity.Many, typeof(Job), "Radio", RelationshipMultiplicity.ZeroOrOne, typeof(Radio))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_MatrixCodeplug_PCRFirmwareCodeplugPair", "MatrixCodeplug", RelationshipMultiplicity.Many, typeof(MatrixCodeplug), "PCRFirmwareCodeplugPair", RelationshipMultiplicity.ZeroOrOne, typeof(PCRFirmwareCodeplugPair))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_MatrixRadio_MatrixOTAPKey", "MatrixOTAPKey", RelationshipMultiplicity.ZeroOrOne, typeof(MatrixOTAPKey), "MatrixRadio", RelationshipMultiplicity.Many, typeof(MatrixRadio))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_PCRFirmwareCodeplugPair_PCRCodeplug", "PCRFirmwareCodeplugPair", RelationshipMultiplicity.Many, typeof(PCRFirmwareCodeplugPair), "PCRCodeplug", RelationshipMultiplicity.ZeroOrOne, typeof(PCRCodeplug))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_PCRFirmwareCodeplugPair_PCRFirmware", "PCRFirmwareCodeplugPair", RelationshipMultiplicity.Many, typeof(PCRFirmwareCodeplugPair), "PCRFirmware", RelationshipMultiplicity.ZeroOrOne, typeof(PCRFirmware))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_PCRFirmwareCodeplugPair_PCRFirmwareCodeplugPairGroup", "PCRFirmwareCodeplugPairGroup", RelationshipMultiplicity.ZeroOrOne, typeof(PCRFirmwareCodeplugPairGroup), "PCRFirmwareCodeplugPair", RelationshipMultiplicity.Many, typeof(PCRFirmwareCodeplugPair))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_PCRFirmwareSub_PCRFirmware", "PCRFirmwareSub", RelationshipMultiplicity.Many, typeof(PCRFirmwareSub), "PCRFirmware", RelationshipMultiplicity.ZeroOrOne, typeof(PCRFirmware))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_Radio_Codeplug", "Codeplug", RelationshipMultiplicity.ZeroOrOne, typeof(Codeplug), "Radio", RelationshipMultiplicity.Many, typeof(Radio))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_Radio_CurrentCodeplug", "Codeplug", RelationshipMultiplicity.ZeroOrOne, typeof(Codeplug), "Radio", RelationshipMultiplicity.Many, typeof(Radio))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_Radio_Job", "Job", RelationshipMultiplicity.ZeroOrOne, typeof(Job), "Radio", RelationshipMultiplicity.Many, typeof(Radio))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_Software_RMFile", "Software", RelationshipMultiplicity.Many, typeof(Software), "RMFile", RelationshipMultiplicity.ZeroOrOne, typeof(RMFile))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_Task_Job", "Job", RelationshipMultiplicity.ZeroOrOne, typeof(Job), "Task", RelationshipMultiplicity.Many, typeof(Task))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "FK_TemplateMatrix_MatrixKey", "MatrixOTAPKey", RelationshipMultiplicity.ZeroOrOne, typeof(MatrixOTAPKey), "MatrixTemplate", RelationshipMultiplicity.Many, typeof(MatrixTemplate))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "MatrixTemplatePCRLanguagePack", "PCRLanguagePack", RelationshipMultiplicity.Many, typeof(PCRLanguagePack), "MatrixTemplate", RelationshipMultiplicity.Many, typeof(MatrixTemplate))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "MatrixTemplatePCRVoiceAnnouncement", "PCRVoiceAnnouncement", RelationshipMultiplicity.Many, typeof(PCRVoiceAnnouncement), "MatrixTemplate", RelationshipMultiplicity.Many, typeof(MatrixTemplate))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "TemplateMatrixPrivacyKey", "MatrixPrivacyKey", RelationshipMultiplicity.Many, typeof(MatrixPrivacyKey), "MatrixTemplate", RelationshipMultiplicity.Many, typeof(MatrixTemplate))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "TemplateMatrixRASKey", "MatrixTemplate", RelationshipMultiplicity.Many, typeof(MatrixTemplate), "MatrixRASKey", RelationshipMultiplicity.Many, typeof(MatrixRASKey))]
+[assembly: EdmRelationship("Pritatro.CommonCPS.Server.EntityModel", "TemplateMatrixSymmetricKey", "MatrixTemplate", RelationshipMultiplicity.Many, typeof(MatrixTemplate), "MatrixSymmetricKey", RelationshipMultiplicity.Many, typeof(MatrixSymmetricKey))]

@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using DataVirtualization;
+using Pritatro.CommonCPS.RadioManagement.Infrastructure.ItemsProvider;
+using Pritatro.CommonCPS.Server.EntityModel;
+using Xunit;
+
+namespace Tests.DataVirtualization
+{
+    public class PagedCollectionTests
+    {
+        // An in-memory provider: "item0".."itemN-1", filtered by SearchString, sorted by the first OrderByOption.
+        private class NamesProvider : ProviderBase<string>
+        {
+            private readonly int total;
+
+            public NamesProvider(int total) { this.total = total; }
+
+            private List<string> Items()
+            {
+                var items = Enumerable.Range(0, total).Select(i => "item" + i).Where(s => s.StartsWith(searchString)).ToList();
+                if (orderByOptions != null && orderByOptions[0].Option == OrderOption.DESC)
+                    items.Reverse();
+                return items;
+            }
+
+            protected override int DoFetchCount() { return Items().Count; }
+
+            public override IList<string> FetchRange(int pageNumber, int pageSize) { return Items().Skip(pageNumber * pageSize).Take(pageSize).ToList(); }
+
+            public override List<object> ExtraParameters { get; set; }
+
+            public override int GetIndex(string item) { return Items().IndexOf(item); }
+        }
+
+        // Builds a collection in a domain whose config file sets DataRetrievalPageSize, as the program's app.config does.
+        public class PageSizeProbe : MarshalByRefObject
+        {
+            public int PageSize() { return new PagedCollection<string>(new NamesProvider(1)).PageSize; }
+        }
+
+        private static string Fetch(PagedCollection<string> pc, int index)
+        {
+            using (var loaded = new ManualResetEventSlim())
+            {
+                pc.PageLoaded += (s, e) => loaded.Set();
+                string first = pc[index];
+                Assert.Null(first);
+                Assert.True(loaded.Wait(10000));
+                return pc[index];
+            }
+        }
+
+        [Fact]
+        public void ItemOfAnUnloadedPageIsFetchedAndPageLoadedRaised()
+        {
+            PagedCollection<string> pc = new PagedCollection<string>(new NamesProvider(2500));
+            int pageLoaded = -1;
+            pc.PageLoaded += (s, e) => pageLoaded = e.PageIndex;
+
+            pc.Refresh(DataRefreshReason.Default);
+
+            Assert.Equal(2500, pc.Count);
+            Assert.Equal("item1500", Fetch(pc, 1500));
+            Assert.Equal(1, pageLoaded);
+            Assert.Equal(new[] { 1 }, pc.LoadedPages());
+        }
+
+        [Fact]
+        public void SearchAndSortRefreshRecountAndReorder()
+        {
+            PagedCollection<string> pc = new PagedCollection<string>(new NamesProvider(2500));
+            pc.ItemsProvider.SearchString = "item1";
+            pc.ItemsProvider.OrderByOptions = new[] { new OrderByOption { OrderByColumn = "Name", Option = OrderOption.DESC } };
+
+            pc.Refresh(DataRefreshReason.Sort);
+
+            Assert.Equal(1111, pc.Count);
+            Assert.Equal("item1999", Fetch(pc, 0));
+        }
+
+        [Fact]
+        public void PageSizeComesFromAppSettingsElseDefaults()
+        {
+            string config = Path.Combine(Path.GetTempPath(), "pagesize-" + Guid.NewGuid() + ".config");
+            File.WriteAllText(config, "<configuration><appSettings><add key=\"DataRetrievalPageSize\" value=\"100\"/></appSettings></configuration>");
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
+            AppDomain domain = AppDomain.CreateDomain("pagesize", null, setup);
+            try
+            {
+                var probe = (PageSizeProbe)domain.CreateInstanceAndUnwrap(typeof(PageSizeProbe).Assembly.FullName, typeof(PageSizeProbe).FullName);
+                Assert.Equal(100, probe.PageSize());
+                Assert.Equal(1000, new PageSizeProbe().PageSize());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                File.Delete(config);
+            }
+        }
+    }
+}
