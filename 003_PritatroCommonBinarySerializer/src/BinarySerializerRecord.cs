@@ -820,7 +820,7 @@ namespace Pritatro.Common.BinarySerializer
 				}
 
 				return LoadAssembly(an);
-			}, null, true);
+			}, (a, n, ic) => a != null ? a.GetType(n, false, ic) : Type.GetType(n, false, ic), true);
 
 			if (type == null)
 			{
