@@ -41,6 +41,8 @@ namespace menuhandler
         private const string CLOSE_DIGEST = "</DIGEST>";
         private const string LEGACY_KEY = "LEGACY_KEY_PLACEHOLDER__";
         private const string LEGACY_IV = "IV_PLACE";
+        // The project's one key set (README, "CSecure key set"): the public key of the PKCS#12 025_menustrip/resources/garlevikcps.
+        private const string PUBLIC_KEY = "<RSAKeyValue><Modulus>s74IJdM8AZUy+RmnzKx7UIyf1M1Ia6tQ9RcjjRvs9oSWXCKdkQQS3txjaNBBRqwSXhw6PN96boI1uUcE9WMnzrsATEIJnFyVRd+buKA7nxnZnoL/W1Dk8s9vwhMYAMF2V4U8xFCm6Gn+pnr4mzu/l52wsPiTs50agyF2L8EVgseC85mDHOdWqE7VsCx/1BLgFbTCDmPVUinGaCKwzFMBAVXKtokphQRNqLoq09fSMJv6ma6rGUI+I/Tx2wvi+2C4CHYpQetPVlKgpQuk4eg4N86xwVWJcPTQyJrkT4nboP6Pu5npegzWXiM+ffjgZy3Lb9eJGKchwRwnF7uWuf9jSQ==</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
 
         //Instance variables
         private FileStream fileIn;
@@ -54,12 +56,12 @@ namespace menuhandler
         private long rdlen;
         private int length;
         private long totalLength;
-        private string[] keys = new string[] { "KEY_PLACEHOLDER_0", "KEY_PLACEHOLDER_1", "KEY_PLACEHOLDER_2" };
-        private string[] IVs = new string[] { "IV_PLACEHOLDER_0", "IV_PLACEHOLDER_1", "IV_PLACEHOLDER_2" };
+        private string[] keys = new string[] { "GTtsPZtGdZBKwfrJpK7lgdaKYEFlFK+szRLvxg1b278", "GTtsPZtGdZBKwfrJpK7lgdaKYEFlFK+szRLvxg1b278", "GTtsPZtGdZBKwfrJpK7lgdaKYEFlFK+szRLvxg1b278" };
+        private string[] IVs = new string[] { "LKOmDwZtvxQOgYDuLJzZRg", "LKOmDwZtvxQOgYDuLJzZRg", "LKOmDwZtvxQOgYDuLJzZRg" };
 
         private static string[] files = new string[] { "garlevikcps", "predefined" };
-        private static string[] pswds = new string[] { "CERT_PASSWORD_PLACEHOLDER_0", "CERT_PASSWORD_PLACEHOLDER_1" };
-        private static string[] publicKeys = new string[] { "PUBLIC_KEY_PLACEHOLDER_0", "PUBLIC_KEY_PLACEHOLDER_1" };
+        private static string[] pswds = new string[] { "Ym5Pck0xcXBNYzNOM1FVVA", "Ym5Pck0xcXBNYzNOM1FVVA" };
+        private static string[] publicKeys = new string[] { PUBLIC_KEY, PUBLIC_KEY };
 
         public enum EncryptType : int
         {

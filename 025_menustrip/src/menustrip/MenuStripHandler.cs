@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using resource_handler;
 using custom_exception;
+using menuhandler;
 using System.Diagnostics;
 using System.Globalization;
 
