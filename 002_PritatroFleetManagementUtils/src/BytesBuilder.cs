@@ -248,9 +248,8 @@ namespace Pritatro.FleetManagement.Utils
                 encorderData = "0" + encorderData;
             }
 
-            this.IsLittleEndian = false;
 
-            if (this.IsLittleEndian)
+            if (isLittleEndian)
             {
                 for (int i = 0; i < length; i++)
                 {

@@ -539,7 +539,7 @@ namespace Pritatro.FleetManagement.Utils
            {
                using (IsolatedStorageFile asmStore = IsolatedStorageFile.GetStore(IsolatedStorageScope.Assembly | IsolatedStorageScope.Machine, null, null))
                {
-                   directory = asmStore.GetType().GetField("m_RootDir", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(asmStore).ToString();
+                   directory = (asmStore.GetType().GetField("m_RootDir", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(asmStore) ?? asmStore.GetType().GetProperty("Root", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(asmStore, null)).ToString();
                }
            }
            catch (Exception ex)
