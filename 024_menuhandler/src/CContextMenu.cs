@@ -46,7 +46,7 @@ namespace menuhandler
                 {
                     if(item.ID == id)
                     {
-                        this.MenuItems.Remove(item.CloneMenu());
+                        this.MenuItems.RemoveAt(this.contextMenuItems.IndexOf(item));
                         this.contextMenuItems.Remove(item);
                         break;
                     }
