@@ -28,7 +28,7 @@ namespace DBAccess
 
             if (this.bAutoConnectDB == false)
                 // open connection to db
-                this.OpenConnection(ref this.cn);
+                this.cn = new SqlCeConnection(DBConstants.GetCurrentDBConnection(this.dbFileLocation));
         }
 
         public void Connect()
@@ -323,7 +323,7 @@ namespace DBAccess
                 throw ex;
             }
 
-            if (obj == null)
+            if (obj == null || obj == System.DBNull.Value)
             {
                 // first time
                 cmd.Dispose();

@@ -88,6 +88,7 @@ namespace DBAccess
             System.Data.SqlServerCe.SqlCeConnection conn = null;
             try
             {
+                new System.Data.SqlServerCe.SqlCeEngine(DBConstants.GetCurrentDBConnection(this.dbFileLocation)).CreateDatabase();
                 this.OpenConnection(ref conn);
                 
                 this.CreateDeviceCapabilityTable(ref conn, hostID);
