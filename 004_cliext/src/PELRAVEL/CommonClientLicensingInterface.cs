@@ -11,6 +11,14 @@ namespace PELRAVEL
 		#endregion
 
 		#region Initialization
+		public CommonClientLicensingInterface(ConfigInfo configInfo_, DeviceInfo deviceInfo_)
+		{
+            converter = new CLLConverter();
+            configInfo = converter.convertC(configInfo_);
+            deviceInfo = converter.convertC(deviceInfo_);
+            hostId = deviceInfo_.deviceId;
+            commonClientLicensingInterface = cll.FNEFacade_Create(configInfo, deviceInfo);
+		}
 		#endregion
 
 		#region Public Methods
@@ -115,12 +123,56 @@ namespace PELRAVEL
             return converter.convertCLR(deviceCapabilityResponse);                      
         }
 
+        public QueryFeatureResponse queryFeatures(FeatureInfo featureInfo)
+        {
+            setFeatureInfo(featureInfo);
+            queryResponse = converter.convertCLR(cll.FNEFacade_QueryFeatures(commonClientLicensingInterface, featInfo));
+            return queryResponse;
+        }
+
+        public QueryFeatureResponse queryFeaturesFromResponse(DeviceCapabilityResponse capabilityResponse, FeatureInfo featureInfo)
+        {
+            CLL.DeviceCapabilityResponse* response = converter.convertC(capabilityResponse);
+            setFeatureInfo(featureInfo);
+            queryResponse = converter.convertCLR(cll.FNEFacade_QueryFeaturesFromResponse(commonClientLicensingInterface, response, featInfo));
+            return queryResponse;
+        }
+
+        public GetEntitlementResponse getEntitlementDetails(string entitlementId)
+        {
+            CLL.String id = default(CLL.String);
+            CLL.String.Assign(&id, entitlementId);
+            getEntitlementResponse = converter.convertCLR(cll.FNEFacade_GetEntitlementDetails(commonClientLicensingInterface, &id));
+            CLL.String.Free(&id);
+            return getEntitlementResponse;
+        }
+
+        public ICollection<Entry> getDevicesQuery(string activationId, string deviceId)
+        {
+            CLL.String aid = default(CLL.String), device = default(CLL.String);
+            CLL.String.Assign(&aid, activationId);
+            CLL.String.Assign(&device, deviceId);
+            ICollection<Entry> entries = converter.convertCLR(cll.FNEFacade_GetDevicesQuery(commonClientLicensingInterface, &aid, &device));
+            CLL.String.Free(&aid);
+            CLL.String.Free(&device);
+            return entries;
+        }
+
 		#endregion
 
 		#region Protected Methods
 		#endregion
 
 		#region Private Methods
+        private void setFeatureInfo(FeatureInfo featureInfo)
+        {
+            if (featInfo != null)
+            {
+                cll.CleanUpFeatureInfo(featInfo);
+                cll.Delete(featInfo);
+            }
+            featInfo = converter.convertC(featureInfo);
+        }
 		#endregion Private Methods
 
 		#region Implementation Rules

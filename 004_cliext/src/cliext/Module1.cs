@@ -367,6 +367,7 @@ public class FeatureProperties
  public bool isUnlimited;
  public FeatureInfoCount featureInfoCount;
  public string vendorString;
+ public string notice;
 
  public FeatureProperties(string expirationDate_, FeatureInfoCount featureInfoCount_, string vendorString_, bool isPermanent_, bool isUnlimited_)
  {
@@ -451,6 +452,10 @@ public class ConfigInfo
  public string fnoPassword;
  public string dllFilePath;
  public string loggerOutputFilePath;
+ public SSLTypeCode sslRequired;
+ public string sslCertFileName;
+ public string sslClientCertFileName;
+ public string sslPassphrase;
 
  public ConfigInfo(string trustedStoragePath_, string fnoServerURL_, string fneServerURL_, ProxyInfo proxyInfo_, string configLogFilePath_, string fnoUserName_, string fnoPassword_, string dllFilePath_, string loggerOutputFilePath_)
  {
