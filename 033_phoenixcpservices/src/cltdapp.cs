@@ -345,7 +345,7 @@ namespace phoenix_cpservices
                         System.Xml.XmlTextReader textXmlReader = new System.Xml.XmlTextReader(new System.IO.StringReader(resource));
                         textXmlReader.XmlResolver = null;
                         layoutConversionDoc.Load(textXmlReader);
-                        CheckCPVersion(ref typeIDDoc);
+                        CheckCPVersion(ref layoutConversionDoc);
                         layoutCvtLoaded = true;
                     }
                     catch

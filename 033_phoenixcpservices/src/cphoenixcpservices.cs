@@ -97,6 +97,7 @@ namespace phoenix_cpservices
                 ltdApp = new CLTDApp(ref deviceInfo, ref installPath);
                 ltdApp.SetEntireDocument(guiData);
                 xmlProcecss = new CXMLProcess();
+                SoftwareSystemKeyManager.Instance.Register(this);
             }
 
             catch (CCustomException e) { throw e; }
