@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using custom_exception;
 using DBAccess;
 using Microsoft.Win32;
 using RegistryAccess;
@@ -20,6 +21,19 @@ namespace Examples
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(CPersistentApplicationSettings.SETTINGS_KEY))
                 key.SetValue(CPersistentApplicationSettings.DATABASE_PATH_VALUE, System.IO.Path.GetFullPath(args[0]));
 
+            try
+            {
+                return Log(args);
+            }
+            catch (CCustomException e)
+            {
+                Console.WriteLine("error " + e.ErrorID + ": " + e.Message);
+                return 1;
+            }
+        }
+
+        private static int Log(string[] args)
+        {
             string hostID = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(Environment.MachineName));
             new DBAccessBase(DBConstants.ApplicationType.CPS).UpgradeOrCreateDB(hostID);
 

@@ -1,6 +1,7 @@
 // Stand-in for SqlCeCommand of Microsoft SQL Server Compact (see SqlCeConnection.cs). It runs the SQL CE text on
-// SQLite after rewriting what SQLite lacks: NEWID(), INFORMATION_SCHEMA.TABLES, 'MM/dd/yyyy' date literals (to the
-// ISO text SQLite keeps dates in) and a bit compared with 'true'/'false'. As in SQL CE, an int result is an Int32.
+// SQLite after rewriting what SQLite lacks: NEWID(), INFORMATION_SCHEMA.TABLES, and a text literal compared with a
+// datetime or bit column, which SQL CE converts to the column's type ('01/02/2024' becomes the ISO text SQLite keeps
+// dates in, 'true' becomes 1). As in SQL CE, an int result is an Int32.
 using System.Globalization;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
@@ -9,8 +10,7 @@ namespace System.Data.SqlServerCe
 {
     public sealed class SqlCeCommand : IDisposable
     {
-        private static readonly Regex DateLiteral = new Regex(@"'(\d{1,2}/\d{1,2}/\d{4})'");
-        private static readonly Regex BitLiteral = new Regex(@"(=|<>)\s*'(true|false)'", RegexOptions.IgnoreCase);
+        private static readonly Regex Comparison = new Regex(@"(\w+)(\s*(?:=|<>|<=|>=|<|>)\s*)'([^']*)'");
 
         private readonly SqlCeConnection connection;
         private readonly SqlCeParameterCollection parameters = new SqlCeParameterCollection();
@@ -65,10 +65,8 @@ namespace System.Data.SqlServerCe
             cmd.Transaction = this.connection.PendingTransaction;
             string text = this.CommandText.Replace("INFORMATION_SCHEMA.TABLES",
                 "(SELECT name AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table')");
-            text = DateLiteral.Replace(text, m => "'" + DateTime.ParseExact(m.Groups[1].Value, "M/d/yyyy",
-                CultureInfo.InvariantCulture).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "'");
-            text = BitLiteral.Replace(text, m => m.Groups[1].Value + " " +
-                (m.Groups[2].Value.Equals("true", StringComparison.OrdinalIgnoreCase) ? "1" : "0"));
+            text = Comparison.Replace(text, m => m.Groups[1].Value + m.Groups[2].Value +
+                Literal(ColumnType(cmd.Connection, m.Groups[1].Value), m.Groups[3].Value));
             for (int i = text.IndexOf("NEWID()", StringComparison.OrdinalIgnoreCase); i >= 0;
                  i = text.IndexOf("NEWID()", StringComparison.OrdinalIgnoreCase))
             {
@@ -81,6 +79,41 @@ namespace System.Data.SqlServerCe
                     parameter.Value ?? DBNull.Value));
             cmd.CommandText = text;
             return cmd;
+        }
+
+        /// <summary>The declared type of the first table column with this name, or null.</summary>
+        private static string ColumnType(SqliteConnection connection, string column)
+        {
+            using (SqliteCommand tables = connection.CreateCommand())
+            {
+                tables.CommandText = "SELECT name FROM sqlite_master WHERE type = 'table'";
+                using (SqliteDataReader names = tables.ExecuteReader())
+                {
+                    while (names.Read())
+                    {
+                        using (SqliteCommand info = connection.CreateCommand())
+                        {
+                            info.CommandText = "PRAGMA table_info(\"" + names.GetString(0).Replace("\"", "\"\"") + "\")";
+                            using (SqliteDataReader columns = info.ExecuteReader())
+                                while (columns.Read())
+                                    if (string.Equals((string)columns["name"], column, StringComparison.OrdinalIgnoreCase))
+                                        return ((string)columns["type"]).ToLowerInvariant();
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+
+        private static string Literal(string columnType, string text)
+        {
+            DateTime date;
+            bool bit;
+            if (columnType == "datetime" && DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
+                return "'" + date.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF", CultureInfo.InvariantCulture) + "'";
+            if (columnType == "bit" && bool.TryParse(text, out bit))
+                return bit ? "1" : "0";
+            return "'" + text + "'";
         }
     }
 }
