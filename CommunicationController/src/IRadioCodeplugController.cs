@@ -3,7 +3,7 @@ using System;
 namespace CommunicationController
 {
     /// <summary>
-    /// The link to one radio's codeplug, as the codeplug services (033) and the voice announcements (034) call it.
+    /// The link to one radio's codeplug and files, as the codeplug services (033) and the voice announcements (034) call it.
     /// A region (partition) holds records addressed by (ISH type, ISH id). Buffers are little endian:
     /// a record buffer is [u8 region][u32 count] then per record [u16 type][u16 id][u16 length][data].
     /// </summary>
@@ -44,5 +44,17 @@ namespace CommunicationController
 
         /// <summary>Adds the language packs the buffer holds.</summary>
         void AddLanguagePack(ref byte[] packs, ref uint progress);
+
+        /// <summary>The names of the files in a folder of the radio's file system.</summary>
+        void GetFileList(string directory, ref string[] fileNames);
+
+        /// <summary>Reads a file of the radio's file system.</summary>
+        void ReadFile(string path, ref byte[] content);
+
+        /// <summary>Writes (or replaces) a file of the radio's file system.</summary>
+        void WriteFile(string path, ref byte[] content);
+
+        /// <summary>Deletes a file of the radio's file system.</summary>
+        void DeleteFile(string path);
     }
 }

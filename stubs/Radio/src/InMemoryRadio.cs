@@ -1,7 +1,8 @@
 // Stand-in for a radio on its USB link (the device and its driver can't be had here): it answers
 // CommunicationController.IRadioCodeplugController from memory. It keeps the records of each region (security 129,
-// application 128, UCL 147) as (u16 ISH type, u16 ISH id) -> bytes, the identity it is given when made, and its
-// language packs. It carries no purchased features: a record is only there when a caller stores it.
+// application 128, UCL 147) as (u16 ISH type, u16 ISH id) -> bytes, the identity it is given when made, its
+// language packs and the files of its file system ("/folder/name" -> bytes). It carries no purchased features: a
+// record is only there when a caller stores it.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -16,6 +17,7 @@ namespace StandInRadio
         private readonly Dictionary<byte, SortedDictionary<uint, byte[]>> regions = new Dictionary<byte, SortedDictionary<uint, byte[]>>();
         private readonly List<LanguagePack> languagePacks = new List<LanguagePack>();
         private readonly Dictionary<string, string> identity;
+        private readonly SortedDictionary<string, byte[]> files = new SortedDictionary<string, byte[]>(StringComparer.Ordinal);
 
         /// <summary>The answers to the QUERYRADIO... commands, by command name.</summary>
         public InMemoryRadio(IDictionary<string, string> identity)
@@ -175,6 +177,35 @@ namespace StandInRadio
                 LanguagePackMemory -= (uint)pack.Data.Length;
                 progress++;
             }
+        }
+
+        public void GetFileList(string directory, ref string[] fileNames)
+        {
+            string prefix = directory.TrimEnd('/') + "/";
+            var names = new List<string>();
+            foreach (string path in files.Keys)
+                if (path.StartsWith(prefix, StringComparison.Ordinal) && path.IndexOf('/', prefix.Length) < 0)
+                    names.Add(path.Substring(prefix.Length));
+            fileNames = names.ToArray();
+        }
+
+        public void ReadFile(string path, ref byte[] content)
+        {
+            byte[] stored;
+            if (!files.TryGetValue(path, out stored))
+                throw new FileNotFoundException("radio: no file " + path);
+            content = (byte[])stored.Clone();
+        }
+
+        public void WriteFile(string path, ref byte[] content)
+        {
+            files[path] = (byte[])content.Clone();
+        }
+
+        public void DeleteFile(string path)
+        {
+            if (!files.Remove(path))
+                throw new FileNotFoundException("radio: no file " + path);
         }
 
         // a pack file: 128-byte header [16-byte UTF-16LE id][u32 LE version][u32 LE revision][u32 LE size][100-byte UTF-16LE name]
