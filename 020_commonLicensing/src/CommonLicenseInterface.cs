@@ -51,6 +51,7 @@ namespace commonLicensing
                 CommonClientLicensingInterfaceWithTrustedStorage?.Dispose();
             else
                 CommonClientLicensingInterfaceWithoutTrustedStorage?.Dispose();
+            SetCCLIObject(null, useTrustedStorage);
         }
 
         public void Dispose()

@@ -322,6 +322,10 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         // Vendor string to be copied to the license file
         [DataMember]
         public string vendorString { get; set; }
+
+        // Notice of the feature
+        [DataMember]
+        public string notice { get; set; }
     }
 
     /// <summary>
@@ -410,6 +414,20 @@ namespace Pritatro.CommonCPS.Server.EntityModel
 
         [DataMember]
         public bool isFNP {get; set;} 
+
+        [DataMember]
+        public string notice { get; set; }
+
+        /// <summary>
+        /// Constructor to create EntitlementResponseItems by providing all values, with the notice of the line item.
+        /// </summary>
+        public EntitlementResponseItem(string actId, string expireDate, bool isPerm, string prodName,
+            string prodVersion, int availCount, int totCount, string modelNum, string currFlashCd,
+            string newFlashCd, bool isFNPType, string noticeText)
+            : this(actId, expireDate, isPerm, prodName, prodVersion, availCount, totCount, modelNum, currFlashCd, newFlashCd, isFNPType)
+        {
+            notice = noticeText;
+        }
 
         /// <summary>
         /// Constructor to create EntitlementResponseItems by providing all values.
