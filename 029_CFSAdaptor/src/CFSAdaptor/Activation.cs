@@ -17,6 +17,35 @@ namespace CFSAdaptor
         public event CommunicationStatusChangeHandler OnCommunicationStatusChange;
         CFSErrorHandler ErrorHandler;
 
+        public unsafe MActivation()
+        {
+            allocationPoint = Module1.NewNativeErrorCallback(this);
+            pMActivation = Module1.NewMFrLic(allocationPoint);
+            ErrorHandler = CFSErrorHandler.GetHandler();
+        }
+
+        public MActivation(string aid, string rsn)
+            : this()
+        {
+            SetEntitlementID(aid);
+            SetRadioSerialNum(rsn);
+        }
+
+        public unsafe void SetEntitlementID(string aid)
+        {
+            Module1.SetString(&pMActivation->entitlementId, aid);
+        }
+
+        public unsafe void SetRadioSerialNum(string rsn)
+        {
+            Module1.SetString(&pMActivation->radioSerialNum, rsn);
+        }
+
+        public unsafe void SetLocalMachineName(string name)
+        {
+            Module1.SetString(&pMActivation->localMachineName, name);
+        }
+
         private unsafe void dispose()
         {
             if (pMActivation != null)

@@ -7,6 +7,13 @@ namespace CFSAdaptor
 
     public class MLicenseCheckoutGuard : System.IDisposable
     {
+        public unsafe MLicenseCheckoutGuard(string featureName, string featureVersion)
+        {
+            allocationPoint = Module1.NewNativeErrorCallback(this);
+            pMLicenseCheckoutGuard = Module1.NewMFrLicGuard(allocationPoint, featureName, featureVersion);
+            ErrorHandler = CFSErrorHandler.GetHandler();
+        }
+
         public unsafe void Checkout()
         {
             Module1.b(this.pMLicenseCheckoutGuard);
