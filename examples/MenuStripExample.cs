@@ -20,7 +20,7 @@ namespace Examples
             try
             {
                 handler = new CMenuStripHandler(args[0], menuStrip, new CResourceHandler(), args.Length > 1 ? int.Parse(args[1]) : 0);
-                handler.CreateToolStripButtons(toolStrip, 0);
+                handler.CreateToolStripButtons(toolStrip, 1);
             }
             catch (CCustomException ex)
             {

@@ -20,7 +20,7 @@ namespace Tests.Menustrip
             var menuStrip = new MenuStrip();
             var toolStrip = new ToolStrip();
             var handler = new CMenuStripHandler(ShippedMenu, menuStrip, new CResourceHandler());
-            handler.CreateToolStripButtons(toolStrip, 0);
+            handler.CreateToolStripButtons(toolStrip, 1);
 
             Assert.Equal(new[] { "mnuFile", "mnuView", "mnuWindow", "mnuHelp" }, menuStrip.Items.Cast<ToolStripItem>().Select(i => i.Name));
             Assert.Same(handler.GetMenuItemById("mnuWindow"), menuStrip.MdiWindowListItem);
@@ -36,6 +36,7 @@ namespace Tests.Menustrip
 
             Assert.Equal(new[] { "tbOpen", "tbSave", "tbSep1" }, toolStrip.Items.Cast<ToolStripItem>().Select(i => i.Name));
             Assert.NotNull(toolStrip.Items["tbOpen"].Image);
+            Assert.Equal(TextImageRelation.ImageBeforeText, toolStrip.Items["tbOpen"].TextImageRelation);
             int clicks = 0;
             open.Click += (s, e) => clicks++;
             toolStrip.Items["tbOpen"].PerformClick();

@@ -271,7 +271,7 @@ namespace menustrip
                         menuStripItem.Text = resourceHandler.GetString(menuStripItem.Name);
                         string imageResource = node.Attributes["IMAGEID"].Value;
                         menuStripItem.Image = (Image)resourceHandler.GetObject(imageResource);
-                        menuStripItem.TextImageRelation = TextImageRelation.ImageAboveText;
+                        ResetImageTextAlignment(menuStripItem, imageTextRelation);
                         menuStripItem.TextAlign = ContentAlignment.MiddleCenter;
                         menuStripItem.ToolTipText = menuStripItem.Text;
                         MapTButtonToMenuItem(menuStripItem);
