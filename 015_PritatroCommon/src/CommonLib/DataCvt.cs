@@ -105,7 +105,7 @@ namespace Pritatro.Common.CommonLib
                 }
             }
 
-            for (int n = 0; n < length - tmpLegacyHexStr.ToString().Length; n++)
+            while (tmpLegacyHexStr.ToString().Length < length)
             {
                 tmpLegacyHexStr.Insert(0, '0');
             }

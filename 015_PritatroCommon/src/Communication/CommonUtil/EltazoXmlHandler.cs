@@ -5,6 +5,7 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using Pritatro.Common.LegacyCustomException;
+using menuhandler;
 
 namespace Pritatro.Common.Communication.CommonUtil
 {
@@ -12,7 +13,7 @@ namespace Pritatro.Common.Communication.CommonUtil
     {
         public static IEltazoHandler Instance { get; }
         private readonly XmlDocument _xmlDoc = new XmlDocument();
-        private readonly string _xmlFilename = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Pritatro\\user_data.lmx";
+        private readonly string _xmlFilename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Pritatro", "user_data.lmx");
 
         #region private constants
 
@@ -87,7 +88,7 @@ namespace Pritatro.Common.Communication.CommonUtil
             xmlData = null;
             try
             {
-                CSecure.DecryptFile(tmpPointer, ref xmlData, false, CSecure.EncryptType.ARCHIVESANDVIEWS);
+                new CSecure().DecryptFile(tmpPointer, ref xmlData, false, CSecure.EncryptType.ARCHIVESANDVIEWS);
             }
             catch (Exception exc)
             {
@@ -123,12 +124,12 @@ namespace Pritatro.Common.Communication.CommonUtil
         {
             try
             {
-                CSecure.ApplySignature("" + AppDomain.CurrentDomain.BaseDirectory + @"\resources\", CSecure.SignatureType.ARCHIVES, ref xmlString);
+                CSecure.ApplySignature(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resources") + Path.DirectorySeparatorChar, CSecure.SignatureType.ARCHIVES, ref xmlString);
 
                 byte[] rawByteXml = Encoding.UTF8.GetBytes(xmlString);
 
-                encodedBuffer = null;
-                CSecure.EncryptFile(rawByteXml, ref encodedBuffer, false, CSecure.EncryptType.ARCHIVESANDVIEWS);
+                encodedBuffer = new byte[0];
+                new CSecure().EncryptFile(rawByteXml, ref encodedBuffer, false, CSecure.EncryptType.ARCHIVESANDVIEWS);
             }
             catch (Exception exc)
             {

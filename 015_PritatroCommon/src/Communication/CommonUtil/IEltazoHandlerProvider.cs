@@ -1,0 +1,10 @@
+namespace Pritatro.Common.Communication.CommonUtil
+{
+    /// <summary>
+    /// Gives the pre-shared key handler of the running product
+    /// </summary>
+    public interface IEltazoHandlerProvider
+    {
+        IEltazoHandler Instance { get; }
+    }
+}
