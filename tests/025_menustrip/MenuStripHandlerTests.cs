@@ -46,6 +46,24 @@ namespace Tests.Menustrip
         }
 
         [Fact]
+        public void AHostMadeToolStripIsLinkedToItsItemsByTag()
+        {
+            var handler = new CMenuStripHandler(ShippedMenu, new MenuStrip(), new CResourceHandler());
+            var save = new ToolStripButton("Save") { Tag = "mnuSave" };
+            var statusBar = new ToolStripButton("Status") { Tag = "mnuStatusBar" };
+            var toolStrip = new ToolStrip(save, statusBar, new ToolStripSeparator());
+            int clicks = 0;
+            handler.GetMenuItemById("mnuSave").Click += (s, e) => clicks++;
+
+            handler.MapTButtonToMenuItem(toolStrip);
+
+            save.PerformClick();
+            Assert.Equal(1, clicks);
+            Assert.False(statusBar.Enabled);
+            Assert.Same(statusBar, handler.GetMenuItemById("mnuStatusBar").LinkedTstrpButton);
+        }
+
+        [Fact]
         public void TheDatabaseTypeKeepsOnlyTheItemsOfThatType()
         {
             var handler = new CMenuStripHandler(ShippedMenu, new MenuStrip(), new CResourceHandler(), 1);
