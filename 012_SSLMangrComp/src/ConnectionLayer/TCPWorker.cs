@@ -30,6 +30,15 @@ namespace SSLMangrComp.ConnectionLayer
             tcpClient = client;
         }
 
+        /// <summary>A worker reading an authenticated stream (TLS) over the client's connection.</summary>
+        public TCPWorker(TcpClient client, System.IO.Stream stream)
+            : this(client)
+        {
+            clientStreamOverride = stream;
+        }
+
+        System.IO.Stream clientStreamOverride;
+
         #region IServerWorker implements
 
         public void Read()
@@ -43,7 +52,7 @@ namespace SSLMangrComp.ConnectionLayer
             messageBuffer = new MessageBuffer(2048);
             int readBytes = 10000;
 
-            NetworkStream clientStream = tcpClient.GetStream();
+            System.IO.Stream clientStream = clientStreamOverride ?? tcpClient.GetStream();
             try
             {
                 while (readBytes > 0 && !signalClose)
