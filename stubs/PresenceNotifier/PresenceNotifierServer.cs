@@ -72,10 +72,20 @@ namespace PresenceNotifier
                 {
                     var from = new IPEndPoint(IPAddress.Any, 0);
                     byte[] data = udp.Receive(ref from);
-                    byte[] notify = Answer(data, data.Length, from, false);
-                    if (notify != null && notify[0] == 2)
+                    try
                     {
-                        udp.Send(notify, notify.Length, from);
+                        byte[] notify = Answer(data, data.Length, from, false);
+                        if (notify[0] == 2)
+                        {
+                            udp.Send(notify, notify.Length, from);
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        if (Log != null)
+                        {
+                            Log.WriteLine("PN: subscription from " + from + " not answered: " + e.Message);
+                        }
                     }
                 }
             });
