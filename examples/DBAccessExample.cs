@@ -18,6 +18,7 @@ namespace Examples
                 Console.WriteLine("usage: dbaccess <folder> <systemAlias> [eventType 0-6]");
                 return 2;
             }
+            System.IO.Directory.CreateDirectory(args[0]);
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(CPersistentApplicationSettings.SETTINGS_KEY))
                 key.SetValue(CPersistentApplicationSettings.DATABASE_PATH_VALUE, System.IO.Path.GetFullPath(args[0]));
 

@@ -18,6 +18,14 @@ namespace Tests.DBAccessParts
         private readonly string folder = Path.Combine(Path.GetTempPath(), "dbaccess-" + Guid.NewGuid().ToString("N"));
         private readonly object savedPath;
 
+        // Mono keeps HKEY_CURRENT_USER in ~/.mono/registry, which every test run of this user shares and re-reads when
+        // another changes it: this run gets a store of its own, so that parallel runs don't swap each other's folder.
+        static DBAccessTests()
+        {
+            typeof(Registry).Assembly.GetType("Microsoft.Win32.KeyHandler")?.GetField("user_store", System.Reflection.BindingFlags.Static |
+                System.Reflection.BindingFlags.NonPublic)?.SetValue(null, Path.Combine(Path.GetTempPath(), "dbaccess-registry-" + Guid.NewGuid().ToString("N")));
+        }
+
         public DBAccessTests()
         {
             Directory.CreateDirectory(folder);
