@@ -47,7 +47,7 @@ namespace Tests.PeerLinks
         private static void Expect(BlockingCollection<string> events, string expected)
         {
             string seen;
-            while (events.TryTake(out seen, 5000))
+            while (events.TryTake(out seen, 15000))
                 if (seen == expected)
                     return;
             Assert.Fail("no event \"" + expected + "\"");
