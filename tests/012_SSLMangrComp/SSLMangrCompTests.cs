@@ -133,7 +133,7 @@ namespace Tests.SSLMangr
                 link.SetTimeOut(5, null);
                 link.Subscribe(-1, EntitiesTypes.DeviceID, "1234", "12", SubscriptionType.Unreliable, IPAddress.Loopback, pn.StartUdp(0));
                 WaitFor(() => Received(packets).Count == 1);
-                Assert.Equal("Unreliable Subscription Message", packets[0].getPacketDescription());
+                Assert.Equal("Unreliable Subscription Message", packets.Single(p => !p.IsPacketRecived).getPacketDescription());
                 Assert.Equal(PresenceState.Present, Received(packets)[0].PresenceState);
                 Assert.Single(link.ActiveSubscriptionList);
             }
