@@ -8,7 +8,7 @@ using custom_exception;
 using xml_handler;
 using modelhandler;
 using CommunicationController;
-using cfsapphandler;
+using phoenix_interfaces;
 
 namespace phoenix_cpservices
 {
@@ -97,6 +97,7 @@ namespace phoenix_cpservices
                 ltdApp = new CLTDApp(ref deviceInfo, ref installPath);
                 ltdApp.SetEntireDocument(guiData);
                 xmlProcecss = new CXMLProcess();
+                SoftwareSystemKeyManager.Instance.Register(this);
             }
 
             catch (CCustomException e) { throw e; }
