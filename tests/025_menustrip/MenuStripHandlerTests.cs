@@ -20,7 +20,7 @@ namespace Tests.Menustrip
             var menuStrip = new MenuStrip();
             var toolStrip = new ToolStrip();
             var handler = new CMenuStripHandler(ShippedMenu, menuStrip, new CResourceHandler());
-            handler.CreateToolStripButtons(toolStrip, 0);
+            handler.CreateToolStripButtons(toolStrip, 1);
 
             Assert.Equal(new[] { "mnuFile", "mnuView", "mnuWindow", "mnuHelp" }, menuStrip.Items.Cast<ToolStripItem>().Select(i => i.Name));
             Assert.Same(handler.GetMenuItemById("mnuWindow"), menuStrip.MdiWindowListItem);
@@ -36,12 +36,31 @@ namespace Tests.Menustrip
 
             Assert.Equal(new[] { "tbOpen", "tbSave", "tbSep1" }, toolStrip.Items.Cast<ToolStripItem>().Select(i => i.Name));
             Assert.NotNull(toolStrip.Items["tbOpen"].Image);
+            Assert.Equal(TextImageRelation.ImageBeforeText, toolStrip.Items["tbOpen"].TextImageRelation);
             int clicks = 0;
             open.Click += (s, e) => clicks++;
             toolStrip.Items["tbOpen"].PerformClick();
             Assert.Equal(1, clicks);
             handler.MenuItemEnableDisable("mnuSave", false);
             Assert.False(toolStrip.Items["tbSave"].Enabled);
+        }
+
+        [Fact]
+        public void AHostMadeToolStripIsLinkedToItsItemsByTag()
+        {
+            var handler = new CMenuStripHandler(ShippedMenu, new MenuStrip(), new CResourceHandler());
+            var save = new ToolStripButton("Save") { Tag = "mnuSave" };
+            var statusBar = new ToolStripButton("Status") { Tag = "mnuStatusBar" };
+            var toolStrip = new ToolStrip(save, statusBar, new ToolStripSeparator());
+            int clicks = 0;
+            handler.GetMenuItemById("mnuSave").Click += (s, e) => clicks++;
+
+            handler.MapTButtonToMenuItem(toolStrip);
+
+            save.PerformClick();
+            Assert.Equal(1, clicks);
+            Assert.False(statusBar.Enabled);
+            Assert.Same(statusBar, handler.GetMenuItemById("mnuStatusBar").LinkedTstrpButton);
         }
 
         [Fact]
