@@ -109,6 +109,9 @@ namespace Tests.PhoenixCPServices
 
             string saved = string.Empty, reread = string.Empty;
             services.GetDocument(ref saved);
+            services.Notify(new SSKM.NewSystemKeyImportedEvent(this));
+            services.GetDocument(ref reread);
+            Assert.Equal(saved, reread);
             string archive = TempArchive();
             services.WriteArchive(archive);
             services.Close();

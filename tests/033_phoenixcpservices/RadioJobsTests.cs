@@ -107,9 +107,13 @@ namespace Tests.PhoenixCPServices
             Assert.True(serialMatch);
             Assert.True(modelMatch);
             Assert.Equal(0, updateType);
-            services.GetUpdateInfo(FactoryRadio.Make("NEO-U-H", "999XYZ0001", "050000"), ref serialMatch, ref modelMatch, ref updateType);
+            InMemoryRadio newer = FactoryRadio.Make("NEO-U-H", "999XYZ0001", "050000");
+            services.GetUpdateInfo(newer, ref serialMatch, ref modelMatch, ref updateType);
             Assert.False(serialMatch);
             Assert.Equal(1, updateType);
+            updateType = 9;
+            services.SetUpdateType(MakeRadio(), ref updateType);
+            Assert.Equal(0, updateType);
         }
     
 
