@@ -5,7 +5,6 @@ using System.IO;
 using System.Xml;
 using custom_exception;
 using phoenix_cpservices;
-using phoenix_cpservices.CFSAppFeatures;
 using Xunit;
 
 namespace Tests.PhoenixCPServices
@@ -212,16 +211,23 @@ namespace Tests.PhoenixCPServices
         }
 
         [Fact]
-        public void NoCfsFeatureIsActiveUnlessPurchased()
+        public void AFeatureTheRadioHasNotPurchasedStaysUnavailableAndAnArchiveClaimingItIsCorrected()
         {
+            var services = Open(Data("features.ctb"));
+            bool avail;
+            services.GetAvail("CS_GPSREPORT", "", out avail);
+            Assert.False(avail);
+            string document = string.Empty;
+            services.GetDocument(ref document);
             var doc = new XmlDocument();
-            doc.LoadXml("<A><F><VALID><CFS>GPS</CFS></VALID></F><CS_INFO_TYPE/><CS_INFO_TYPE><CS_CFS>GPS</CS_CFS></CS_INFO_TYPE></A>");
-            var handler = new CFSAppHandler(doc.DocumentElement, doc.DocumentElement);
+            doc.LoadXml(document);
+            Assert.Equal("Disabled", ((XmlElement)doc.SelectSingleNode("//CS_GPSREPORT[@ListID='0']")).GetAttribute("Applicable"));
 
-            Assert.False(handler.ValidateFeature(doc.SelectNodes("//VALID/CFS"), false));
-            Assert.True(handler.ValidateFeature(doc.SelectNodes("//CS_INFO_TYPE[1]/CS_CFS"), true));
-            Assert.False(handler.ValidateFeature(doc.SelectNodes("//CS_CFS"), true));
-            Assert.Empty(CFSAppHandler.ActiveFeatureString);
+            string archive = TempArchive();
+            services.WriteArchive(archive);
+            services.Close();
+            Open(archive).GetDocument(ref document);
+            Assert.DoesNotContain("CS_CFS", document);
         }
     }
 }
