@@ -27,7 +27,7 @@ namespace phoenix_cpservices.CFSAppFeatures
         public RemoveFromCacheDelegate RemoveFromCacheHandler;
         public ValidateRangeDelegate ValidateRangeHandler;
 
-        // the purchased features of the radio: none unless the radio records them
+        // the purchased features: none, as nothing in the program records a purchase
         private static readonly List<string> s_activeFeatures = new List<string>();
 
         private readonly XmlElement rangeXmlRoot;
