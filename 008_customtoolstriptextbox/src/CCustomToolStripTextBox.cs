@@ -122,7 +122,7 @@ namespace customtoolstriptextbox
 				
 				
 				// OBS: slow
-				object result = System.Windows.Forms.Clipboard.GetDataObject().GetData(System.Windows.Forms.DataFormats.UnicodeText, true);
+				object result = System.Windows.Forms.Clipboard.GetDataObject()?.GetData(System.Windows.Forms.DataFormats.UnicodeText, true);
 				string textSource = (string)result;
 				if (System.String.IsNullOrEmpty(textSource))
 					mnuPaste.Enabled = false;
