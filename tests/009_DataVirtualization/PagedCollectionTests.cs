@@ -13,9 +13,11 @@ namespace Tests.DataVirtualization
     public class PagedCollectionTests
     {
         // An in-memory provider: "item0".."itemN-1", filtered by SearchString, sorted by the first OrderByOption.
+        // FetchRange waits for Release, so a test reads an item before its page can arrive.
         private class NamesProvider : ProviderBase<string>
         {
             private readonly int total;
+            public readonly ManualResetEventSlim Release = new ManualResetEventSlim();
 
             public NamesProvider(int total) { this.total = total; }
 
@@ -29,7 +31,7 @@ namespace Tests.DataVirtualization
 
             protected override int DoFetchCount() { return Items().Count; }
 
-            public override IList<string> FetchRange(int pageNumber, int pageSize) { return Items().Skip(pageNumber * pageSize).Take(pageSize).ToList(); }
+            public override IList<string> FetchRange(int pageNumber, int pageSize) { Release.Wait(); return Items().Skip(pageNumber * pageSize).Take(pageSize).ToList(); }
 
             public override List<object> ExtraParameters { get; set; }
 
@@ -49,6 +51,7 @@ namespace Tests.DataVirtualization
                 pc.PageLoaded += (s, e) => loaded.Set();
                 string first = pc[index];
                 Assert.Null(first);
+                ((NamesProvider)pc.ItemsProvider).Release.Set();
                 Assert.True(loaded.Wait(10000));
                 return pc[index];
             }
