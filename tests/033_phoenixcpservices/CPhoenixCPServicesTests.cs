@@ -182,6 +182,34 @@ namespace Tests.PhoenixCPServices
                 ErrorOf(() => services.Add("TRK_SYS_CMP_TYPE", "", "Site 1", L(0), ref added, ref updFlds)));
         }
 
+        private static string Members(CPhoenixCPServices services)
+        {
+            string document = string.Empty;
+            services.GetDocument(ref document);
+            var doc = new XmlDocument();
+            doc.LoadXml(document);
+            var members = new List<string>();
+            foreach (XmlNode member in doc.SelectNodes("//ZN_PER_ASGN_DLT_TYPE[@ListID='0']/ZN_PER_ASGN_DLL_TYPE"))
+                members.Add(member["ZP_PERSIT"].InnerText + "/" + member["ZP_PERSITID"].InnerText);
+            return string.Join(" ", members);
+        }
+
+        [Fact]
+        public void AZoneMemberMovesWithinItsListAndTheMoveIsUndone()
+        {
+            var services = Open(Data("codeplug.ctb"));
+            Assert.Equal("0/0 1/1 0/0", Members(services));
+            services.Move("ZN_PER_ASGN_DLL_TYPE", 0, 0, 1, 2);
+            services.EndUpdates();
+            Assert.Equal("0/0 0/0 1/1", Members(services));
+            services.Move("ZN_PER_ASGN_DLL_TYPE", 0, 0, 2, 0);
+            services.EndUpdates();
+            Assert.Equal("1/1 0/0 0/0", Members(services));
+            services.Undo();
+            Assert.Equal("0/0 0/0 1/1", Members(services));
+            Assert.Equal(9369u, ErrorOf(() => services.Move("CNV_SYS_CMP_TYPE", 0, 0, 0, 1))); // only list members move (ItemTypeDLLExpectedDLT)
+        }
+
         [Fact]
         public void RangesImagesConversionsAndASearchComeFromTheDataFiles()
         {
