@@ -7,7 +7,8 @@ using StandInRadio;
 namespace Examples
 {
     // 033 radio jobs: "cpradio <installPath> <archive>" makes a stand-in radio (stubs/Radio) of the archive's model and
-    // serial number, writes the archive's codeplug to it, then reads the radio's device information back and prints it.
+    // serial number, writes the archive's codeplug to it, then reads the radio's device information back and prints it,
+    // and reads the whole codeplug back and prints it.
     public static class CPRadioExample
     {
         public static int Run(string[] args)
@@ -32,6 +33,7 @@ namespace Examples
                 string serial = codeplug.SelectSingleNode("//RS_SERIALNUM").InnerText;
                 InMemoryRadio radio = FactoryRadio.Make(model, serial, "040000");
                 archive.WriteDevice(radio, null);
+                archive.GetDocument(ref document);
                 archive.Close();
                 Console.WriteLine("written to radio " + model + " " + serial);
 
@@ -41,6 +43,14 @@ namespace Examples
                 bool autoCorrect = false;
                 services.ReadDevice(radio, ref info, ref autoCorrect, null);
                 Console.WriteLine(info);
+
+                var reader = new CPhoenixCPServices(ref installPath);
+                reader.IsPasswordRequired(radio, 0, ref passwordRequired);
+                string read = string.Empty;
+                reader.ReadDevice(radio, ref read, ref autoCorrect, null);
+                reader.GetDocument(ref read);
+                Console.WriteLine(read);
+                Console.WriteLine(read == document ? "codeplug read back: the same as written" : "codeplug read back: differs from what was written");
                 return 0;
             }
             catch (CCustomException e)

@@ -82,6 +82,26 @@ namespace Tests.PhoenixCPServices
         }
 
         [Fact]
+        public void TheWholeCodeplugWrittenToTheRadioReadsBackAsTheSameDocument()
+        {
+            InMemoryRadio radio = MakeRadio();
+            var archive = OpenArchive();
+            archive.WriteDevice(radio, null);
+            string written = string.Empty;
+            archive.GetDocument(ref written);
+
+            var services = Start();
+            bool passwordRequired = true, autoCorrect = true;
+            services.IsPasswordRequired(radio, 0, ref passwordRequired);
+            string read = string.Empty;
+            services.ReadDevice(radio, ref read, ref autoCorrect, null);
+            Assert.False(autoCorrect);
+            services.GetDocument(ref read);
+            Assert.Equal(written, read);
+            Assert.Contains("<ZP_ZONEALIAS Applicable=\"Enabled\" ListID=\"0\">Zone 1</ZP_ZONEALIAS>", read);
+        }
+
+        [Fact]
         public void ARadioOfAnotherOriginALowBatteryOrAnUnknownModelIsRefused()
         {
             var services = Start();
