@@ -8,7 +8,8 @@ namespace Examples
 {
     // 033 radio jobs: "cpradio <installPath> <archive>" makes a stand-in radio (stubs/Radio) of the archive's model and
     // serial number, writes the archive's codeplug to it, then reads the radio's device information back and prints it,
-    // and reads the whole codeplug back and prints it.
+    // and reads the whole codeplug back and prints it. Cloning the archive to the radio is refused while its trunking
+    // system has no imported system key.
     public static class CPRadioExample
     {
         public static int Run(string[] args)
@@ -33,9 +34,17 @@ namespace Examples
                 string serial = codeplug.SelectSingleNode("//RS_SERIALNUM").InnerText;
                 InMemoryRadio radio = FactoryRadio.Make(model, serial, "040000");
                 archive.WriteDevice(radio, null);
-                archive.GetDocument(ref document);
-                archive.Close();
                 Console.WriteLine("written to radio " + model + " " + serial);
+                archive.GetDocument(ref document);
+                try
+                {
+                    archive.CloneDevice(radio, false, null);
+                }
+                catch (CCustomException e)
+                {
+                    Console.WriteLine("clone refused: error " + e.ErrorID + " (" + (CPhoenixCPServicesErrorID)e.ErrorID + ")");
+                }
+                archive.Close();
 
                 var services = new CPhoenixCPServices(ref installPath);
                 services.IsPasswordRequired(radio, 0, ref passwordRequired);

@@ -102,6 +102,20 @@ namespace Tests.PhoenixCPServices
         }
 
         [Fact]
+        public void CloningIsRefusedWhileTheCodeplugsTrunkingSystemHasNoImportedSystemKey()
+        {
+            InMemoryRadio radio = MakeRadio();
+            var services = OpenArchive();
+            string document = string.Empty;
+            services.GetDocument(ref document);
+            Assert.Contains("<TRKS_HMSYSID Applicable=\"Disabled\" ListID=\"0\">4660</TRKS_HMSYSID>", document);
+            Assert.Equal((uint)CPhoenixCPServicesErrorID.DBC_CLONE_SYSID_NOT_MATCHED,
+                ErrorOf(() => services.CloneDevice(radio, false, null)));
+            Assert.Equal(0, radio.Resets);
+            Assert.True(SSKM.SoftwareSystemKeyManager.Instance.IsNoSystemIdImported());
+        }
+
+        [Fact]
         public void ARadioOfAnotherOriginALowBatteryOrAnUnknownModelIsRefused()
         {
             var services = Start();
