@@ -44,15 +44,26 @@ namespace Tests.DataVirtualization
             public int PageSize() { return new PagedCollection<string>(new NamesProvider(1)).PageSize; }
         }
 
-        private static string Fetch(PagedCollection<string> pc, int index)
+        // Reads the item (the page is held back meanwhile, so this gives what is shown before it arrives: "before"),
+        // lets the page come and gives the item read once PageLoaded was raised.
+        private static string Fetch(PagedCollection<string> pc, int index, out string before)
         {
+            var provider = (NamesProvider)pc.ItemsProvider;
             using (var loaded = new ManualResetEventSlim())
             {
-                pc.PageLoaded += (s, e) => loaded.Set();
-                string first = pc[index];
-                Assert.Null(first);
-                ((NamesProvider)pc.ItemsProvider).Release.Set();
-                Assert.True(loaded.Wait(10000));
+                EventHandler<PageLoadedEventArgs> onLoaded = (s, e) => loaded.Set();
+                provider.Release.Reset();
+                pc.PageLoaded += onLoaded;
+                try
+                {
+                    before = pc[index];
+                    provider.Release.Set();
+                    Assert.True(loaded.Wait(10000));
+                }
+                finally
+                {
+                    pc.PageLoaded -= onLoaded;
+                }
                 return pc[index];
             }
         }
@@ -67,22 +78,28 @@ namespace Tests.DataVirtualization
             pc.Refresh(DataRefreshReason.Default);
 
             Assert.Equal(2500, pc.Count);
-            Assert.Equal("item1500", Fetch(pc, 1500));
+            Assert.Equal("item1500", Fetch(pc, 1500, out string before));
+            Assert.Null(before);
             Assert.Equal(1, pageLoaded);
             Assert.Equal(new[] { 1 }, pc.LoadedPages());
         }
 
         [Fact]
-        public void SearchAndSortRefreshRecountAndReorder()
+        public void SearchAndSortRefreshRecountAndReloadTheLoadedPages()
         {
             PagedCollection<string> pc = new PagedCollection<string>(new NamesProvider(2500));
+            pc.Refresh(DataRefreshReason.Default);
+            Assert.Equal(2500, pc.Count);
+            Assert.Equal("item0", Fetch(pc, 0, out string before));
+            Assert.Null(before);
+
             pc.ItemsProvider.SearchString = "item1";
             pc.ItemsProvider.OrderByOptions = new[] { new OrderByOption { OrderByColumn = "Name", Option = OrderOption.DESC } };
 
             pc.Refresh(DataRefreshReason.Sort);
 
             Assert.Equal(1111, pc.Count);
-            Assert.Equal("item1999", Fetch(pc, 0));
+            Assert.Equal("item1999", Fetch(pc, 0, out before));
         }
 
         [Fact]
