@@ -40,8 +40,9 @@ namespace Examples
             Console.WriteLine("Count " + pc.Count + ", page size " + pc.PageSize);
             for (int first = 0; first < pc.Count; first += pc.PageSize)
             {
-                if (pc[first] == null && !loaded.WaitOne(10000))
-                    return 1;
+                while (pc[first] == null)
+                    if (!loaded.WaitOne(10000))
+                        return 1;
                 int last = Math.Min(pc.Count, first + pc.PageSize) - 1;
                 Console.WriteLine("page " + first / pc.PageSize + ": " + pc[first] + " .. " + pc[last]);
             }
