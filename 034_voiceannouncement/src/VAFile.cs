@@ -58,7 +58,7 @@ namespace voice_announcement
                 long start = reader.BaseStream.Position;
                 if (size < 0 || start + size > content.Length)
                     throw Error(Utilities.ERR_NOT_A_WAVE_FILE);
-                if (id == (uint)ChunkIDEnum.eFormat)
+                if (id == (uint)ChunkIDEnum.eFormat && size >= 16)
                 {
                     codec = (WavCompressionCodeEnum)reader.ReadUInt16();
                     int channels = reader.ReadUInt16();

@@ -61,15 +61,20 @@ namespace Tests.VoiceAnnouncements
             var va = new VoiceAnnouncement(new InMemoryRadio(new Dictionary<string, string>()), CONFIG);
             string text = Path.Combine(folder, "notes.txt");
             File.WriteAllText(text, "not a sound");
+            byte[] cut = File.ReadAllBytes(Wav("cut.wav", 10));
+            Array.Resize(ref cut, 24);
+            cut[16] = 4; // the file ends inside a "fmt " chunk cut to 4 bytes
+            File.WriteAllBytes(Path.Combine(folder, "cut.wav"), cut);
             constants.FileOperationCallback callback;
             var calls = Calls(out callback);
 
-            va.ValidateFiles(new[] { Wav("hello.wav", 1000), text, Wav("stereo.wav", 500, 2), Wav("fast.wav", 500, 1, 16000) }, callback);
+            va.ValidateFiles(new[] { Wav("hello.wav", 1000), text, Wav("stereo.wav", 500, 2), Wav("fast.wav", 500, 1, 16000), Path.Combine(folder, "cut.wav") }, callback);
 
             Assert.Equal(new object[] { 0, 1000 }, new[] { calls[0][1], calls[0][2] });
             Assert.Equal(9501, calls[1][1]);
             Assert.Equal(9502, calls[2][1]);
             Assert.Equal(9502, calls[3][1]);
+            Assert.Equal(9501, calls[4][1]);
         }
 
         [Fact]
@@ -84,10 +89,17 @@ namespace Tests.VoiceAnnouncements
             va.UploadFiles(new[] { Wav("hello.wav", 1000) }, f => { asked.Add(f); return false; }, callback);
             Assert.Equal(new Dictionary<string, int> { { "hello.mva", 1000 } }, va.ListFiles());
             Assert.Empty(asked);
+            string[] names = null;
+            radio.GetFileList("/va", ref names);
+            Assert.Equal(new[] { "hello.mva" }, names);
 
             va.UploadFiles(new[] { Wav("hello.wav", 500) }, f => { asked.Add(f); return false; }, callback);
             Assert.Single(asked);
             Assert.Equal(1000, va.ListFiles()["hello.mva"]);
+
+            // a replaced file counts only by what it adds: 1000 ms on the radio + (2000 - 1000) ms fits in 2500 ms
+            va.UploadFiles(new[] { Wav("hello.wav", 2000) }, f => true, callback);
+            Assert.Equal(2000, va.ListFiles()["hello.mva"]);
 
             var refused = Assert.Throws<custom_exception.CCustomException>(() => va.UploadFiles(new[] { Wav("long.wav", 2000) }, null, callback));
             Assert.Equal(1924u, refused.ErrorID);
@@ -96,9 +108,10 @@ namespace Tests.VoiceAnnouncements
             calls.Clear();
             va.DownloadFiles(new[] { "hello.mva" }, callback);
             byte[] mva = (byte[])calls[0][2];
-            Assert.Equal(13 + 8000, mva.Length);
+            Assert.Equal(13 + 16000, mva.Length);
             Assert.Equal(2u, BitConverter.ToUInt32(mva, 0));
-            Assert.Equal(0xFF, mva[13]);
+            // G.711 mu-law of the PCM samples 0, 16 and 1008
+            Assert.Equal(new byte[] { 0xFF, 0xFD, 0xCE }, new[] { mva[13], mva[14], mva[13 + 63] });
 
             calls.Clear();
             va.DeleteFiles(new[] { "hello.mva", "hello.mva" }, callback);
