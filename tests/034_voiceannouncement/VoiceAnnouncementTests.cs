@@ -23,26 +23,29 @@ namespace Tests.VoiceAnnouncements
             Directory.Delete(folder, true);
         }
 
-        // a WAV file of 16-bit PCM at the given rate and channels, with a rising tone
-        private string Wav(string name, int milliseconds, int channels = 1, int rate = 8000)
+        // a WAV file of 16-bit (or 8-bit) PCM at the given rate and channels, with a rising tone
+        private string Wav(string name, int milliseconds, int channels = 1, int rate = 8000, int bytes = 2)
         {
             int samples = rate * milliseconds / 1000 * channels;
             var stream = new MemoryStream();
             var writer = new BinaryWriter(stream);
             writer.Write(Encoding.ASCII.GetBytes("RIFF"));
-            writer.Write(36 + samples * 2);
+            writer.Write(36 + samples * bytes);
             writer.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
             writer.Write(16);
             writer.Write((ushort)1);
             writer.Write((ushort)channels);
             writer.Write(rate);
-            writer.Write(rate * channels * 2);
-            writer.Write((ushort)(channels * 2));
-            writer.Write((ushort)16);
+            writer.Write(rate * channels * bytes);
+            writer.Write((ushort)(channels * bytes));
+            writer.Write((ushort)(8 * bytes));
             writer.Write(Encoding.ASCII.GetBytes("data"));
-            writer.Write(samples * 2);
+            writer.Write(samples * bytes);
             for (int i = 0; i < samples; i++)
-                writer.Write((short)(i * 16 % 30000));
+                if (bytes == 2)
+                    writer.Write((short)(i * 16 % 30000));
+                else
+                    writer.Write((byte)(128 + i % 64));
             string path = Path.Combine(folder, name);
             File.WriteAllBytes(path, stream.ToArray());
             return path;
@@ -113,8 +116,15 @@ namespace Tests.VoiceAnnouncements
             // G.711 mu-law of the PCM samples 0, 16 and 1008
             Assert.Equal(new byte[] { 0xFF, 0xFD, 0xCE }, new[] { mva[13], mva[14], mva[13 + 63] });
 
+            // 8-bit PCM (unsigned, 128 = silence) becomes the same mu-law: 0, 256 and 16128 in 16 bits
+            va.UploadFiles(new[] { Wav("eight.wav", 10, 1, 8000, 1) }, null, callback);
             calls.Clear();
-            va.DeleteFiles(new[] { "hello.mva", "hello.mva" }, callback);
+            va.DownloadFiles(new[] { "eight.mva" }, callback);
+            mva = (byte[])calls[0][2];
+            Assert.Equal(new byte[] { 0xFF, 0xE7, 0x90 }, new[] { mva[13], mva[14], mva[13 + 63] });
+
+            calls.Clear();
+            va.DeleteFiles(new[] { "hello.mva", "hello.mva", "eight.mva" }, callback);
             Assert.Equal(0, calls[0][1]);
             Assert.Equal(9505, calls[1][1]);
             Assert.Empty(va.ListFiles());
