@@ -2,6 +2,7 @@
 // handle; every call answers a response (empty on failure) and sets the handle's error. Server calls go over HTTP to the configured FNO server URL and report the CllCode its reply means; nothing is
 // granted locally: trusted storage stays empty, and no capability response verifies, as this client holds no producer key.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -23,7 +24,8 @@ namespace CLLC
             public readonly List<IntPtr> results = new List<IntPtr>();
         }
 
-        private static readonly Dictionary<IntPtr, State> states = new Dictionary<IntPtr, State>();
+        // One client per handle; clients may be made and used on several threads at once.
+        private static readonly ConcurrentDictionary<IntPtr, State> states = new ConcurrentDictionary<IntPtr, State>();
 
         private static T* Alloc<T>(State state) where T : unmanaged
         {
@@ -100,11 +102,10 @@ namespace CLLC
         public static void FNEFacade_Dispose(CLL.FNEFacade* facade)
         {
             State state;
-            if (!states.TryGetValue((IntPtr)facade, out state))
+            if (!states.TryRemove((IntPtr)facade, out state))
                 return;
             foreach (IntPtr block in state.results)
                 Marshal.FreeHGlobal(block);
-            states.Remove((IntPtr)facade);
         }
 
         public static int FNEFacade_Error(CLL.CommonClientLicensingInterface* cli) { return states[(IntPtr)cli].error; }

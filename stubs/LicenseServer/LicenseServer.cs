@@ -29,13 +29,24 @@ namespace LicenseServer
 
         public LicenseServer()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Url = "http://127.0.0.1:" + port;
-            listener.Prefixes.Add(Url + "/");
-            listener.Start();
+            // A port the system finds free may be taken by another process before the listener binds it: take another.
+            for (int attempt = 1; !listener.IsListening; attempt++)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                Url = "http://127.0.0.1:" + port;
+                listener.Prefixes.Clear();
+                listener.Prefixes.Add(Url + "/");
+                try
+                {
+                    listener.Start();
+                }
+                catch (Exception ex) when (attempt < 10 && (ex is SocketException || ex is HttpListenerException))
+                {
+                }
+            }
             thread = new Thread(Serve) { IsBackground = true };
             thread.Start();
         }

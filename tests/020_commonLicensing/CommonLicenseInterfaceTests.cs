@@ -52,12 +52,13 @@ namespace Tests.CommonLicensing
             bool isFNP;
             SendDeviceRequest activation = CommonLicenseInterface.CreateActivationRequest("HOST-1",
                 new List<SendDeviceRequest.ActivationInformation> { new SendDeviceRequest.ActivationInformation { ID = "AID-1", Count = 1 } });
+            SendDeviceRequest recover = CommonLicenseInterface.CreateRecoverRequest(null);
 
             Assert.Equal("CLICInterfaceServerCommunicationError", ErrorOf(() => CommonLicenseInterface.GetEntitlementDetails("EID-1", out isFNP, true)));
             Assert.Equal("CLICInterfaceServerCommunicationError", ErrorOf(() => CommonLicenseInterface.GetDevicesQuery("AID-1")));
             Assert.Equal("CLICInterfaceServerCommunicationNoRetryError", ErrorOf(() => CommonLicenseInterface.SendRequestToServer(activation)));
-            Assert.Equal("CLICInterfaceServerRefreshCommunicationNoRetryError",
-                ErrorOf(() => CommonLicenseInterface.SendRefreshRequestToServer(CommonLicenseInterface.CreateRecoverRequest(null))));
+            Assert.Equal("HOST-1", recover.DeviceID);
+            Assert.Equal("CLICInterfaceServerRefreshCommunicationNoRetryError", ErrorOf(() => CommonLicenseInterface.SendRefreshRequestToServer(recover)));
             Assert.Equal(new[] { "GET /flexnet/entitlements/EID-1", "GET /flexnet/devices?activationId=AID-1", "POST /flexnet/deviceservices", "POST /flexnet/deviceservices" },
                 server.Requests);
         }
