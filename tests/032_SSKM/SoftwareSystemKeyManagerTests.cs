@@ -6,6 +6,8 @@ using Xunit;
 namespace Tests.Sskm
 {
     // System key files are purchased entitlements: none is made here, so every test stands behind the check.
+    // The manager is one instance whose dictionaries are not thread-safe; 033's tests register with it too, so they share one collection.
+    [Collection("cpservices")]
     public class SoftwareSystemKeyManagerTests : IDisposable
     {
         class CountingObserver : IObserver
