@@ -159,10 +159,7 @@ namespace SSLMangrComp.Connectors
         void RegisterIncomingErrorHandler(ErrorReceivedHandle hdl);
         void SetTimeOutVal(int secsTime);
         void StartListner(int portNo);
-        void StartListner(IPAddress pnIPAddress, SecureServerConfiguration secureServerConfiguration, SubscriptionType mode);
         void ShutdownServer();
-        bool IsServerRunning();
-        int getPortNumber();
     }
 
     public interface IClientWatcher

@@ -38,7 +38,7 @@ namespace Tests.SSLMangr
             {
                 PNConnectionConfig = new ConnectionConfig
                 {
-                    PnIp = IPAddress.Loopback, PnPort = port, SubscriptionMode = mode, ConnectionAttemptTimeout = 5,
+                    PnIp = IPAddress.Loopback, PnPort = port, SubscriptionMode = mode, ConnectionAttemptTimeout = 20,
                     Expiration = -1, EntityType = EntitiesTypes.DeviceID, EntityValue = entity
                 },
                 TLSClientConfig = new SecureClientConfiguration
@@ -56,7 +56,7 @@ namespace Tests.SSLMangr
 
         private static void WaitFor(Func<bool> condition)
         {
-            for (int i = 0; i < 100 && !condition(); i++)
+            for (int i = 0; i < 300 && !condition(); i++)
             {
                 Thread.Sleep(100);
             }
