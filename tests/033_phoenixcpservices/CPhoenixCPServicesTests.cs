@@ -108,7 +108,12 @@ namespace Tests.PhoenixCPServices
 
             string saved = string.Empty, reread = string.Empty;
             services.GetDocument(ref saved);
-            services.Notify(new SSKM.NewSystemKeyImportedEvent(this));
+            string sysID = "<TRKS_HMSYSID Applicable=\"Disabled\" ListID=\"0\">4660</TRKS_HMSYSID>";
+            Assert.Contains(sysID, saved);
+            services.RecoverCP(saved.Replace(sysID, sysID.Replace("Disabled", "Enabled")));
+            services.GetDocument(ref reread);
+            Assert.DoesNotContain(sysID, reread);
+            services.Notify(new SSKM.NewSystemKeyImportedEvent(this)); // checks the system ids again: still no key for 4660
             services.GetDocument(ref reread);
             Assert.Equal(saved, reread);
             string archive = TempArchive();

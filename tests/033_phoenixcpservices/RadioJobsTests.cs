@@ -59,7 +59,8 @@ namespace Tests.PhoenixCPServices
         public void AnArchiveWrittenToTheRadioIsWhatTheRadioReportsBack()
         {
             InMemoryRadio radio = MakeRadio();
-            OpenArchive().WriteDevice(radio, null);
+            var archive = OpenArchive();
+            archive.WriteDevice(radio, null);
             Assert.Equal(1, radio.Resets);
 
             var services = Start();
@@ -79,6 +80,12 @@ namespace Tests.PhoenixCPServices
             CPhoenixCPServices.GetRadioModelNum(radio, ref model);
             Assert.Equal("123ABC4567", serial);
             Assert.Equal("NEO-U-H", model);
+
+            string password = "<UPDATES><RC_CPPASSWORD ListID=\"0\">1234</RC_CPPASSWORD></UPDATES>";
+            archive.ModifyItem(ref password);
+            archive.WriteDevice(radio, null);
+            Start().IsPasswordRequired(radio, 0, ref passwordRequired);
+            Assert.True(passwordRequired);
         }
 
         [Fact]
@@ -87,6 +94,8 @@ namespace Tests.PhoenixCPServices
             InMemoryRadio radio = MakeRadio();
             var archive = OpenArchive();
             archive.WriteDevice(radio, null);
+            archive.Delete("CNV_SYS_CMP_TYPE", new System.Collections.ArrayList { 1 }, new System.Collections.ArrayList { -1 }, new System.Collections.ArrayList { 1 }, new System.Collections.ArrayList { -1 });
+            archive.WriteDevice(radio, null); // the records the radio holds are replaced, the deleted system with them
             string written = string.Empty;
             archive.GetDocument(ref written);
 
@@ -200,6 +209,16 @@ namespace Tests.PhoenixCPServices
             packs.LoadXml(onRadio);
             Assert.Equal("es-us", packs.SelectSingleNode("//CS_LANGPACK_TYPE/CS_LANGPACK_ID").InnerText);
             Assert.Equal("2.1", packs.SelectSingleNode("//CS_LANGPACK_TYPE/CS_LANGPACK_VER").InnerText);
+            string update = string.Empty;
+            services.IsLangPackUpdateNeeded(radio, out needed, ref update);
+            Assert.False(needed);
+            string packFile = Path.Combine(installCopy, "languagepacks", "es-us.pack");
+            byte[] newer = File.ReadAllBytes(packFile);
+            BitConverter.GetBytes(3).CopyTo(newer, 16);
+            File.WriteAllBytes(packFile, newer);
+            services.IsLangPackUpdateNeeded(radio, out needed, ref update);
+            Assert.True(needed);
+            Assert.Contains("es-us", update);
 
             services.DelLangPackRequest(radio, new System.Collections.ArrayList { "es-us" }, null);
             services.ReadLangPackInfo(radio, ref onRadio);
