@@ -9,6 +9,11 @@ using Xunit;
 
 namespace Tests.PhoenixCPServices
 {
+    [CollectionDefinition("cpservices", DisableParallelization = true)] // alone: SSKM's observer list is shared with 032's tests
+    public class CPServicesCollection
+    {
+    }
+
     [Collection("cpservices")]
     public class CPhoenixCPServicesTests : IDisposable
     {

@@ -27,7 +27,7 @@ namespace StandInRadio
         }
 
         /// <summary>Free language-pack memory in bytes.</summary>
-        public uint LanguagePackMemory { get; set; }
+        private uint LanguagePackMemory { get; set; }
 
         /// <summary>How often the radio was reset.</summary>
         public int Resets { get; private set; }
