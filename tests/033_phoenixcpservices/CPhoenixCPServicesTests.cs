@@ -192,6 +192,18 @@ namespace Tests.PhoenixCPServices
                 ErrorOf(() => services.Add("TRK_SYS_CMP_TYPE", "", "Site 1", L(0), ref added, ref updFlds)));
         }
 
+        [Fact]
+        public void RaisingTheLowPowerAboveTheHighPowerRaisesTheHighPowerAndReturnsIt()
+        {
+            var services = Open(Data("codeplug.ctb"));
+            string updates = "<UPDATES><PHOENIX_RAD_W_CMP_TYPE ListID=\"0\"><RC_TXLOWPWR1 ListID=\"0\">5</RC_TXLOWPWR1></PHOENIX_RAD_W_CMP_TYPE></UPDATES>";
+            services.ModifyItem(ref updates);
+            var returned = new XmlDocument();
+            returned.LoadXml(updates);
+            Assert.Equal("5", returned.SelectSingleNode("//RC_TXHGHPWR1[@ListID='0']").InnerText);
+            Assert.Equal("5", Field(services, "RC_TXHGHPWR1", 0));
+        }
+
         private static string Members(CPhoenixCPServices services)
         {
             string document = string.Empty;
