@@ -9,7 +9,6 @@ namespace System.Data.SqlServerCe
         public SqlCeParameter(string parameterName, SqlDbType dbType)
         {
             this.ParameterName = parameterName;
-            this.DbType = dbType;
         }
 
         public SqlCeParameter(string parameterName, SqlDbType dbType, int size)
@@ -19,8 +18,6 @@ namespace System.Data.SqlServerCe
         }
 
         internal string ParameterName { get; private set; }
-
-        internal SqlDbType DbType { get; private set; }
 
         public int Size { internal get; set; }
 
