@@ -11,13 +11,11 @@ namespace SSLMangrComp.ConnectionLayer
 {
     /// <summary>
     /// The TLS listener the PN sends Reliable notifications to: it accepts a connection, authenticates both ends with the
-    /// SecureServerConfiguration and reads the length-prefixed packets on a TCPWorker.
+    /// SecureServerConfiguration and reads the length-prefixed packets on a TCPWorker. The handlers and their
+    /// events are those of the TCP listener.
     /// </summary>
-    class TLSServerListener : ServerBase, SSLMangrComp.IServerListener
+    class TLSServerListener : TCPServerListener, SSLMangrComp.IServerListener
     {
-        public event PacketRecivedHandle PacketRecived;
-        public event ErrorReceivedHandle ErrorReceived;
-
         private OpenSSL.X509.X509Certificate m_serverCert;
         private X509Chain m_caCerts;
         private string m_cipherList;
@@ -64,7 +62,7 @@ namespace SSLMangrComp.ConnectionLayer
 
                     TCPWorker worker = new TCPWorker(client, sslStream);
                     worker.ReadPacketReceived += OnWorkerPacket;
-                    worker.ErrorReceived += OnWorkerError;
+                    worker.ErrorReceived += OnErrorReceived;
                     lock (readWorkers)
                     {
                         readWorkers.Add(worker);
@@ -92,39 +90,7 @@ namespace SSLMangrComp.ConnectionLayer
             ErrorReport er = new ErrorReport();
             er.ErrCat = 200u;
             er.ErrorID = (uint)code;
-            OnWorkerError(er);
-        }
-
-        public void RegisterIncomingPacketHandler(PacketRecivedHandle hdl)
-        {
-            PacketRecived += hdl;
-        }
-
-        public void RegisterIncomingErrorHandler(ErrorReceivedHandle hdl)
-        {
-            ErrorReceived += hdl;
-        }
-
-        private void OnWorkerPacket(SSLMangrComp.Packets.PacketBase packet)
-        {
-            lock (packetLock)
-            {
-                if (null != PacketRecived)
-                {
-                    PacketRecived(packet);
-                }
-            }
-        }
-
-        private void OnWorkerError(ErrorReport error)
-        {
-            lock (errorLock)
-            {
-                if (null != ErrorReceived)
-                {
-                    ErrorReceived(error);
-                }
-            }
+            OnErrorReceived(er);
         }
     }
 
@@ -133,7 +99,7 @@ namespace SSLMangrComp.ConnectionLayer
     /// </summary>
     class TLSServerWatcher : TLSServerListener, IServerWatcher
     {
-        public void StartListener(PNConnectionInfo connInfo)
+        public new void StartListener(PNConnectionInfo connInfo)
         {
             serverInfo = connInfo;
             StartListner(IPAddress.Loopback, connInfo.TLSServerConfig, connInfo.PNConnectionConfig.SubscriptionMode);
