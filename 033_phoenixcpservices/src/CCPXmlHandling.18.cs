@@ -505,7 +505,7 @@ namespace phoenix_cpservices
 		/// </summary>
 		/// <param name="value">Value to be quoted</param>
 		/// <returns>The quoted value</returns>
-		private static string ToXPathLiteral(string value)
+		internal static string ToXPathLiteral(string value)
 		{
 			if(value == null)
 				value = string.Empty;

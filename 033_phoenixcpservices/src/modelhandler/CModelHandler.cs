@@ -89,7 +89,7 @@ namespace modelhandler
         public void GetProductName(string modelNum, string region, ref string productName)
         {
             XmlElement model = FindModel(modelNum);
-            XmlNode product = model == null ? null : model.SelectSingleNode("PRODUCT[@REGION=" + Quote(region) + "]");
+            XmlNode product = model == null ? null : model.SelectSingleNode("PRODUCT[@REGION=" + phoenix_cpservices.CCPXmlHandling.ToXPathLiteral(region) + "]");
             if (product != null)
             {
                 productName = product.InnerText;
@@ -98,17 +98,12 @@ namespace modelhandler
 
         private XmlElement FindModel(string modelNum)
         {
-            return modelDoc.DocumentElement.SelectSingleNode("MODEL[@NUMBER=" + Quote(modelNum) + "]") as XmlElement;
+            return modelDoc.DocumentElement.SelectSingleNode("MODEL[@NUMBER=" + phoenix_cpservices.CCPXmlHandling.ToXPathLiteral(modelNum) + "]") as XmlElement;
         }
 
         private XmlElement FindType(string modelType)
         {
-            return modelDoc.DocumentElement.SelectSingleNode("TYPE[@NAME=" + Quote(modelType) + "]") as XmlElement;
-        }
-
-        private static string Quote(string value)
-        {
-            return (value ?? string.Empty).IndexOf('"') < 0 ? "\"" + value + "\"" : "'" + value + "'";
+            return modelDoc.DocumentElement.SelectSingleNode("TYPE[@NAME=" + phoenix_cpservices.CCPXmlHandling.ToXPathLiteral(modelType) + "]") as XmlElement;
         }
     }
 }
