@@ -71,7 +71,7 @@ namespace Tests.PhoenixCPServices
             return doc.DocumentElement[tag].InnerText;
         }
 
-        private static uint ErrorOf(Action action)
+        internal static uint ErrorOf(Action action)
         {
             return Assert.Throws<CCustomException>(action).ErrorID;
         }

@@ -50,11 +50,6 @@ namespace Tests.PhoenixCPServices
             return FactoryRadio.Make("NEO-U-H", "123ABC4567", "040000", answers);
         }
 
-        private static uint ErrorOf(Action action)
-        {
-            return Assert.Throws<CCustomException>(action).ErrorID;
-        }
-
         [Fact]
         public void AnArchiveWrittenToTheRadioIsWhatTheRadioReportsBack()
         {
@@ -119,7 +114,7 @@ namespace Tests.PhoenixCPServices
             services.GetDocument(ref document);
             Assert.Contains("<TRKS_HMSYSID Applicable=\"Disabled\" ListID=\"0\">4660</TRKS_HMSYSID>", document);
             Assert.Equal((uint)CPhoenixCPServicesErrorID.DBC_CLONE_SYSID_NOT_MATCHED,
-                ErrorOf(() => services.CloneDevice(radio, false, null)));
+                CPhoenixCPServicesTests.ErrorOf(() => services.CloneDevice(radio, false, null)));
             Assert.Equal(0, radio.Resets);
             Assert.True(SSKM.SoftwareSystemKeyManager.Instance.IsNoSystemIdImported());
         }
@@ -131,13 +126,13 @@ namespace Tests.PhoenixCPServices
             bool autoCorrect = false;
             string info = "DeviceInfo";
             Assert.Equal((uint)CPhoenixCPServicesErrorID.INVALID_ORIGIN,
-                ErrorOf(() => services.ReadDevice(MakeRadio("QUERYRADIOUUID", "00000000000000000000000000000000"), ref info, ref autoCorrect, null)));
+                CPhoenixCPServicesTests.ErrorOf(() => services.ReadDevice(MakeRadio("QUERYRADIOUUID", "00000000000000000000000000000000"), ref info, ref autoCorrect, null)));
             Assert.Equal((uint)CPhoenixCPServicesErrorID.DROID_LOW_BATTERY,
-                ErrorOf(() => services.ReadDevice(MakeRadio("QUERYRADIOLOWBATTERY", "True"), ref info, ref autoCorrect, null)));
+                CPhoenixCPServicesTests.ErrorOf(() => services.ReadDevice(MakeRadio("QUERYRADIOLOWBATTERY", "True"), ref info, ref autoCorrect, null)));
             Assert.Equal((uint)CPhoenixCPServicesErrorID.REQ_PAYLOAD_NOT_SUPPORTED,
-                ErrorOf(() => services.ReadDevice(MakeRadio("QUERYRADIOMODELNUMBER", "XX-1"), ref info, ref autoCorrect, null)));
+                CPhoenixCPServicesTests.ErrorOf(() => services.ReadDevice(MakeRadio("QUERYRADIOMODELNUMBER", "XX-1"), ref info, ref autoCorrect, null)));
             Assert.Equal((uint)CPhoenixCPServicesErrorID.INVALID_ORIGIN,
-                ErrorOf(() => OpenArchive().WriteDevice(MakeRadio("QUERYRADIOUUID", "D105ADD323864E539B513A65076458D3"), null)));
+                CPhoenixCPServicesTests.ErrorOf(() => OpenArchive().WriteDevice(MakeRadio("QUERYRADIOUUID", "D105ADD323864E539B513A65076458D3"), null)));
         }
 
         [Fact]
