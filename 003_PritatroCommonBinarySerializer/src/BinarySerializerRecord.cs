@@ -520,8 +520,8 @@ namespace Pritatro.Common.BinarySerializer
 
 					break;
 				case ClassWithId classWithId:
-					GetTypes(ObjectIdMap[classWithId.MetadataId], ref typeList);
 					ObjectCacheMap[classWithId.ObjectId] = true;
+					GetTypes(ObjectIdMap[classWithId.MetadataId], ref typeList);
 					foreach (var value in classWithId.Values)
 					{
 						GetTypes(value, ref typeList);

@@ -57,8 +57,10 @@ namespace commonLicensing
         public void Dispose()
         {
             CommonClientLicensingInterfaceWithoutTrustedStorage?.Dispose();
+            CommonClientLicensingInterfaceWithoutTrustedStorage = null;
 
             CommonClientLicensingInterfaceWithTrustedStorage?.Dispose();
+            CommonClientLicensingInterfaceWithTrustedStorage = null;
         }
     }
 

@@ -1,8 +1,8 @@
 // Stand-in for the Presence Notifier (PN) server that SSLMangrComp subscribes to: a small loopback server holding the
-// presence of the entities it is started with. It answers each subscription (UDP, TCP or TLS) with a Notify computed
+// presence of the entities it is started with. It answers each subscription (UDP or TLS) with a Notify computed
 // from that table, in the wire format written down in 012_SSLMangrComp/src/Packets/PacketBase.cs:
 // a UDP subscription (message 1) is answered by a UDP Notify (2) to its sender; a reliable one (3) by a length-prefixed
-// Notify (4) on a new TCP connection (subscription over UDP or TCP) or TLS connection (subscription over TLS) to the
+// Notify (4) on a new TCP connection (subscription over UDP) or TLS connection (subscription over TLS) to the
 // sender's address and the port in its SUBSCRIBE_TCP_PORT TLV.
 using System;
 using System.Collections.Generic;
@@ -21,7 +21,6 @@ namespace PresenceNotifier
         private const byte EventAck = 1, EventPresence = 2, EventAbsence = 3;
 
         private readonly Dictionary<string, Entry> m_table;
-        private readonly HashSet<string> m_subscriptions = new HashSet<string>();
         private readonly List<IDisposable> m_sockets = new List<IDisposable>();
         private TlsIdentity m_tls;
         private volatile bool m_stop;
@@ -92,12 +91,6 @@ namespace PresenceNotifier
             return ((IPEndPoint)udp.Client.LocalEndPoint).Port;
         }
 
-        /// <summary>Listens for TCP subscriptions on the loopback address; returns the port.</summary>
-        public int StartTcp(int port)
-        {
-            return Listen(port, client => client.GetStream(), false);
-        }
-
         /// <summary>Listens for TLS subscriptions (client certificate required) with the given identity; returns the port.</summary>
         public int StartTls(int port, byte[] pkcs12, string password, byte[] caDer, string cipherList)
         {
@@ -160,20 +153,7 @@ namespace PresenceNotifier
                 }
             }
 
-            string key = entityTag + "/" + entity;
-            string state = "terminated";
-            lock (m_subscriptions)
-            {
-                if (expiry > 0)
-                {
-                    m_subscriptions.Add(key);
-                    state = "active";
-                }
-                else if (expiry == 0)
-                {
-                    m_subscriptions.Remove(key);
-                }
-            }
+            string state = expiry > 0 ? "active" : "terminated";
 
             Entry entry;
             m_table.TryGetValue(entity ?? string.Empty, out entry);

@@ -1,5 +1,5 @@
 // Stand-in for the Presence Notifier server: its command line.
-// PresenceNotifier [--udp PORT] [--tcp PORT] [--tls PORT --cert SERVER.p12 --pass PASSWORD --ca CA.der [--ciphers LIST]]
+// PresenceNotifier [--udp PORT] [--tls PORT --cert SERVER.p12 --pass PASSWORD --ca CA.der [--ciphers LIST]]
 //                  [--table FILE] ENTITY=present[:IPv4] | ENTITY=absent ...
 using System;
 using System.Collections.Generic;
@@ -34,10 +34,6 @@ namespace PresenceNotifier
             if (options.ContainsKey("udp"))
             {
                 Console.WriteLine("PN: UDP on 127.0.0.1:" + server.StartUdp(int.Parse(options["udp"])));
-            }
-            if (options.ContainsKey("tcp"))
-            {
-                Console.WriteLine("PN: TCP on 127.0.0.1:" + server.StartTcp(int.Parse(options["tcp"])));
             }
             if (options.ContainsKey("tls"))
             {

@@ -31,6 +31,12 @@ namespace Tests.BinarySerializerParts
         public double Value;
     }
 
+    [Serializable]
+    public class BsNode
+    {
+        public BsNode Peer;
+    }
+
     public class BinarySerializerTests
     {
         private static readonly string Assembly = typeof(BsSample).Assembly.FullName;
@@ -156,6 +162,20 @@ namespace Tests.BinarySerializerParts
             Assert.Same(actual.Inner, actual.Items[0]);
             Assert.Null(actual.Items[1]);
             Assert.Equal(-1.0, actual.Items[2].Value);
+        }
+
+        [Fact]
+        public void TwoObjectsThatReferToEachOtherAreListedVerifiedAndDeserialized()
+        {
+            var first = new BsNode();
+            first.Peer = new BsNode { Peer = first };
+            var record = Parse(first);
+
+            Assert.Equal(new[] { typeof(BsNode).FullName }, record.GetTypes().Select(t => t.Type));
+            Assert.False(record.Verify(new[] { Info(typeof(BsNode)) }).CheckFailed);
+            var actual = (BsNode)record.Deserialize(new[] { Info(typeof(BsNode)) });
+            Assert.NotSame(actual, actual.Peer);
+            Assert.Same(actual, actual.Peer.Peer);
         }
 
         [Fact]

@@ -93,6 +93,17 @@ namespace Tests.CommonLicensing
         }
 
         [Fact]
+        public void DisposeThenCleanupAndInitializeAgainGivesAFreshClient()
+        {
+            new CommonLicenseInterface().Dispose();
+            CommonLicenseInterface.CleanupLicensing();
+            CommonLicenseInterface.InitializeLicensing("HOST-1", ApplicationType.RMC, Path.GetTempPath(), server.Url);
+
+            Assert.Equal("CLICInterfaceServerCommunicationNoRetryError",
+                ErrorOf(() => CommonLicenseInterface.SendRequestToServer(CommonLicenseInterface.CreateRecoverRequest("HOST-1"))));
+        }
+
+        [Fact]
         public void HostIdIsStablePerApplicationType()
         {
             Assert.Equal(CommonLicenseInterface.GetHostID("RMC"), CommonLicenseInterface.GetHostID("RMC"));

@@ -136,6 +136,14 @@ namespace Tests.PhoenixCPServices
         }
 
         [Fact]
+        public void ARadioFreshFromTheFactoryNeedsNoPassword()
+        {
+            bool passwordRequired = true;
+            Start().IsPasswordRequired(MakeRadio(), 0, ref passwordRequired);
+            Assert.False(passwordRequired);
+        }
+
+        [Fact]
         public void UpdateInfoComparesTheRadioWithTheArchive()
         {
             var services = OpenArchive();

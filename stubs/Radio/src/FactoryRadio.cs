@@ -31,7 +31,7 @@ namespace StandInRadio
                 Text(major + "." + middle + "." + minor, 8), Text(major, 2), Text(middle, 2), Text(minor, 2)));
             radio.Store(129, 2, 0, new byte[] { 0 });
             radio.Store(128, 10, 0, Join(new byte[] { 0x07, 0xE8, 1, 1, 0, 0 }, Text("2024/01/01/00/00", 16), Text("CPS", 8), Text("R01.00", 8)));
-            radio.Store(128, 11, 0, Join(Text(string.Empty, 8), Text("Radio", 16), new byte[] { 8 }));
+            radio.Store(128, 11, 0, Join(Text(string.Empty, 8), Text("Radio", 16), new byte[] { 8, 1, 4 }));
             radio.Store(147, 40, 0, new byte[] { 0 });
             return radio;
         }
