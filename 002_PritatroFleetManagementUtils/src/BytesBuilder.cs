@@ -115,6 +115,7 @@ namespace Pritatro.FleetManagement.Utils
         public BytesBuilder Clone()
         {
             BytesBuilder result = new BytesBuilder();
+            result.IsLittleEndian = this.IsLittleEndian;
             foreach (var item in byteList)
             {
                 result.Add(item);

@@ -56,6 +56,17 @@ namespace Tests.FleetManagementUtils
         }
 
         [Fact]
+        public void ABigEndianBuilderClonesBigEndian()
+        {
+            var builder = new BytesBuilder { IsLittleEndian = false };
+            builder.Add(0x01020304);
+            BytesBuilder clone = builder.Clone();
+            clone.Add((short)0x0506);
+            Assert.Equal("01-02-03-04-05-06", BitConverter.ToString(clone.GetBytes()));
+            Assert.Equal(0x01020304, clone.GetInt32(0));
+        }
+
+        [Fact]
         public void HexStringAddFollowsItsOwnEndianAndLeavesTheBuilderEndian()
         {
             var builder = new BytesBuilder();
