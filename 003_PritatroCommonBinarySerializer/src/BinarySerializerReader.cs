@@ -505,9 +505,11 @@ namespace Pritatro.Common.BinarySerializer
                     {
                         for (var n = 0; n < nullMult.Count; n++)
                         {
-                            values[i, j + n] = null;
+                            values[i + (j + n) / count2, (j + n) % count2] = null;
                         }
                         j += nullMult.Count - 1;
+                        i += j / count2;
+                        j %= count2;
                     }
                     else
                     {

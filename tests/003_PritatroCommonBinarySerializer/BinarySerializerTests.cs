@@ -179,6 +179,19 @@ namespace Tests.BinarySerializerParts
         }
 
         [Fact]
+        public void ATwoDimensionalArrayWhoseNullsRunIntoTheNextRowIsReadBack()
+        {
+            var grid = new object[,] { { "a", null, null }, { null, null, "b" } };
+            // Mono writes each null alone; .NET Framework writes the four as one ObjectNullMultiple256 record (13, count).
+            var bytes = Serialize(grid).ToList();
+            int run = BitConverter.ToString(bytes.ToArray()).IndexOf("0A-0A-0A-0A") / 3;
+            bytes.RemoveRange(run, 4);
+            bytes.InsertRange(run, new byte[] { 13, 4 });
+
+            Assert.Equal(grid, new BinarySerializer().Parse(bytes.ToArray()).Deserialize(new BinarySerializerTypeInfo[0]));
+        }
+
+        [Fact]
         public void DeserializeRefusesAStreamWithATypeThatIsNotAllowed()
         {
             var record = Parse(NewSample());
