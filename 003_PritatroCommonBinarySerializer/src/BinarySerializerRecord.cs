@@ -127,7 +127,14 @@ namespace Pritatro.Common.BinarySerializer
 			}
 
 			ObjectIdMap.TryGetValue(HeaderInfo.RootId, out object obj);
-			return ExpandElem(obj);
+			try
+			{
+				return ExpandElem(obj);
+			}
+			finally
+			{
+				ObjectCacheMap.Clear();
+			}
 		}
 
 		/// <summary>
@@ -161,13 +168,14 @@ namespace Pritatro.Common.BinarySerializer
 			}
 		}
 
-		private BinarySerializerClass ExpandNormalClass(ClassWithMembersAndTypes clazz, List<object> values)
+		private BinarySerializerClass ExpandNormalClass(ClassWithMembersAndTypes clazz, List<object> values, int objectId)
 		{
 			var tmpClass = new BinarySerializerClass
 			{
 				Type = clazz.ClassInfo.Name,
 				Assembly = LibraryIdMap[clazz.LibraryId].LibraryName
 			};
+			ObjectCacheMap[objectId] = tmpClass;
 
 			for (var i = 0; i < clazz.ClassInfo.MemberCount; ++i)
 			{
@@ -177,12 +185,13 @@ namespace Pritatro.Common.BinarySerializer
 			return tmpClass;
 		}
 
-		private BinarySerializerClass ExpandSystemClass(SystemClassWithMembersAndTypes clazz, List<object> values)
+		private BinarySerializerClass ExpandSystemClass(SystemClassWithMembersAndTypes clazz, List<object> values, int objectId)
 		{
 			var tmpClass = new BinarySerializerClass
 			{
 				Type = clazz.ClassInfo.Name,
 			};
+			ObjectCacheMap[objectId] = tmpClass;
 			for (var i = 0; i < clazz.ClassInfo.MemberCount; ++i)
 			{
 				tmpClass.Members.Add(clazz.ClassInfo.MemberNames[i], ExpandElem(values[i]));
@@ -331,22 +340,27 @@ namespace Pritatro.Common.BinarySerializer
 			switch (obj)
 			{
 				case ClassWithMembersAndTypes classWithMembersAndType:
-					return ExpandNormalClass(classWithMembersAndType, classWithMembersAndType.Values);
+					return ExpandNormalClass(classWithMembersAndType, classWithMembersAndType.Values, classWithMembersAndType.ClassInfo.ObjectId);
 				case SystemClassWithMembersAndTypes systemClass:
-					return ExpandSystemClass(systemClass, systemClass.Values);
+					return ExpandSystemClass(systemClass, systemClass.Values, systemClass.ClassInfo.ObjectId);
 				case ClassWithId classWithId:
 					{
 						switch (ObjectIdMap[classWithId.MetadataId])
 						{
 							case ClassWithMembersAndTypes classWithMembersAndTypes:
-								return ExpandNormalClass(classWithMembersAndTypes, classWithId.Values);
+								return ExpandNormalClass(classWithMembersAndTypes, classWithId.Values, classWithId.ObjectId);
 							case SystemClassWithMembersAndTypes systemClassWithMembersAndTypes:
-								return ExpandSystemClass(systemClassWithMembersAndTypes, classWithId.Values);
+								return ExpandSystemClass(systemClassWithMembersAndTypes, classWithId.Values, classWithId.ObjectId);
 						}
 
 						throw new SerializationException($"Deserialization of type {obj.GetType()} is not supported");
 					}
 				case MemberReference memberRef:
+					if (ObjectCacheMap.TryGetValue(memberRef.IdRef, out object expanded))
+					{
+						return expanded;
+					}
+
 					return ExpandElem(ObjectIdMap[memberRef.IdRef]);
 				case BinaryArray<object[]> binArray:
 					{
@@ -895,6 +909,8 @@ namespace Pritatro.Common.BinarySerializer
 			var ctorObj = type.GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { typeof(SerializationInfo), typeof(StreamingContext) }, null);
 			if (ctorObj != null)
 			{
+				obj = FormatterServices.GetUninitializedObject(type);
+				ObjectCacheMap.Add(objectId, obj);
 				var info = new SerializationInfo(type, new FormatterConverter());
 				for (var i = 0; i < clazz.MemberCount; ++i)
 				{
@@ -919,8 +935,7 @@ namespace Pritatro.Common.BinarySerializer
 						info.AddValue(clazz.MemberNames[i], valueObj);
 				}
 
-				obj = ctorObj.Invoke(new object[] { info, (new StreamingContext()) });
-				ObjectCacheMap.Add(objectId, obj);
+				ctorObj.Invoke(obj, new object[] { info, (new StreamingContext()) });
 			}
 			else
 			{

@@ -37,6 +37,26 @@ namespace Tests.BinarySerializerParts
         public BsNode Peer;
     }
 
+    [Serializable]
+    public class BsLinked : ISerializable
+    {
+        public BsLinked Peer;
+
+        public BsLinked()
+        {
+        }
+
+        protected BsLinked(SerializationInfo info, StreamingContext context)
+        {
+            Peer = (BsLinked)info.GetValue("Peer", typeof(BsLinked));
+        }
+
+        public void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            info.AddValue("Peer", Peer);
+        }
+    }
+
     public class BinarySerializerTests
     {
         private static readonly string Assembly = typeof(BsSample).Assembly.FullName;
@@ -174,6 +194,21 @@ namespace Tests.BinarySerializerParts
             Assert.Equal(new[] { typeof(BsNode).FullName }, record.GetTypes().Select(t => t.Type));
             Assert.False(record.Verify(new[] { Info(typeof(BsNode)) }).CheckFailed);
             var actual = (BsNode)record.Deserialize(new[] { Info(typeof(BsNode)) });
+            Assert.NotSame(actual, actual.Peer);
+            Assert.Same(actual, actual.Peer.Peer);
+        }
+
+        [Fact]
+        public void CyclicGraphsExpandAndDeserializeToTheirOwnObjects()
+        {
+            var first = new BsNode();
+            first.Peer = new BsNode { Peer = first };
+            var root = (BinarySerializerClass)Parse(first).Expand();
+            Assert.Same(root, ((BinarySerializerClass)root.Members["Peer"]).Members["Peer"]);
+
+            var linked = new BsLinked();
+            linked.Peer = new BsLinked { Peer = linked };
+            var actual = (BsLinked)Parse(linked).Deserialize(new[] { Info(typeof(BsLinked)) });
             Assert.NotSame(actual, actual.Peer);
             Assert.Same(actual, actual.Peer.Peer);
         }
