@@ -174,7 +174,8 @@ namespace customtoolstriptextbox
 		}
 		
 		private void mnuDeleteClick(object sender, EventArgs e)	{
-			DeleteText();
+			if (!this.ReadOnly)
+				DeleteText();
 		}
 		
         public void DeleteText()

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using customtoolstriptextbox;
@@ -112,6 +113,21 @@ namespace Tests.CustomToolStripTextBox
                 box.Select(5, 0);
                 box.DeleteText();
                 Assert.Equal(" wrld", box.Text);
+            });
+        }
+
+        [Fact]
+        public void TheDeleteKeyLeavesAReadOnlyBoxAlone()
+        {
+            OnForm(() =>
+            {
+                box.Text = "hello";
+                box.ReadOnly = true;
+                box.Select(1, 0);
+                // The Delete key, the context menu never opened: the box hands it to the menu as a shortcut.
+                var message = Message.Create(box.Control.Handle, 0x100, (IntPtr)(int)Keys.Delete, IntPtr.Zero);
+                typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box.Control, new object[] { message, Keys.Delete });
+                Assert.Equal("hello", box.Text);
             });
         }
 
