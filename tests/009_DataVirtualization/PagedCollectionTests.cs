@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using DataVirtualization;
+using Pritatro.Common.CustomException;
 using Pritatro.CommonCPS.RadioManagement.Infrastructure.ItemsProvider;
 using Pritatro.CommonCPS.Server.EntityModel;
 using Xunit;
@@ -18,6 +19,8 @@ namespace Tests.DataVirtualization
         {
             private readonly int total;
             public readonly ManualResetEventSlim Release = new ManualResetEventSlim();
+            public readonly ManualResetEventSlim Entered = new ManualResetEventSlim();
+            public Exception Failure;
 
             public NamesProvider(int total) { this.total = total; }
 
@@ -31,7 +34,14 @@ namespace Tests.DataVirtualization
 
             protected override int DoFetchCount() { return Items().Count; }
 
-            public override IList<string> FetchRange(int pageNumber, int pageSize) { Release.Wait(); return Items().Skip(pageNumber * pageSize).Take(pageSize).ToList(); }
+            public override IList<string> FetchRange(int pageNumber, int pageSize)
+            {
+                Entered.Set();
+                Release.Wait();
+                if (Failure != null)
+                    throw Failure;
+                return Items().Skip(pageNumber * pageSize).Take(pageSize).ToList();
+            }
 
             public override List<object> ExtraParameters { get; set; }
 
@@ -100,6 +110,72 @@ namespace Tests.DataVirtualization
 
             Assert.Equal(1111, pc.Count);
             Assert.Equal("item1999", Fetch(pc, 0, out before));
+        }
+
+        [Fact]
+        public void LoadedItemsAreReadWhileAnotherPageIsFetched()
+        {
+            var provider = new NamesProvider(2500);
+            PagedCollection<string> pc = new PagedCollection<string>(provider);
+            pc.Refresh(DataRefreshReason.Default);
+            Assert.Equal("item0", Fetch(pc, 0, out string before));
+
+            // Page 1 is on its way, held back inside the provider meanwhile.
+            provider.Release.Reset();
+            provider.Entered.Reset();
+            Assert.Null(pc[1500]);
+            Assert.True(provider.Entered.Wait(10000));
+            string item = null;
+            var reader = new Thread(() => item = pc[5]);
+            reader.Start();
+            bool readWhileFetching = reader.Join(2000);
+            provider.Release.Set();
+            reader.Join();
+
+            Assert.True(readWhileFetching);
+            Assert.Equal("item5", item);
+        }
+
+        [Fact]
+        public void AFailedFetchIsReportedOnceAndEndsTheRequest()
+        {
+            foreach (Exception failure in new Exception[] { new CommonException("database gone"), new InvalidOperationException("connection lost") })
+            {
+                var provider = new NamesProvider(2500) { Failure = failure };
+                PagedCollection<string> pc = new PagedCollection<string>(provider);
+                int reported = 0;
+                var finished = new ManualResetEventSlim();
+                pc.DataRequestExceptionOccured += (s, e) => Interlocked.Increment(ref reported);
+                pc.DataRequestFinished += (s, e) => finished.Set();
+                pc.Refresh(DataRefreshReason.Default);
+                provider.Release.Set();
+
+                Assert.Null(pc[0]);
+                Assert.True(finished.Wait(10000), failure.GetType().Name);
+                Assert.Equal(1, reported);
+                Assert.False(pc.IsBusy);
+            }
+        }
+
+        [Fact]
+        public void ASortAskedForWhileAPageIsFetchedClearsTheLoadedPagesOnceItRuns()
+        {
+            var provider = new NamesProvider(2500);
+            PagedCollection<string> pc = new PagedCollection<string>(provider);
+            pc.Refresh(DataRefreshReason.Default);
+            Assert.Equal("item0", Fetch(pc, 0, out string before));
+
+            // The sort comes while page 1 is on its way, so it is queued and runs once the page has come.
+            provider.Release.Reset();
+            Assert.Null(pc[1500]);
+            provider.OrderByOptions = new[] { new OrderByOption { OrderByColumn = "Name", Option = OrderOption.DESC } };
+            pc.SortWithSelectedItems("item10", null, DataRefreshReason.Sort, true);
+            var sortedPageLoaded = new ManualResetEventSlim();
+            pc.PageLoaded += (s, e) => { if (e.PageIndex == 2) sortedPageLoaded.Set(); };
+            provider.Release.Set();
+            Assert.True(sortedPageLoaded.Wait(10000));
+
+            Assert.Equal("item2499", Fetch(pc, 0, out before));
         }
 
         [Fact]

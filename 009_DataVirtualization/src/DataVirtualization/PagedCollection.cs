@@ -108,29 +108,38 @@ namespace DataVirtualization
 
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
-            lock (pagesToken)
             {
                 int pageIndex = (int)e.Argument;
 
                 try
                 {
-                    IList<T> data = ItemsProvider.FetchRange(pageIndex, PageSize);
-
-                    if (pages.ContainsKey(pageIndex))
+                    IList<T> data;
+                    lock (itemsProviderToken)
                     {
-                        pages[pageIndex] = data;
-                        pageClearFlags[pageIndex] = false;
+                        data = ItemsProvider.FetchRange(pageIndex, PageSize);
                     }
 
-                    this.backgroundWorkders[pageIndex].Dispose();
-                    this.backgroundWorkders.Remove(pageIndex);
-                    this.IsBusy = this.backgroundWorkders.Count > 0;
+                    lock (pagesToken)
+                    {
+                        if (pages.ContainsKey(pageIndex))
+                        {
+                            pages[pageIndex] = data;
+                            pageClearFlags[pageIndex] = false;
+                        }
+
+                        this.backgroundWorkders[pageIndex].Dispose();
+                        this.backgroundWorkders.Remove(pageIndex);
+                        this.IsBusy = this.backgroundWorkders.Count > 0;
+                    }
                 }
-                catch (CommonException ex)
+                catch (Exception ex)
                 {
-                    this.backgroundWorkders[pageIndex].Dispose();
-                    this.backgroundWorkders.Remove(pageIndex);
-                    this.IsBusy = this.backgroundWorkders.Count > 0;
+                    lock (pagesToken)
+                    {
+                        this.backgroundWorkders[pageIndex].Dispose();
+                        this.backgroundWorkders.Remove(pageIndex);
+                        this.IsBusy = this.backgroundWorkders.Count > 0;
+                    }
 
                     if (DataRequestExceptionOccured != null)
                     {
@@ -146,9 +155,9 @@ namespace DataVirtualization
         {
             this.IsBusy = this.backgroundWorkders.Count > 0;
             
-            Exception ex = e.Result as Exception;
-            if (ex != null)
-                throw ex;
+            Exception ex = e.Error;
+            if (ex != null && DataRequestExceptionOccured != null)
+                DataRequestExceptionOccured(this, new EventArgs());
             
             if (this.backgroundWorkders.Count == 0)
             {
@@ -468,7 +477,7 @@ namespace DataVirtualization
                             {
 
 
-                                if (pages[pageIndex][j].Equals(item))
+                                if (pages[pageIndex][j] != null && pages[pageIndex][j].Equals(item))
                                 {
                                     find = true;
                                     break;
@@ -817,7 +826,7 @@ namespace DataVirtualization
                 data.RefreshReason = reason;
                 data.Item = item;
                 data.Tag = tag;
-                data.ClearBeforeRefresh = false;
+                data.ClearBeforeRefresh = clearBeforeRefresh;
                 data.ParaList = ItemsProvider.ExtraParameters;
                 refreshRequestQueue.Add(data);
                 return;
@@ -922,11 +931,14 @@ namespace DataVirtualization
         /// </summary>
         public bool LoadComplete()
         {
-            foreach (IList<T> page in pages.Values)
+            lock (pagesToken)
             {
-                if (page == null)
+                foreach (IList<T> page in pages.Values)
                 {
-                    return false;
+                    if (page == null)
+                    {
+                        return false;
+                    }
                 }
             }
 
@@ -940,11 +952,14 @@ namespace DataVirtualization
         {
             List<int> loadedPages = new List<int>();
 
-            foreach (KeyValuePair<int, IList<T>> page in pages)
+            lock (pagesToken)
             {
-                if (page.Value != null)
+                foreach (KeyValuePair<int, IList<T>> page in pages)
                 {
-                    loadedPages.Add(page.Key);
+                    if (page.Value != null)
+                    {
+                        loadedPages.Add(page.Key);
+                    }
                 }
             }
 
