@@ -745,6 +745,8 @@ namespace DBAccess
             else
                 temp_tran = cn.BeginTransaction();
 
+            cmd.Transaction = temp_tran;
+
             // first delete all rows from system table
             // create the SQL statement
             cmd.CommandText = "delete from Systems";

@@ -23,6 +23,9 @@ namespace System.Data.SqlServerCe
 
         public string CommandText { private get; set; }
 
+        /// <summary>The transaction the command runs in; as in SQL CE, without one it runs on its own (autocommit).</summary>
+        public SqlCeTransaction Transaction { get; set; }
+
         public SqlCeParameterCollection Parameters
         {
             get { return this.parameters; }
@@ -35,13 +38,15 @@ namespace System.Data.SqlServerCe
 
         public int ExecuteNonQuery()
         {
-            using (SqliteCommand cmd = this.Build())
+            using (SqliteCommand cmd = this.Build(true))
+            using (cmd.Connection == this.connection.Inner ? null : cmd.Connection)
                 return cmd.ExecuteNonQuery();
         }
 
         public object ExecuteScalar()
         {
-            using (SqliteCommand cmd = this.Build())
+            using (SqliteCommand cmd = this.Build(true))
+            using (cmd.Connection == this.connection.Inner ? null : cmd.Connection)
             {
                 object value = cmd.ExecuteScalar();
                 if (value is long && (long)value >= int.MinValue && (long)value <= int.MaxValue)
@@ -52,17 +57,26 @@ namespace System.Data.SqlServerCe
 
         public SqlCeDataReader ExecuteReader()
         {
-            return new SqlCeDataReader(this.connection, this.Build());
+            return new SqlCeDataReader(this.connection, this.Build(false));
         }
 
         public void Dispose()
         {
         }
 
-        private SqliteCommand Build()
+        /// <summary>A command left out of the connection's open transaction runs on a second SQLite connection when
+        /// it may (not a reader, which stays on the connection), so that it commits at once as in SQL CE.</summary>
+        private SqliteCommand Build(bool mayRunAlone)
         {
-            SqliteCommand cmd = this.connection.OpenInner().CreateCommand();
-            cmd.Transaction = this.connection.PendingTransaction;
+            SqliteConnection inner = this.connection.OpenInner();
+            if (mayRunAlone && this.Transaction == null && this.connection.PendingTransaction != null)
+            {
+                inner = new SqliteConnection(inner.ConnectionString);
+                inner.Open();
+            }
+            SqliteCommand cmd = inner.CreateCommand();
+            if (inner == this.connection.Inner)
+                cmd.Transaction = this.connection.PendingTransaction;
             string text = this.CommandText.Replace("INFORMATION_SCHEMA.TABLES",
                 "(SELECT name AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table')");
             text = Comparison.Replace(text, m => m.Groups[1].Value + m.Groups[2].Value +

@@ -59,7 +59,7 @@ namespace System.Data.SqlServerCe
 
         public SqlCeTransaction BeginTransaction()
         {
-            this.PendingTransaction = this.OpenInner().BeginTransaction();
+            this.PendingTransaction = this.OpenInner().BeginTransaction(IsolationLevel.ReadCommitted);
             return new SqlCeTransaction(this, this.PendingTransaction);
         }
 

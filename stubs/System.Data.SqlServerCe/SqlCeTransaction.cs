@@ -1,5 +1,6 @@
-// Stand-in for SqlCeTransaction of Microsoft SQL Server Compact (see SqlCeConnection.cs). The commands of the
-// connection run inside it, whether or not their Transaction is set, as DBAccess (010) expects.
+// Stand-in for SqlCeTransaction of Microsoft SQL Server Compact (see SqlCeConnection.cs). A command runs inside it
+// when its Transaction is set; as in SQL CE, a command of the connection without one runs on its own (autocommit).
+// The SQLite transaction is deferred: like SQL CE's, it takes its locks only as its commands run.
 using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe

@@ -199,6 +199,23 @@ namespace Tests.DBAccessParts
         }
 
         [Fact]
+        public void UpdateSystemsThatFailsKeepsTheSystemsItHad()
+        {
+            new DBAccessBase(DBConstants.ApplicationType.CPS).UpgradeOrCreateDB("HOST1");
+            var access = new CSystemAccess(DBConstants.ApplicationType.CPS);
+            access.UpdateSystems(new List<CSystemInfo> { new CSystemInfo { SystemAlias = "a", RemoteIP = "10.0.0.1", RemotePort = 1 } });
+            Assert.Equal(4735u, ErrorOf(() => access.UpdateSystems(new List<CSystemInfo>
+            {
+                new CSystemInfo { SystemAlias = "b", RemoteIP = "10.0.0.2" },
+                new CSystemInfo { SystemAlias = "b", RemoteIP = "10.0.0.3" },
+            })));
+
+            var systems = new List<CSystemInfo>();
+            access.GetSystems(ref systems);
+            Assert.Equal(new[] { "a" }, systems.Select(s => s.SystemAlias));
+        }
+
+        [Fact]
         public void ExplicitConnectionWorksBetweenConnectAndClose()
         {
             new DBAccessBase(DBConstants.ApplicationType.CPS).UpgradeOrCreateDB("HOST1");
