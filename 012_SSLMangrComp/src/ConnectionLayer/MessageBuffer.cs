@@ -55,7 +55,7 @@ namespace SSLMangrComp.ConnectionLayer
                 return;
             lock (buff)
             {
-                if (maxlen + sp - ep < length)
+                if (maxlen - 1 - Length < length)
                     throw new ApplicationException("Message won't fit in buffer.");
                 Array.Copy(msgPart, 0, buff, ep, maxlen - ep > length ? length : maxlen - ep);
                 if (maxlen - ep < length)
