@@ -68,7 +68,7 @@ namespace SSLMangrComp.ConnectionLayer
                 sslStream.SetCipherList(clientConfig.CipherSuites);
                 /* We are only giving one -remoteCert for the remoteCertifiate ranther than  a       Stack of certs, as we will be giving only one Root Cert.*/
 
-                sslStream.AuthenticateAsClient(pnIPAddress.ToString(), localCerts, new X509Chain(remoteCert.PEM), SslProtocols.Tls, SslStrength.All, false);
+                sslStream.AuthenticateAsClient(pnIPAddress.ToString(), localCerts, remoteCert != null ? new X509Chain(remoteCert.PEM) : new X509Chain(), SslProtocols.Tls, SslStrength.All, false);
                 
                 if (!sslStream.IsMutuallyAuthenticated)
                 {
@@ -188,7 +188,7 @@ namespace SSLMangrComp.ConnectionLayer
                     }
                 case VerifyResult.X509_V_ERR_DEPTH_ZERO_SELF_SIGNED_CERT:
                     {
-                        bOK = CheckCert(cert, chain);
+                        bOK = false; // a self-signed leaf present in the trusted store verifies as X509_V_OK
                         if (!bOK)
                         {
                             CommonException cex = new CommonException(CommonErrorCode.EPNCErrCertAuth);
@@ -204,10 +204,6 @@ namespace SSLMangrComp.ConnectionLayer
                 case VerifyResult.X509_V_ERR_CERT_UNTRUSTED:
                     {
                         bOK = CheckCert(cert, chain);
-                        if (!bOK && depth != 0) // Allow partial chains if at least one certificate is in trusted store
-                        {
-                            bOK = true;
-                        }
                         break;
                     }
                 default:// any other verification error rejects the certificate
@@ -247,10 +243,6 @@ namespace SSLMangrComp.ConnectionLayer
                     {
                         retval = cert;
                         break;
-                    }
-                    else
-                    {
-                        cert.Dispose();
                     }
                 }
                 Issuer.Dispose();
