@@ -132,7 +132,7 @@ namespace OpenSSL.X509
     /// <summary>A stack of certificates, read from one or more PEM blocks.</summary>
     public class X509Chain : X509List
     {
-        internal X509Chain()
+        public X509Chain()
         {
         }
 

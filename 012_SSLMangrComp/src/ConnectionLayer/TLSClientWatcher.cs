@@ -64,7 +64,7 @@ namespace SSLMangrComp.ConnectionLayer
 
                 sslStream.SetCipherList(clientConfig.CipherSuites);
 
-                sslStream.AuthenticateAsClient(PNip.ToString(), localCerts, new X509Chain(cACert.PEM),
+                sslStream.AuthenticateAsClient(PNip.ToString(), localCerts, cACert != null ? new X509Chain(cACert.PEM) : new X509Chain(),
                     SslProtocols.Tls, SslStrength.All, false);
 
                 if (!sslStream.IsMutuallyAuthenticated)
@@ -242,10 +242,6 @@ namespace SSLMangrComp.ConnectionLayer
                     {
                         selectedCert = cert;
                         break;
-                    }
-                    else
-                    {
-                        cert.Dispose();
                     }
                 }
 
