@@ -143,7 +143,21 @@ namespace SSLMangrComp.ConnectionLayer
             AutoResetEvent areTimeOut = new AutoResetEvent(false);
             DateTime dtTimeNow = System.DateTime.Now;
 
-            udp = new UdpClient(myPort);
+            try
+            {
+                udp = new UdpClient(myPort);
+            }
+            catch (SocketException)
+            {
+                Er.ErrCat = 300;
+                Er.ErrorID = 1072;
+                stop = true;
+                if (ErrorReceived != null)
+                {
+                    ErrorReceived(Er);
+                }
+                return;
+            }
             IPEndPoint groupEP = new IPEndPoint(IPAddress.Any, 0);
             // Convert IP and port number into a format that the UDP library
             // can understand.
