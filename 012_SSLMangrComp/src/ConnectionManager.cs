@@ -29,7 +29,7 @@ namespace SSLMangrComp
         public int nErrorCategory = 0;
         public int nErrorId = 0;
 
-        static AutoResetEvent signalPacket = new AutoResetEvent(false);
+        private AutoResetEvent signalPacket = new AutoResetEvent(false);
         public delegate void ErrorReceivedHandle(ErrorReport report);
 
         private SecureClientConfiguration secureClientConfig;
@@ -294,6 +294,7 @@ namespace SSLMangrComp
         private void PrepareForConnection()
         {
             Debug.WriteLine("Preparing for connection");
+            signalPacket.Reset();
             ResetParentDataObjects();
             this._linkManager.SetTimeOut(PnConnectionConfig.ConnectionAttemptTimeout, m_eCB);
             this.m_PI.ResetPresenceNotification();

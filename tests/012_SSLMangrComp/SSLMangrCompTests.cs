@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using PresenceNotifier;
 using Pritatro.Common.CustomException;
@@ -103,6 +104,34 @@ namespace Tests.SSLMangr
                 Assert.Equal("127.0.0.20", notification.IPAddr);
                 Assert.Equal(RequestEvent.Presence, notification.EventValue);
                 manager.StopListener();
+            }
+        }
+
+        [Fact]
+        public void TwoManagersEachWakeOnTheirOwnNotify()
+        {
+            using (var silentPn = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            using (var pn = Pn("1234=present:127.0.0.20"))
+            {
+                PNConnectionInfo silent = Info(((IPEndPoint)silentPn.Client.LocalEndPoint).Port, SubscriptionType.Unreliable, "1234");
+                silent.PNConnectionConfig.ConnectionAttemptTimeout = 8;
+                var other = new ConnectionManager(silent, true);
+                var waiting = new Thread(() =>
+                {
+                    var n = new PresenceNotification();
+                    var e = new ErrorReport();
+                    other.InitiateConnection(ref n, ref e);
+                });
+                waiting.Start();
+                Thread.Sleep(2500); // the other manager is waiting for its PN, which never answers
+
+                var manager = new ConnectionManager(Info(pn.StartUdp(0), SubscriptionType.Unreliable, "1234"), true);
+                var notification = new PresenceNotification();
+                var error = new ErrorReport();
+                Assert.Equal(1, manager.InitiateConnection(ref notification, ref error));
+                Assert.True(waiting.IsAlive);
+                manager.StopListener();
+                waiting.Join();
             }
         }
 
