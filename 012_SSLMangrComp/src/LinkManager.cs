@@ -187,6 +187,12 @@ namespace SSLMangrComp
 
                 subscriptionPacket = new ReliableSubscriptionPacket(CreateNewDialogID(), m_securePortNumber, expiry, entitiesType, entitieValues, events);
             }
+            else
+            {
+                m_UDPConnector.StartListner(0);
+
+                subscriptionPacket = new UnreliableSubscriptionPacket(CreateNewDialogID(), expiry, entitiesType, entitieValues, events);
+            }
 
             subscriptionPacket.Type = type;
 
@@ -291,6 +297,11 @@ namespace SSLMangrComp
                 {
                     m_TLSclientConnector.ShutdownClient();
                 }
+            }
+            else
+            {
+                SendSubscription(packet, PNip, PNport);
+                return;
             }
 
             packet.IsPacketRecived = false;

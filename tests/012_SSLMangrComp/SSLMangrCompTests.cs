@@ -168,6 +168,21 @@ namespace Tests.SSLMangr
             }
         }
 
+        [Fact]
+        public void LinkManagerSendsAReliableSubscriptionWithoutClientTlsConfigurationOverUdp()
+        {
+            using (var pn = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                pn.Client.ReceiveTimeout = 5000;
+                var link = new LinkManager();
+                link.Subscribe(-1, EntitiesTypes.DeviceID, "1234", "12", SubscriptionType.Reliable, IPAddress.Loopback,
+                    ((IPEndPoint)pn.Client.LocalEndPoint).Port, true, null, null);
+                IPEndPoint from = null;
+                Assert.Equal((byte)MessageCode.SSL_SUBSCRIBE_REQUEST, pn.Receive(ref from)[0]);
+                link.shutDownListen(SubscriptionType.Unreliable);
+            }
+        }
+
         private void WatchSubscribeAndCancel(SubscriptionType mode, Func<PresenceNotifierServer, int> start, Action<LinkManagerWatcher> cancel)
         {
             using (var pn = Pn("1234=present:127.0.0.20"))
