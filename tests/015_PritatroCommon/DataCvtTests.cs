@@ -40,6 +40,19 @@ namespace Tests.PritatroCommon
         }
 
         [Fact]
+        public void ArraysNarrowerOrWiderThanTheTypeAreReadBack()
+        {
+            Assert.Equal((byte)0x34, cvt.ConvertByteArray2Num(new byte[] { 0x12, 0x34 }, typeof(byte)));
+            Assert.Equal((short)5, cvt.ConvertByteArray2Num(new byte[] { 0x05 }, typeof(short)));
+            Assert.Equal(0x010203, cvt.ConvertByteArray2Num(new byte[] { 0x01, 0x02, 0x03 }, typeof(int)));
+            byte[] legacy = new byte[8], wide = new byte[16];
+            cvt.ConvertNum2ByteArray(0x0A0B0C, legacy);
+            cvt.ConvertNum2ByteArray(0x0A0B0C, wide);
+            Assert.Equal(0x0A0B0C, cvt.ConvertByteArray2Num(legacy, typeof(int)));
+            Assert.Equal(0x0A0B0CL, cvt.ConvertByteArray2Num(wide, typeof(long)));
+        }
+
+        [Fact]
         public void TextBcdAndFrequenciesConvert()
         {
             Assert.Equal(new byte[] { 0x41, 0x42, 0, 0 }, cvt.CvtString2ByteArray("AB", 4));

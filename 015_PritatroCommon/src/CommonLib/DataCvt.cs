@@ -184,45 +184,48 @@ namespace Pritatro.Common.CommonLib
             byteArray = (byte[])byteArray.Clone();
             if (BitConverter.IsLittleEndian)
             {
+                // an array longer than 8 bytes holds the value in its first 8, where ConvertNum2ByteArray puts it
+                Array.Resize(ref byteArray, Math.Min(byteArray.Length, 8));
                 Array.Reverse(byteArray);
+                Array.Resize(ref byteArray, 8);
             }
 
             if (legacyType == typeof(byte))
             {
-                return byteArray.Length == 0 ? (byte)0 : byteArray[byteArray.Length - 1];
+                return byteArray.Length == 0 ? (byte)0 : byteArray[BitConverter.IsLittleEndian ? 0 : byteArray.Length - 1];
             }
             else if (legacyType == typeof(sbyte))
             {
-                return byteArray.Length == 0 ? (sbyte)0 : (sbyte)byteArray[byteArray.Length - 1];
+                return byteArray.Length == 0 ? (sbyte)0 : (sbyte)byteArray[BitConverter.IsLittleEndian ? 0 : byteArray.Length - 1];
             }
             else if (legacyType == typeof(short))
             {
-                int index = byteArray.Length <= 2 ? 0 : byteArray.Length - 2;
+                int index = BitConverter.IsLittleEndian || byteArray.Length <= 2 ? 0 : byteArray.Length - 2;
                 return BitConverter.ToInt16(byteArray, index);
             }
             else if (legacyType == typeof(ushort))
             {
-                int index = byteArray.Length <= 2 ? 0 : byteArray.Length - 2;
+                int index = BitConverter.IsLittleEndian || byteArray.Length <= 2 ? 0 : byteArray.Length - 2;
                 return BitConverter.ToUInt16(byteArray, index);
             }
             else if (legacyType == typeof(int))
             {
-                int index = byteArray.Length <= 4 ? 0 : byteArray.Length - 4;
+                int index = BitConverter.IsLittleEndian || byteArray.Length <= 4 ? 0 : byteArray.Length - 4;
                 return BitConverter.ToInt32(byteArray, index);
             }
             else if (legacyType == typeof(uint))
             {
-                int index = byteArray.Length <= 4 ? 0 : byteArray.Length - 4;
+                int index = BitConverter.IsLittleEndian || byteArray.Length <= 4 ? 0 : byteArray.Length - 4;
                 return BitConverter.ToUInt32(byteArray, index);
             }
             else if (legacyType == typeof(long))
             {
-                int index = byteArray.Length <= 8 ? 0 : byteArray.Length - 8;
+                int index = BitConverter.IsLittleEndian || byteArray.Length <= 8 ? 0 : byteArray.Length - 8;
                 return BitConverter.ToInt64(byteArray, index);
             }
             else if (legacyType == typeof(ulong))
             {
-                int index = byteArray.Length <= 8 ? 0 : byteArray.Length - 8;
+                int index = BitConverter.IsLittleEndian || byteArray.Length <= 8 ? 0 : byteArray.Length - 8;
                 return BitConverter.ToUInt64(byteArray, index);
             }
             else
