@@ -51,6 +51,26 @@ namespace Tests.PritatroCommon
         }
 
         [Fact]
+        public void KeysWithAmpersandsAndAngleBracketsAreStoredAndGivenBackAsTyped()
+        {
+            IEltazoHandler keys = new EltazoHandlerProvider(false).Instance;
+            string guid = Guid.NewGuid().ToString();
+            keys.AddKey("marks", "a&b<c", guid);
+            try
+            {
+                Assert.Equal("a&b<c", NewHandler().GetKeys().Single(k => k.Guid == guid).Key);
+                Assert.Equal("d&e<f", keys.UpdateKey(guid, "d&e<f", "Value").Key);
+                Assert.Equal("d&e<f", keys.UpdateKey(guid, "marks2", "alias").Key);
+                ((EltazoXmlHandler)keys).UpdateKeyById("marks2", "g>h&");
+                Assert.Equal("g>h&", NewHandler().GetKeys().Single(k => k.Guid == guid).Key);
+            }
+            finally
+            {
+                keys.DeleteKey(guid);
+            }
+        }
+
+        [Fact]
         public void AStoreEditedOutsideTheProgramIsRefusedByItsSignatureCheck()
         {
             IEltazoHandler keys = new EltazoHandlerProvider(false).Instance;

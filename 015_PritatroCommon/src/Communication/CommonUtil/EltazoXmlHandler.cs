@@ -220,7 +220,7 @@ namespace Pritatro.Common.Communication.CommonUtil
             {
                 if (nd.Attributes == null || keyId != nd.Attributes[IdString].Value)
                     continue;
-                nd.InnerXml = newKey;
+                nd.InnerText = newKey;
                 SaveXml();
                 break;
             }
@@ -249,9 +249,9 @@ namespace Pritatro.Common.Communication.CommonUtil
             {
                 if (nd.Attributes == null || keyGuid != nd.Attributes[GuidString].Value)
                     continue;
-                nd.InnerXml = newKey;
+                nd.InnerText = newKey;
                 var loppk = new LocalPreSharedKey(nd.Attributes[GuidString].Value, nd.Attributes[IdString].Value,
-                                          nd.InnerXml);
+                                          nd.InnerText);
                 SaveXml();
                 return loppk;
             }
@@ -285,7 +285,7 @@ namespace Pritatro.Common.Communication.CommonUtil
                         continue;
                 }
                 nd.Attributes[IdString].Value = newKey;
-                newPssKey = new LocalPreSharedKey(nd.Attributes[GuidString].Value, nd.Attributes[IdString].Value, nd.InnerXml);
+                newPssKey = new LocalPreSharedKey(nd.Attributes[GuidString].Value, nd.Attributes[IdString].Value, nd.InnerText);
             }
             SaveXml();
             return newPssKey;
@@ -335,7 +335,7 @@ namespace Pritatro.Common.Communication.CommonUtil
                     Guid = nd.Attributes[GuidString] == null ?
                                                             CreateNewGuidForId(nd.Attributes[IdString].Value) :
                                                             nd.Attributes[GuidString].Value,
-                    Key = nd.InnerXml
+                    Key = nd.InnerText
                 };
                 keys.Add(pssKey);
             }
