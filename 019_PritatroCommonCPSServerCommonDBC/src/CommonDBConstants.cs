@@ -209,11 +209,11 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
         es_CO = 0x02,
         es_ES = 0x04,
         fr_FR = 0x08,
-        it_IT = 0x16,
-        pl_PL = 0x32,
-        pt_BR = 0x64,
-        ru_RU = 0x128,
-        zh_CN = 0x256
+        it_IT = 0x10,
+        pl_PL = 0x20,
+        pt_BR = 0x40,
+        ru_RU = 0x80,
+        zh_CN = 0x100
     }
 
     public enum PCRRadioSystemFieldType

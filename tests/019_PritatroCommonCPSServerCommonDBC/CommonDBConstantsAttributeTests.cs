@@ -34,5 +34,14 @@ namespace Tests.CommonDBConstants
             Assert.Equal(EntityType.Codeplug, Of<EntityBelongingAttribute>(typeof(DeviceFieldType), "RadioAlias").EntityType);
             Assert.Equal(PACType.PCR, Of<DefinedPACTypeAttribute>(typeof(ProductFamily), "Matrix").PACType);
         }
+
+        [Fact]
+        public void ALanguageSetHoldsOnlyTheLanguagesPutInIt()
+        {
+            PCRLanguageType italianAndPolish = PCRLanguageType.it_IT | PCRLanguageType.pl_PL;
+
+            Assert.False(italianAndPolish.HasFlag(PCRLanguageType.es_CO));
+            Assert.False(italianAndPolish.HasFlag(PCRLanguageType.es_ES));
+        }
     }
 }
