@@ -7,20 +7,23 @@ namespace Pritatro.CommonCPS.Server.CommonDBConstants
     /// The category of radio processes.
     /// </summary>
     [Serializable]
-    [DataContract(IsReference = true)]
+    [DataContract]
     public enum RadioProcessCategory
     {
         /// <summary>
         /// radio process (default)
         /// </summary>
+        [EnumMember]
         OnlyRadio,
         /// <summary>
         /// Archive process
         /// </summary>
+        [EnumMember]
         OnlyArchive,
         /// <summary>
         /// process with both radio pba and archive
         /// </summary>
+        [EnumMember]
         PbaAndArchive
     }
 }

@@ -1,4 +1,6 @@
+using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
 using Pritatro.CommonCPS.Server.CommonDBConstants;
 using Pritatro.CommonCPS.Server.Utilities;
 using Xunit;
@@ -42,6 +44,24 @@ namespace Tests.CommonDBConstants
 
             Assert.False(italianAndPolish.HasFlag(PCRLanguageType.es_CO));
             Assert.False(italianAndPolish.HasFlag(PCRLanguageType.es_ES));
+        }
+
+        private static T RoundTrip<T>(T value)
+        {
+            var ser = new DataContractSerializer(typeof(T));
+            using (var ms = new MemoryStream())
+            {
+                ser.WriteObject(ms, value);
+                ms.Position = 0;
+                return (T)ser.ReadObject(ms);
+            }
+        }
+
+        [Fact]
+        public void ProcessCategoryAndRelationShipTypeGoThroughADataContract()
+        {
+            Assert.Equal(RadioProcessCategory.PbaAndArchive, RoundTrip(RadioProcessCategory.PbaAndArchive));
+            Assert.Equal(RelationShipType.EmbeddedList, RoundTrip(RelationShipType.EmbeddedList));
         }
     }
 }
