@@ -189,8 +189,10 @@ namespace LEAdaptor
 				{
 					Module1.DestroyPeerManager(ptr);
 					Module1.delete(ptr);
+					manager = null;
 				}
 				Module1.delete(commFeedBack);
+				commFeedBack = null;
 			}
 		}
 
