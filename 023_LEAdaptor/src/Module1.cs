@@ -330,7 +330,7 @@ internal partial class Module1
 		}
 		catch (Exception ex)
 		{
-			ReportUnloadFailure(innerException, ex);
+			throw new AggregateException(innerException, ex);
 		}
 	}
 
@@ -360,7 +360,7 @@ internal partial class Module1
 			{
 				Cleanup(p, ex);
 			}
-			ReportLoadFailure(GetStringRoot((c*)p), ex);
+			throw new InvalidOperationException(GetStringRoot((c*)p), ex);
 		}
 	}
 
