@@ -63,7 +63,7 @@ namespace menuhandler
             {
                 foreach( CToolBarButton item in this.Buttons)
                 {
-                    if( item.Tag.Equals(tag) )
+                    if( item.Tag != null && item.Tag.Equals(tag) )
                         return item;
                 }
             }
@@ -76,7 +76,7 @@ namespace menuhandler
             {
                 foreach( CToolBarButton item in this.Buttons)
                 {
-                    if( item.Tag.Equals(tag) )
+                    if( item.Tag != null && item.Tag.Equals(tag) )
                     {
                         this.Buttons.Remove(item);
                         break;

@@ -57,6 +57,17 @@ namespace Tests.Menuhandler
         }
 
         [Fact]
+        public void AButtonWithoutTagIsPassedOverWhenFindingOrRemovingByTag()
+        {
+            var toolBar = new CToolBar();
+            toolBar.AddToolBarButton("sep1", "sep1", "", null, true, true, -1, ToolBarButtonStyle.Separator);
+            CToolBarButton button = toolBar.AddToolBarButton("b1", "btnSave", "Save", "mnuSave", true, true, 0, ToolBarButtonStyle.PushButton);
+            Assert.Same(button, toolBar.GetToolBarButton("mnuSave"));
+            toolBar.RemoveToolBarButton("mnuSave");
+            Assert.Single(toolBar.Buttons);
+        }
+
+        [Fact]
         public void TheContextMenuShowsACloneAndRemovesTheItemItShows()
         {
             var context = new CContextMenu();
