@@ -250,8 +250,11 @@ namespace menustrip
             if (isOnClick.Equals(CMenuConstants.YES))
                 this.isMenuClickEvent = true;
             else
+            {
+                this.isMenuClickEvent = false;
                 //can not use select event without click event.Hence Set blocked if OnClick is NO
                 this.isMenuSelectEvent = false;
+            }
         }
         //method for setting common properties
         private void SetCommonProperties(XmlNode node)
