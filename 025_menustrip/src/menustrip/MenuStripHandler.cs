@@ -201,6 +201,10 @@ namespace menustrip
    
                 foreach (XmlNode node in nodes.ChildNodes)
                 {
+                    if (node.Name == "ToolStripButton")
+                    {
+                        continue;
+                    }
 
                     if (node.Attributes["Type"].Value == "Separator")
                     {
