@@ -24,26 +24,31 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         /// <summary>
         /// job.
         /// </summary>
+        [DataMember]
         public Job job;
 
         /// <summary>
         /// arvFile.
         /// </summary>
+        [DataMember]
         public byte[] arvFile;
 
         /// <summary>
         /// pbaFile.
         /// </summary>
+        [DataMember]
         public byte[] pbaFile;
 
         /// <summary>
         /// ctFile.
         /// </summary>
+        [DataMember]
         public byte[] ctFile;
 
         /// <summary>
         /// VAPackages.
         /// </summary>
+        [DataMember]
         public Software[] VAPackages;
     }
 }

@@ -76,6 +76,18 @@ namespace Tests.EntityModelEf
         }
 
         [Fact]
+        public void CruncherDataArrivesWithItsJobAndFiles()
+        {
+            var data = new CruncherData { job = Job.CreateJob("j-1", new byte[] { 3 }, 0, 0, 1), arvFile = new byte[] { 1, 2 }, ctFile = new byte[] { 9 } };
+
+            CruncherData back = RoundTrip(data);
+
+            Assert.Equal("j-1", back.job.JobUuid);
+            Assert.Equal(new byte[] { 1, 2 }, back.arvFile);
+            Assert.Equal(new byte[] { 9 }, back.ctFile);
+        }
+
+        [Fact]
         public void ClientEventInfoCarriesEntitiesAsKnownTypes()
         {
             MatrixOTAPKey key = MatrixOTAPKey.CreateMatrixOTAPKey(new byte[] { 1 }, "k-1", 7);
