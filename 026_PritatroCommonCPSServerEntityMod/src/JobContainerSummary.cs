@@ -3,6 +3,7 @@ using System.Runtime.Serialization;
 
 namespace Pritatro.CommonCPS.Server.EntityModel
 {
+    [DataContract]
     public class JobContainerSummary
     {
         [DataMember]
@@ -20,11 +21,11 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         [DataMember]
         public DateTime? ExecutedDate { get; set; }
         [DataMember]
-        private int? TransportPreference { get; set; }
+        public int? TransportPreference { get; set; }
         [DataMember]
-        private int? Matrix2SwitchoverDelayTimer { get; set; }
+        public int? Matrix2SwitchoverDelayTimer { get; set; }
         [DataMember]
-        private bool? Matrix2ARSSuppression { get; set; }
+        public bool? Matrix2ARSSuppression { get; set; }
         [DataMember]
         public int? JobType { get; set; }
         [DataMember]
@@ -32,7 +33,7 @@ namespace Pritatro.CommonCPS.Server.EntityModel
         [DataMember]
         public int? JobContainerStatus { get; set; }
         [DataMember]
-        private int? RadioProductFamily { get; set; }
+        public int? RadioProductFamily { get; set; }
         [DataMember]
         public int? CruncherStatus { get; set; }
         [DataMember]

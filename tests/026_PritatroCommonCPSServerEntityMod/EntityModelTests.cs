@@ -88,6 +88,20 @@ namespace Tests.EntityModelEf
         }
 
         [Fact]
+        public void JobContainerSummaryKeepsTransportSwitchoverSuppressionAndFamily()
+        {
+            var summary = new JobContainerSummary { JobName = "night", TransportPreference = 1, Matrix2SwitchoverDelayTimer = 30, Matrix2ARSSuppression = true, RadioProductFamily = 4 };
+
+            JobContainerSummary back = RoundTrip(summary);
+
+            Assert.Equal("night", back.JobName);
+            Assert.Equal(1, back.TransportPreference);
+            Assert.Equal(30, back.Matrix2SwitchoverDelayTimer);
+            Assert.Equal(true, back.Matrix2ARSSuppression);
+            Assert.Equal(4, back.RadioProductFamily);
+        }
+
+        [Fact]
         public void ClientEventInfoCarriesEntitiesAsKnownTypes()
         {
             MatrixOTAPKey key = MatrixOTAPKey.CreateMatrixOTAPKey(new byte[] { 1 }, "k-1", 7);
