@@ -2070,7 +2070,7 @@ namespace phoenix_cpservices
                         {
                             for (int i = 0; i < length; i++)
                             {
-                                char tty = guiValue[i];
+                                char tty = i < guiValue.Length ? guiValue[i] : '\0';
                                 uiCPValue.Add((byte)tty);
                             }
 
@@ -2277,6 +2277,7 @@ namespace phoenix_cpservices
                     break;
 
                 case STR_CVT26:
+                case STR_CVT27:
                 case "Choice":
                     tiString = string.Empty;
                     fldRange.CvtGUIChoiceToCP(fieldID, guiValue, out tiString);
@@ -2312,7 +2313,7 @@ namespace phoenix_cpservices
                 case STR_CVT29:
                     {
                         tDoubleToUse = double.Parse(guiValue, CultureInfo.InvariantCulture);
-                        tInToUse = (int)(tDoubleToUse * 1000 * 1000) / 5; // 5 kHz protocol
+                        tInToUse = (int)Math.Round(tDoubleToUse * 1000 * 1000) / 5; // 5 kHz protocol
                         uiCPValue = CDataConvert.CvtInt2ByteArrayList(tInToUse, length);
                         break;
                     }
@@ -2321,7 +2322,7 @@ namespace phoenix_cpservices
                 case STR_CVT30:
                     {
                         double dblValue = double.Parse(guiValue, CultureInfo.InvariantCulture);
-                        tInToUse = (int)((dblValue * 1000 * 1000) / 5);
+                        tInToUse = (int)Math.Round((dblValue * 1000 * 1000) / 5);
                         uiCPValue = CDataConvert.CvtInt2ByteArrayList(tInToUse, length);
                         break;
                     }

@@ -1,0 +1,81 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Xml;
+using phoenix_cpservices;
+using Xunit;
+
+namespace Tests.PhoenixCPServices
+{
+    // the codeplug data helpers under the services: GUI <-> codeplug conversions, the node cache, field availability
+    [Collection("cpservices")]
+    public class CodeplugDataTests : IDisposable
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        private readonly List<CPhoenixCPServices> opened = new List<CPhoenixCPServices>();
+
+        public void Dispose()
+        {
+            foreach (CPhoenixCPServices services in opened)
+                services.Close();
+        }
+
+        private CPhoenixCPServices Open()
+        {
+            string installPath = CPhoenixCPServicesTests.InstallPath();
+            var services = new CPhoenixCPServices(ref installPath);
+            bool oldEncryption = false, passwordRequired = false;
+            services.ReadArchive(CPhoenixCPServicesTests.Data("codeplug.ctb"), ref oldEncryption);
+            opened.Add(services);
+            services.IsPasswordRequired(null, 1, ref passwordRequired);
+            return services;
+        }
+
+        private static object Get(object owner, string field)
+        {
+            return owner.GetType().GetField(field, Any).GetValue(owner);
+        }
+
+        private static Type Internal(string name)
+        {
+            return typeof(CPhoenixCPServices).Assembly.GetType("phoenix_cpservices." + name, true);
+        }
+
+        private static object Call(object target, string method, object[] args)
+        {
+            try
+            {
+                foreach (MethodInfo m in target.GetType().GetMethods(Any))
+                    if (m.Name == method && m.GetParameters().Length == args.Length)
+                        return m.Invoke(target, args);
+                throw new MissingMethodException(method);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        // packs a GUI value as the codeplug item of the open services does
+        private static byte[] Pack(CPhoenixCPServices services, string fieldID, string conversion, string guiValue, int length)
+        {
+            object ltdApp = Get(services, "ltdApp");
+            object composite = Internal("CComposite").GetConstructors()[0].Invoke(new[] {
+                Get(ltdApp, "deviceInfo"), Get(ltdApp, "cpXmlHandling"), ltdApp.GetType().GetField("unpackPackDoc", Any).GetValue(null), Get(ltdApp, "fldRange") });
+            object[] args = { fieldID, conversion, guiValue, null, length };
+            Call(composite, "CvtGUIToCP", args);
+            return (byte[])((ArrayList)args[3]).ToArray(typeof(byte));
+        }
+
+        [Fact]
+        public void GuiValuesArePackedIntoTheirCodeplugBytes()
+        {
+            var services = Open();
+            Assert.Equal(new byte[] { 65, 66, 0, 0 }, Pack(services, "RC_RADIOALIAS", "ASCII", "AB", 4));
+            Assert.Equal(new byte[] { 0 }, Pack(services, "CS_TXPOWER", "Frq", "LOW", 1));
+            Assert.Equal(new byte[] { 0x01, 0x9F, 0x0A, 0x01 }, Pack(services, "CS_TXFREQ", "FRQ6", "136.000005", 4)); // 27200001 steps of 5 Hz
+            Assert.Equal(new byte[] { 0x00, 0x61, 0xA8, 0xC8 }, Pack(services, "CS_TXFREQ", "FRQ3", "32.001", 4)); // 6400200
+        }
+    }
+}
