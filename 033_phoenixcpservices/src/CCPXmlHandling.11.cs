@@ -151,7 +151,7 @@ namespace phoenix_cpservices
                         {
                             DeleteItemDataNewID dataitem;
                             dataitem = (DeleteItemDataNewID)delItemsSingleType[Convert.ToInt32(sp_DsgTxMemID.InnerText, NumberFormatInfo.InvariantInfo)];
-                            if ("SCAN_PER_DLL_TYPE".Equals(sp_DsgTxMemType.InnerText) && dataitem.iListID.ToString(NumberFormatInfo.InvariantInfo).Equals(sp_DsgTxMemID.InnerText))
+                            if (dataitem.sTypeID.Equals(sp_DsgTxMemType.InnerText) && dataitem.iListID.ToString(NumberFormatInfo.InvariantInfo).Equals(sp_DsgTxMemID.InnerText))
                             {
                                 if (dataitem.iListLetID == -1)
                                 {
