@@ -711,7 +711,7 @@ namespace phoenix_cpservices
                     setCount++;
                 }
             }
-            if (setCount == (i - 1))
+            if (setCount == i)
                 return true;
             else
                 return false;
