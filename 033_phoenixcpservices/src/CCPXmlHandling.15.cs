@@ -283,7 +283,7 @@ namespace phoenix_cpservices
                             str20 = node11.Attributes["TypeID"].Value;
                             str21 = node11.Attributes["CP"].Value;
                             str4 = node11.Attributes["CP"].Value;
-                            str26 = node3.InnerText;
+                            str26 = node11.InnerText;
                             UpdateItemFldValue(node2, str20, str21);
                             if (node2.Attributes["Alias"] != null)
                             {
