@@ -406,10 +406,10 @@ namespace phoenix_cpservices
               {
                 XmlNode maxNode = xnFieldRange.DocumentElement.
                   SelectSingleNode("RANGE/Max");
-                maxNode.InnerText = STR_65534;
+                maxNode.InnerText = STR_65535;
                 XmlNode minNode = xnFieldRange.DocumentElement.
                   SelectSingleNode("RANGE/Min");
-                minNode.InnerText = STR_65534;
+                minNode.InnerText = STR_65535;
               }
             }
             break;
