@@ -451,7 +451,7 @@ namespace phoenix_cpservices
 					if(flds[i].Name.EndsWith( "TRKS_HMSYSID", StringComparison.OrdinalIgnoreCase ))
 					{
 						if(ValidateSystemID(fldVal,ref tempRange))
-							return;
+							continue;
 						else
 						{
 							CCustomException customException = CCustomExceptionHandler.CreateException(PExceptionCodes.InvalidSystemIDRange, GetType().ToString(), "ValidateSystemID", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
@@ -590,11 +590,13 @@ namespace phoenix_cpservices
 					bool specialFldValue;
 					bool returnVal6 = CFldRange.ValidateSpecialFlds(flds[j].Name, ref attNameStr, out specialFldValue);
 
-					if(specialFldValue && !returnVal6)
+					if(specialFldValue)
 					{
-						outOfRangeFlds.Add(flds[j]);
-						if(autoCorrect)
-							continue ;
+						if(!returnVal6)
+							outOfRangeFlds.Add(flds[j]);
+						if(!autoCorrect && (outOfRangeFlds.Count >0))
+							break;
+						continue ;
 					}
 
 					bool allDigit = true ;
