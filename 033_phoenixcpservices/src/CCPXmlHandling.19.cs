@@ -344,7 +344,7 @@ namespace phoenix_cpservices
 						XmlNode curCNVPERCMPScanNode = currScanEleNode["SP_CNVPERCOMP"];
 						string curTypeIDAttrVal = curCNVPERCMPScanNode.Attributes["TypeID"].Value;
 						if(!curTypeIDAttrVal.Equals("CNV_PER_CMP_TYPE"))
-							return;
+							break;
 						int curCnvPerListID = Convert.ToInt32(curCNVPERCMPScanNode.InnerText, NumberFormatInfo.InvariantInfo);
 						//Select the CNV_PER_CMP node based on the list id.
 						XmlNode curTargetCNVPERCMPNode;

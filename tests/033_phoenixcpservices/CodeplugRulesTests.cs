@@ -61,6 +61,16 @@ namespace Tests.PhoenixCPServices
             return element;
         }
 
+        // a scan list member naming the conventional or trunking personality it scans
+        private static void AddScanMember(XmlNode list, int listLetID, string type, int id)
+        {
+            string listID = ((XmlElement)list).GetAttribute("ListID");
+            XmlElement member = Add(list, "SCAN_PER_DLL_TYPE", null, "Applicable", "Enabled", "ListID", listID, "ListLetID", listLetID.ToString());
+            Add(member, "SP_CNVPERCOMPTYPE", type, "Applicable", "Enabled", "ListID", listID, "ListLetID", listLetID.ToString());
+            Add(member, "SP_CNVPERCOMPID", id.ToString(), "Applicable", "Enabled", "ListID", listID, "ListLetID", listLetID.ToString());
+            Add(member, "SP_CNVPERCOMP", id.ToString(), "TypeID", type, "Applicable", "Enabled", "ListID", listID, "ListLetID", listLetID.ToString());
+        }
+
         private static void AddConventionalPersonalities(XmlDocument doc, params string[] rxFrequencies)
         {
             XmlNode group = Add(doc.SelectSingleNode("//APP_PARTITION"), "CNV_PER_CMP_TYPE_GRP", null);
@@ -69,6 +79,33 @@ namespace Tests.PhoenixCPServices
                 XmlElement personality = Add(group, "CNV_PER_CMP_TYPE", null, "Applicable", "Enabled", "ListID", id.ToString());
                 Add(personality, "CP_RXFREQ", rxFrequencies[id], "Applicable", "Enabled", "ListID", id.ToString());
             }
+        }
+
+        [Fact]
+        public void ScanListsAfterOneWithATrunkingMemberAreStillSortedByFrequency()
+        {
+            var services = OpenChanged(doc =>
+            {
+                AddConventionalPersonalities(doc, "460.5", "451.0");
+                XmlNode first = doc.SelectSingleNode("//SCAN_PER_DLT_TYPE[@ListID='0']");
+                foreach (XmlNode member in first.SelectNodes("SCAN_PER_DLL_TYPE"))
+                    first.RemoveChild(member);
+                AddScanMember(first, 0, "CNV_PER_CMP_TYPE", 0);
+                AddScanMember(first, 1, "TRK_PER_CMP_TYPE", 0);
+                XmlElement second = Add(first.ParentNode, "SCAN_PER_DLT_TYPE", null, "Applicable", "Enabled", "ListID", "1", "SortType", "None");
+                AddScanMember(second, 0, "CNV_PER_CMP_TYPE", 0);
+                AddScanMember(second, 1, "CNV_PER_CMP_TYPE", 1);
+            });
+            Handling(services).SortScanMembers();
+
+            string document = string.Empty;
+            services.GetDocument(ref document);
+            var doc = new XmlDocument();
+            doc.LoadXml(document);
+            var order = new List<string>();
+            foreach (XmlNode member in doc.SelectNodes("//SCAN_PER_DLT_TYPE[@ListID='1']/SCAN_PER_DLL_TYPE"))
+                order.Add(member["SP_CNVPERCOMP"].InnerText);
+            Assert.Equal("1 0", string.Join(" ", order)); // 451.0 before 460.5
         }
 
         [Fact]
