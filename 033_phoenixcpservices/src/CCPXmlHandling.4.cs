@@ -499,7 +499,7 @@ using custom_exception;
                     throw ex;
                 }
                 bool dataFound = false;
-                for (int k = 0; k < totalStpdVals; k++)
+                for (int k = 0; k <= totalStpdVals; k++)
                 {
                     if (greatOrEqualBool)
                     {

@@ -82,6 +82,17 @@ namespace Tests.PhoenixCPServices
         }
 
         [Fact]
+        public void ShortKeyDurationOneStepBelowTheMaximumRaisesTheLongOneToTheMaximum()
+        {
+            var handling = Handling(Open(CPhoenixCPServicesTests.Data("codeplug.ctb")));
+            MethodInfo nextGreater = typeof(CCPXmlHandling).GetMethod("GetNextGreaterValue", BindingFlags.NonPublic | BindingFlags.Instance);
+            // the next value strictly greater than 4 in a 1..5 range (RC_TXHGHPWR1's) is its maximum
+            object[] args = { "4", typeof(int), false, "RC_TXHGHPWR1", null };
+            nextGreater.Invoke(handling, args);
+            Assert.Equal("5", args[4]);
+        }
+
+        [Fact]
         public void ScanListsAfterOneWithATrunkingMemberAreStillSortedByFrequency()
         {
             var services = OpenChanged(doc =>
