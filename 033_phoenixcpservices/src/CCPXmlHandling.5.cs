@@ -239,7 +239,7 @@ namespace phoenix_cpservices
 					}
 					if (cmdValue.Equals("0") && statusMenu.Equals("0"))
 					{
-						HndlValAttrDpd(srcNode, "MENU_MESSAGE", "0", "Enabled", listID, listLetID, valCheck, attrCheck, ref updNodes, ref chkNodes);
+						HndlValAttrDpd(srcNode, "MENU_MESSAGE", "0", "Disabled", listID, listLetID, valCheck, attrCheck, ref updNodes, ref chkNodes);
 					}
 					else
 					{
