@@ -134,7 +134,7 @@ namespace phoenix_cpservices
 				{
 					Hashtable htTmp2 = (Hashtable)htTmp[iListID];
 
-					if (htTmp2.ContainsKey(iListLetID))
+					if (htTmp2.ContainsKey(iListLetID) && (htTmp2[iListLetID] == root))
 					{
 						htTmp2.Remove(iListLetID);
 
@@ -257,10 +257,11 @@ namespace phoenix_cpservices
 					{
 						retNodes = (Hashtable)((Hashtable)this.tbCache[sTagName])[iListID];
 						
-						if ( (iListLetID != -1) && (retNodes.ContainsKey(iListLetID)) )
+						if (iListLetID != -1)
 						{
 							Hashtable htTmp = new Hashtable();
-							htTmp.Add(iListLetID, (XmlNode)retNodes[iListLetID]);
+							if (retNodes.ContainsKey(iListLetID))
+								htTmp.Add(iListLetID, (XmlNode)retNodes[iListLetID]);
 							retNodes = htTmp;
 						}
 					}

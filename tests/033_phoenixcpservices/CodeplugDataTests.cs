@@ -77,5 +77,20 @@ namespace Tests.PhoenixCPServices
             Assert.Equal(new byte[] { 0x01, 0x9F, 0x0A, 0x01 }, Pack(services, "CS_TXFREQ", "FRQ6", "136.000005", 4)); // 27200001 steps of 5 Hz
             Assert.Equal(new byte[] { 0x00, 0x61, 0xA8, 0xC8 }, Pack(services, "CS_TXFREQ", "FRQ3", "32.001", 4)); // 6400200
         }
+        [Fact]
+        public void TheNodeCacheFollowsTheDocumentAndReturnsOnlyTheNodeAskedFor()
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml("<CP><CH ListID=\"1\" ListLetID=\"0\">first</CH><CH ListID=\"1\" ListLetID=\"0\">copy</CH><CH ListID=\"1\" ListLetID=\"1\">second</CH></CP>");
+            object cache = Activator.CreateInstance(Internal("CDataCache"), true);
+            Func<object[], object> single = args => Call(cache, "RetrieveSingleNode", args);
+
+            Assert.Equal("first", ((XmlNode)single(new object[] { doc, "CH", 1, 0 })).InnerText);
+            doc.DocumentElement.RemoveChild(doc.DocumentElement.ChildNodes[1]);
+            Assert.Equal("first", ((XmlNode)single(new object[] { doc, "CH", 1, 0 })).InnerText);
+
+            var nodes = (Hashtable)Call(cache, "RetrieveNodes", new object[] { doc, "CH", 1, 7 });
+            Assert.Empty(nodes);
+        }
     }
 }
