@@ -626,7 +626,8 @@ namespace phoenix_cpservices
 			db = null;
 			try
 			{
-				int reqLength = (int) Math.Ceiling( Math.Log(cpValue, 256) );
+				int reqLength = 1;
+				for (uint reqValue = ((uint) cpValue) >> 8; reqValue != 0; reqValue >>= 8) reqLength++;
 
 				if( length == -1 )
 				{
@@ -846,7 +847,7 @@ namespace phoenix_cpservices
 
 				for(int i=0; i<cpValueArrayList.Count; i++)
 				{
-					temp += ( ( (uint) cpValueArrayList[i] ) << (i*8));
+					temp += ( Convert.ToUInt32(cpValueArrayList[i], CultureInfo.InvariantCulture) << (i*8));
 				}
 
 				cpValue = (int) temp;

@@ -77,6 +77,25 @@ namespace Tests.PhoenixCPServices
             Assert.Equal(new byte[] { 0x01, 0x9F, 0x0A, 0x01 }, Pack(services, "CS_TXFREQ", "FRQ6", "136.000005", 4)); // 27200001 steps of 5 Hz
             Assert.Equal(new byte[] { 0x00, 0x61, 0xA8, 0xC8 }, Pack(services, "CS_TXFREQ", "FRQ3", "32.001", 4)); // 6400200
         }
+
+        [Fact]
+        public void IntegersAndByteListsConvertWhateverTheirSize()
+        {
+            object convert = Activator.CreateInstance(Internal("CDataConvert"));
+            var sizes = new List<byte[]>();
+            foreach (int value in new[] { 0, 1, 256, 65536 })
+            {
+                object[] args = { value, null, -1 };
+                Call(convert, "LCvtIntToByteArray", args);
+                sizes.Add((byte[])args[1]);
+            }
+            Assert.Equal(new[] { new byte[] { 0 }, new byte[] { 1 }, new byte[] { 0, 1 }, new byte[] { 0, 0, 1 } }, sizes);
+
+            object[] list = { new ArrayList { (byte)0x34, (byte)0x12 }, 0 };
+            Call(convert, "LCvtArrayList2Int", list);
+            Assert.Equal(0x1234, list[1]);
+        }
+
         [Fact]
         public void TheNodeCacheFollowsTheDocumentAndReturnsOnlyTheNodeAskedFor()
         {
