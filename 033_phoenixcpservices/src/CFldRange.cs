@@ -1092,6 +1092,10 @@ namespace phoenix_cpservices
                                     IsAvailable = true;
                                     break;
                                 }
+                                else if (relation.Equals("AND") && j == dpdNdNds.Count - 1)
+                                {
+                                    IsAvailable = true;
+                                }
 
                             }
                             break;

@@ -111,5 +111,30 @@ namespace Tests.PhoenixCPServices
             var nodes = (Hashtable)Call(cache, "RetrieveNodes", new object[] { doc, "CH", 1, 7 });
             Assert.Empty(nodes);
         }
+
+        [Fact]
+        public void AFieldDependingOnSeveralFeaturesWithAndIsAvailableWhenAllAreOn()
+        {
+            var services = Open();
+            var fldRange = Get(Get(services, "ltdApp"), "fldRange");
+            var availRoot = (XmlElement)Get(fldRange, "availXmlRoot");
+            XmlDocument field = new XmlDocument();
+            field.LoadXml("<TEST_ANDFLD><VALID><DPDNTFLD FieldID=\"FD_A\"/><DPDNTFLD FieldID=\"FD_B\"/><RELATION>AND</RELATION></VALID></TEST_ANDFLD>");
+            XmlNode added = availRoot.AppendChild(availRoot.OwnerDocument.ImportNode(field.DocumentElement, true));
+            try
+            {
+                var settings = new XmlDocument();
+                settings.LoadXml("<FEAT><FD_A>1</FD_A><FD_B>1</FD_B></FEAT>");
+                Get(services, "deviceInfo").GetType().GetProperty("FeatSettings").SetValue(Get(services, "deviceInfo"), settings);
+
+                bool avail;
+                services.GetAvail("TEST_ANDFLD", "", out avail);
+                Assert.True(avail);
+            }
+            finally
+            {
+                availRoot.RemoveChild(added);
+            }
+        }
     }
 }
