@@ -633,6 +633,7 @@ namespace phoenix_cpservices {
 						total = total + 10; 
 						setProgressBar( 10 );
 					}
+					pbarCount = total;
 					return;
 				} else if ( retrievedXML == DEVICEINFO ) {
 					// load info records
