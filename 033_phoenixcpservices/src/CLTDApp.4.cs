@@ -219,7 +219,7 @@ namespace phoenix_cpservices
 
             //Set TrksystemItemNumber to 0 for CONV SCAN
             //Create the Node List of SCAN_PER_DLH_TYPE = CONVENTIONALSCAN & TALKGROUPSCAN
-            genXPath = "//SCAN_PER_DLH_TYPE[SCANLSTELH_SLTY=\"CONVENTIONALSCAN\" | SCANLSTELH_SLTY=\"TALKGROUPSCAN\"]";
+            genXPath = "//SCAN_PER_DLH_TYPE[SCANLSTELH_SLTY=\"CONVENTIONALSCAN\" or SCANLSTELH_SLTY=\"TALKGROUPSCAN\"]";
             XmlNodeList scanPerDlhNodeList = doc.SelectNodes(genXPath);  
             
             //Initialize the System Type ListId to '0' in SCAN_PER_DLH_TYPE
