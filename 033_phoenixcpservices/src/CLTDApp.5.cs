@@ -885,7 +885,7 @@ namespace phoenix_cpservices
 
                                         //the same site on another list,so, set the id = null.
 
-                                        fieldNode = compositeNode.SelectSingleNode("//" + aliasName);
+                                        fieldNode = compositeNode.SelectSingleNode(aliasName);
                                         fieldNode.InnerText= string.Empty ;
                                     }
                                 }
