@@ -489,6 +489,7 @@ namespace phoenix_cpservices
                                     fldRange.GetDefault(ref child);
                                     xmlNode.AppendChild(child);
                                     localFldList.Add(child);
+                                    idx = idx + fieldNodes.Count - 1;
                                 }
                                 firstInstanceInserted = true;
                             }
