@@ -131,6 +131,29 @@ namespace phoenix_cpservices
             communication.IoControl(SZ_QUERY_QUERYPSDTVERS, ref psdtVers);
         }
 
+        /// <summary>
+        /// This function compares two language pack versions in "version.revision" form part by part
+        /// </summary>
+        /// <param name="left">the first version string</param>
+        /// <param name="right">the second version string</param>
+        /// <returns>less than zero if left is older, zero if equal, greater than zero if left is newer</returns>
+        private static int CompareLangPackVersion(string left, string right)
+        {
+            string[] leftParts = left.Split('.');
+            string[] rightParts = right.Split('.');
+            int count = Math.Max(leftParts.Length, rightParts.Length);
+            for (int i = 0; i < count; i++)
+            {
+                long l = i < leftParts.Length ? Convert.ToInt64(leftParts[i], NumberFormatInfo.InvariantInfo) : 0;
+                long r = i < rightParts.Length ? Convert.ToInt64(rightParts[i], NumberFormatInfo.InvariantInfo) : 0;
+                if (l != r)
+                {
+                    return l.CompareTo(r);
+                }
+            }
+            return 0;
+        }
+
         #endregion
         public List<string> GetAvailLangID()
         {
@@ -906,13 +929,13 @@ namespace phoenix_cpservices
                 if (nCPVer >= Convert.ToInt32(requiredCPVer, CultureInfo.InvariantCulture))
                 {
                     XmlNodeList equipCtStringsListOnRadio = packNode.ChildNodes[0].SelectNodes("//CS_LANGPACK_TYPE");
-                    double langPackOnRadioVersion = 0.0;
+                    string langPackOnRadioVersion = string.Empty;
                     string equipCtStringIDOnRadio = string.Empty;
 
                     for (int idx = 0; idx < equipCtStringsListOnRadio.Count; idx++)
                     {
                         equipCtStringIDOnRadio = equipCtStringsListOnRadio[idx].ChildNodes[0].InnerXml.ToString();
-                        langPackOnRadioVersion = Convert.ToDouble(equipCtStringsListOnRadio[idx].ChildNodes[1].InnerXml.ToString(), CultureInfo.InvariantCulture);
+                        langPackOnRadioVersion = equipCtStringsListOnRadio[idx].ChildNodes[1].InnerXml.ToString();
                         string id = "CS_LANGPACK_TYPE[CS_LANGPACK_ID= \"" + equipCtStringIDOnRadio + "\"]";
 
                         XmlNodeList ctStringsListOnPC = fileNode.SelectNodes(id);
@@ -922,8 +945,8 @@ namespace phoenix_cpservices
                             XmlNode descendantNode;
                             for (int i = 0; i < ctStringsListOnPC.Count; i++)
                             {
-                                double langPackOnPCVersion = Convert.ToDouble(ctStringsListOnPC[i].ChildNodes[1].InnerXml.ToString(), NumberFormatInfo.InvariantInfo);
-                                if (langPackOnRadioVersion < langPackOnPCVersion)
+                                string langPackOnPCVersion = ctStringsListOnPC[i].ChildNodes[1].InnerXml.ToString();
+                                if (CompareLangPackVersion(langPackOnRadioVersion, langPackOnPCVersion) < 0)
                                 {
                                     descendantNode = updateLangPackInfo.ImportNode(ctStringsListOnPC[i], true);
                                     updateLangPackInfo.DocumentElement.ChildNodes[0].AppendChild(descendantNode);

@@ -57,8 +57,6 @@ namespace phoenix_cpservices
             XmlNodeList dupNodes;
             XmlNode lastNode;
             string packID = string.Empty;
-            double oldVersion = 0;
-            double newVersion = 0;
             string condition = string.Empty;
 
             for (int i = 0; i < addGRP.ChildNodes.Count; i++)
@@ -74,11 +72,8 @@ namespace phoenix_cpservices
                     XmlNode stableNode = dupNodes[0];
                     for (int j = 1; j < dupNodes.Count; j++)
                     {
-                        oldVersion = System.Convert.ToDouble(stableNode["CS_LANGPACK_VER"].InnerText,
-                            NumberFormatInfo.InvariantInfo);
-                        newVersion = System.Convert.ToDouble(dupNodes[j]["CS_LANGPACK_VER"].InnerText, 
-                            NumberFormatInfo.InvariantInfo);
-                        if (oldVersion <= newVersion)
+                        if (CompareLangPackVersion(stableNode["CS_LANGPACK_VER"].InnerText,
+                            dupNodes[j]["CS_LANGPACK_VER"].InnerText) <= 0)
                         {
                             addGRP.RemoveChild(stableNode);
                             stableNode = dupNodes[j];

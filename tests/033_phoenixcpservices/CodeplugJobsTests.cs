@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Xml;
+using custom_exception;
+using phoenix_cpservices;
+using StandInRadio;
+using Xunit;
+
+namespace Tests.PhoenixCPServices
+{
+    [Collection("cpservices")]
+    public class CodeplugJobsTests : IDisposable
+    {
+        private readonly List<CPhoenixCPServices> opened = new List<CPhoenixCPServices>();
+        private string installCopy;
+
+        public void Dispose()
+        {
+            foreach (CPhoenixCPServices services in opened)
+                services.Close();
+            if (installCopy != null)
+                Directory.Delete(installCopy, true);
+        }
+
+        private CPhoenixCPServices Open(string archive)
+        {
+            string installPath = installCopy ?? CPhoenixCPServicesTests.InstallPath();
+            var services = new CPhoenixCPServices(ref installPath);
+            opened.Add(services);
+            bool oldEncryption = false, passwordRequired = false;
+            services.ReadArchive(archive, ref oldEncryption);
+            services.IsPasswordRequired(null, 1, ref passwordRequired);
+            return services;
+        }
+
+        private static InMemoryRadio MakeRadio()
+        {
+            return FactoryRadio.Make("NEO-U-H", "123ABC4567", "040000");
+        }
+
+        // a copy of the install path holding one language pack file, es-us of the given version and revision
+        private void InstallWithLanguagePack(int version, int revision)
+        {
+            installCopy = Path.Combine(Path.GetTempPath(), "cps_" + Guid.NewGuid().ToString("N"));
+            string source = CPhoenixCPServicesTests.InstallPath();
+            foreach (string dir in Directory.GetDirectories(source, "*", SearchOption.AllDirectories))
+                Directory.CreateDirectory(dir.Replace(source, installCopy));
+            Directory.CreateDirectory(Path.Combine(installCopy, "languagepacks"));
+            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+                File.Copy(file, file.Replace(source, installCopy));
+            WriteLanguagePack(version, revision);
+        }
+
+        // 128-byte header (UTF-16LE id, version, revision, size, name) and data
+        private void WriteLanguagePack(int version, int revision)
+        {
+            byte[] pack = new byte[192];
+            Encoding.Unicode.GetBytes("es-us", 0, 5, pack, 0);
+            BitConverter.GetBytes(version).CopyTo(pack, 16);
+            BitConverter.GetBytes(revision).CopyTo(pack, 20);
+            BitConverter.GetBytes(pack.Length).CopyTo(pack, 24);
+            Encoding.Unicode.GetBytes("Spanish", 0, 7, pack, 28);
+            File.WriteAllBytes(Path.Combine(installCopy, "languagepacks", "es-us.pack"), pack);
+        }
+
+        [Fact]
+        public void APackOneRevisionNewerThanTheRadiosIsOfferedAsAnUpdate()
+        {
+            InstallWithLanguagePack(1, 9);
+            var services = Open(CPhoenixCPServicesTests.Data("codeplug.ctb"));
+            InMemoryRadio radio = MakeRadio();
+            string offered = string.Empty;
+            services.GetAvailLangPackInfo(radio, ref offered);
+            var request = new XmlDocument();
+            request.LoadXml(offered);
+            XmlNode group = request.DocumentElement["CS_LANGPACK_TYPE_GRP"];
+            group.RemoveChild(group["CS_AVAIL_MEMORY"]);
+            string buffer = request.OuterXml;
+            services.AddLangPackRequest(radio, ref buffer, null);
+
+            WriteLanguagePack(1, 10);
+            bool needed;
+            string update = string.Empty;
+            services.IsLangPackUpdateNeeded(radio, out needed, ref update);
+            Assert.True(needed);
+            Assert.Contains(">1.10<", update);
+        }
+    }
+}
