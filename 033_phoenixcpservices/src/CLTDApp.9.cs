@@ -83,6 +83,11 @@ namespace phoenix_cpservices
                             addGRP.RemoveChild(dupNodes[j]);
                         }
                     }
+                    if (lastNode.ParentNode == null)
+                    {
+                        // current node was removed, the next one moved into its index
+                        i--;
+                    }
                 }
             }
         }

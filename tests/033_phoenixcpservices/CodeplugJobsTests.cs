@@ -87,5 +87,22 @@ namespace Tests.PhoenixCPServices
             Assert.True(needed);
             Assert.Contains(">1.10<", update);
         }
+
+        [Fact]
+        public void OfPacksWithTheSameIDOnlyTheNewestStays()
+        {
+            var doc = new XmlDocument();
+            var xml = new StringBuilder("<CS_LANGPACK_TYPE_GRP>");
+            foreach (string pack in new[] { "es-us 1.9", "fr-ca 1.0", "es-us 1.10", "pt-br 1.0", "fr-ca 1.1", "pt-br 1.1" })
+                xml.Append("<CS_LANGPACK_TYPE><CS_LANGPACK_ID>" + pack.Split(' ')[0] + "</CS_LANGPACK_ID><CS_LANGPACK_VER>"
+                    + pack.Split(' ')[1] + "</CS_LANGPACK_VER></CS_LANGPACK_TYPE>");
+            doc.LoadXml(xml.Append("</CS_LANGPACK_TYPE_GRP>").ToString());
+            XmlNode group = doc.DocumentElement;
+            CLTDApp.RemoveDupLangugePack(ref group);
+            var left = new List<string>();
+            foreach (XmlNode pack in group.ChildNodes)
+                left.Add(pack["CS_LANGPACK_ID"].InnerText + " " + pack["CS_LANGPACK_VER"].InnerText);
+            Assert.Equal(new[] { "es-us 1.10", "fr-ca 1.1", "pt-br 1.1" }, left);
+        }
     }
 }
