@@ -2241,9 +2241,11 @@ namespace phoenix_cpservices
             string region = String.Empty;
             string band = String.Empty;
             uint totalpBarCount = 0;
+            bool wasValidPassword = false;
 
             try
             {
+                this.deviceInfo.GetValidPassword(out wasValidPassword);
                 this.deviceInfo.SetValidPassword(true);
                 //AddLangPackRequest, IDs should not be validated!
                 string model;
@@ -2366,6 +2368,10 @@ namespace phoenix_cpservices
                     this.deviceInfo.ResetDeviceInfo();
                 }
                 CCustomExceptionHandler.HandleE(ty, (uint)CPhoenixCPServicesErrorID.ADD_LANGPACK_REQUEST_FAILED);
+            }
+            finally
+            {
+                this.deviceInfo.SetValidPassword(wasValidPassword);
             }
         }
 
@@ -2521,8 +2527,10 @@ namespace phoenix_cpservices
         public void ChkLangPackAdding(IRadioCodeplugController interfaceRCPCtrl, ref string xmlBuffer, out bool addable)
         {
             addable = false;
+            bool wasValidPassword = false;
             try
             {
+                this.deviceInfo.GetValidPassword(out wasValidPassword);
                 this.deviceInfo.SetValidPassword(true);
                 //AddLangPackRequest, IDs should not be validated!
                 string model;
@@ -2543,6 +2551,10 @@ namespace phoenix_cpservices
             }
             catch (CCustomException ex) { throw ex; }
             catch (Exception ty) { CCustomExceptionHandler.HandleE(ty, (uint)CPhoenixCPServicesErrorID.IS_LANGPACK_ADDABLE_FAIL); }
+            finally
+            {
+                this.deviceInfo.SetValidPassword(wasValidPassword);
+            }
         }
 
         /// <summary>
@@ -2552,8 +2564,10 @@ namespace phoenix_cpservices
         public void IsLangPackUpdateNeeded(IRadioCodeplugController interfaceRCPCtrl, out bool result, ref string xmlBuffer)
         {
             result = false;
+            bool wasValidPassword = false;
             try
             {
+                this.deviceInfo.GetValidPassword(out wasValidPassword);
                 this.deviceInfo.SetValidPassword(true);
                 //AddLangPackRequest, IDs should not be validated!
                 string model;
@@ -2570,6 +2584,10 @@ namespace phoenix_cpservices
             }
             catch (CCustomException ex) { throw ex; }
             catch (Exception ty) { CCustomExceptionHandler.HandleE(ty, (uint)CPhoenixCPServicesErrorID.IS_LANGPACK_ADDABLE_FAIL); }
+            finally
+            {
+                this.deviceInfo.SetValidPassword(wasValidPassword);
+            }
         }
 
         /// <summary>

@@ -104,5 +104,27 @@ namespace Tests.PhoenixCPServices
                 left.Add(pack["CS_LANGPACK_ID"].InnerText + " " + pack["CS_LANGPACK_VER"].InnerText);
             Assert.Equal(new[] { "es-us 1.10", "fr-ca 1.1", "pt-br 1.1" }, left);
         }
+
+        [Fact]
+        public void TheLanguagePackChecksRunWithoutThePasswordAndLeaveTheArchiveLocked()
+        {
+            InstallWithLanguagePack(2, 1);
+            var services = Open(CPhoenixCPServicesTests.Data("codeplug.ctb"));
+            string updates = "<UPDATES><RC_CPPASSWORD ListID=\"0\">1234</RC_CPPASSWORD></UPDATES>";
+            services.ModifyItem(ref updates);
+            string archive = Path.Combine(installCopy, "locked.ctb");
+            services.WriteArchive(archive);
+            services.Close();
+
+            var locked = Open(archive);
+            bool needed, addable;
+            string update = string.Empty;
+            locked.IsLangPackUpdateNeeded(MakeRadio(), out needed, ref update);
+            string request = "<UPDATES><CS_LANGPACK_TYPE_GRP/></UPDATES>";
+            locked.ChkLangPackAdding(MakeRadio(), ref request, out addable);
+            Assert.True(addable);
+            string edit = "<UPDATES><RC_VOLUME ListID=\"0\">3</RC_VOLUME></UPDATES>";
+            Assert.Equal((uint)CPhoenixCPServicesErrorID.INVALID_PASSWORD, CPhoenixCPServicesTests.ErrorOf(() => locked.ModifyItem(ref edit)));
+        }
     }
 }
