@@ -627,10 +627,10 @@ namespace phoenix_cpservices
 					int pletterboxCount = -1;
 
 					if (parentNode.Attributes["ListID"] != null)
-						pblockCount = Convert.ToInt32(xnCurrNode.Attributes["ListID"].Value,NumberFormatInfo.InvariantInfo);
+						pblockCount = Convert.ToInt32(parentNode.Attributes["ListID"].Value,NumberFormatInfo.InvariantInfo);
 
 					if (parentNode.Attributes["ListLetID"] != null)
-						pletterboxCount = Convert.ToInt32(xnCurrNode.Attributes["ListLetID"].Value,NumberFormatInfo.InvariantInfo);
+						pletterboxCount = Convert.ToInt32(parentNode.Attributes["ListLetID"].Value,NumberFormatInfo.InvariantInfo);
 
 					//Make edit because append doest know that he need to add a list within the list...
 					// One of the possible fail inputs...
@@ -1099,14 +1099,15 @@ namespace phoenix_cpservices
 		public RedoUndoAdditionItem(XmlNode parent, XmlNode memo)
 		{
 			parentNode = parent;			// store the parent node
+			preSiblingNode = memo.PreviousSibling;			//store the sibling node that is required for redo...
 			backedUpNode = memo;			//store the node...
 		}
 
 		///  Handle the node significance
 		public override void Redo()
 		{
-			// add it back to the parent
-			backedUpNode = parentNode.AppendChild(backedUpNode);
+			// add it back to the parent after the preceeding sibling
+			backedUpNode = parentNode.InsertAfter(backedUpNode, preSiblingNode);
 		}
 
 		///  Handle the node significance

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Xml;
-using custom_exception;
 using phoenix_cpservices;
 using StandInRadio;
 using Xunit;
@@ -125,6 +124,43 @@ namespace Tests.PhoenixCPServices
             Assert.True(addable);
             string edit = "<UPDATES><RC_VOLUME ListID=\"0\">3</RC_VOLUME></UPDATES>";
             Assert.Equal((uint)CPhoenixCPServicesErrorID.INVALID_PASSWORD, CPhoenixCPServicesTests.ErrorOf(() => locked.ModifyItem(ref edit)));
+        }
+
+        private static string Lists(CPhoenixCPServices services)
+        {
+            string document = string.Empty;
+            services.GetDocument(ref document);
+            var doc = new XmlDocument();
+            doc.LoadXml(document);
+            var ids = new List<string>();
+            foreach (XmlElement list in doc.SelectNodes("//TRK_PER_AG_TG_FS_DLT_TYPE"))
+                ids.Add(list.GetAttribute("ListID"));
+            return string.Join(" ", ids);
+        }
+
+        [Fact]
+        public void AnOverwrittenListIsRedoneInItsPlace()
+        {
+            var services = Open(CPhoenixCPServicesTests.Data("codeplug.ctb"));
+            string document = string.Empty;
+            services.GetDocument(ref document);
+            var doc = new XmlDocument();
+            doc.LoadXml(document);
+            XmlNode list = doc.SelectSingleNode("//TRK_PER_AG_TG_FS_DLT_TYPE");
+            XmlNode second = list.CloneNode(true);
+            foreach (XmlElement element in second.SelectNodes("descendant-or-self::*"))
+                element.SetAttribute("ListID", "1");
+            list.ParentNode.AppendChild(second);
+            services.RecoverCP(doc.OuterXml);
+            Assert.Equal("0 1", Lists(services));
+
+            ((XmlElement)list).SetAttribute("Overwrite", "TRUE");
+            string updates = "<UPDATES><TRK_PER_AG_TG_FS_DLH_TYPE_GRP>" + list.OuterXml + "</TRK_PER_AG_TG_FS_DLH_TYPE_GRP></UPDATES>";
+            services.ModifyItem(ref updates);
+            services.EndUpdates();
+            services.Undo();
+            services.Redo();
+            Assert.Equal("0 1", Lists(services));
         }
     }
 }
