@@ -54,7 +54,7 @@ namespace Examples
             Console.WriteLine("context menu after removing mnu" + texts[0] + ": " + handler.ContextMenu.MenuItems.Count + " item(s)");
             if (close)
             {
-                form.Shown += (s, e) => new Thread(() => { Thread.Sleep(seconds * 1000); form.BeginInvoke(new Action(form.Close)); }).Start();
+                form.Shown += (s, e) => new Thread(() => { Thread.Sleep(seconds * 1000); try { form.BeginInvoke(new Action(form.Close)); } catch (InvalidOperationException) { } }) { IsBackground = true }.Start();
             }
             Application.Run(form);
             return 0;
