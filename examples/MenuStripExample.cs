@@ -56,7 +56,7 @@ namespace Examples
 
             if (args.Length > 2)
             {
-                form.Shown += (s, e) => new Thread(() => { Thread.Sleep(int.Parse(args[2]) * 1000); form.BeginInvoke(new Action(form.Close)); }).Start();
+                form.Shown += (s, e) => { System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = Math.Max(1, int.Parse(args[2]) * 1000) }; timer.Tick += (ts, te) => { timer.Stop(); form.Close(); }; form.FormClosed += (fs, fe) => timer.Dispose(); timer.Start(); };
             }
             Application.Run(form);
             return 0;
