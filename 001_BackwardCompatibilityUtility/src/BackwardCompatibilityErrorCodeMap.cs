@@ -1617,11 +1617,11 @@ namespace BackwardCompatibilityUtility
         /// </summary>
         SERVER_SQL_GENERIC = 3900,
         /// <summary>
-        /// DB concurrency exception for the same record update. used to track the issue 10RWIN00017483
+        /// DB concurrency exception for the same record update.
         /// </summary>
         SERVER_SQL_CONCURRENCY_ERROR,
         /// <summary>
-        /// DB RPC deadlock. used to track the issue 10RWIN00017559
+        /// DB RPC deadlock.
         /// </summary>
         SERVER_SQL_DEADLOCK_ERROR,
         /// <summary>
