@@ -59,12 +59,12 @@ namespace Pritatro.FleetManagement.Utils
             byte[] rc4_key = new byte[]{0x00, 0x00, 0x00, 0x00, 0x00, 0x00};
             byte[] rc4_iv = new byte[]{0x00,0x00,0x00,0x00};
 
-            byte[] result= new byte[5];
+            byte[] result= new byte[M_OTABM_KEY_LENGTH];
 
             rc4_sbox_t sbox = new rc4_sbox_t();
             sbox=init_rc4_algorithm(rc4_key, (ushort)rc4_key.Length, rc4_iv, (ushort)rc4_iv.Length);
 
-            EncryptionADPRC4EncryptDecrypt(sbox, ref result, 5, default_key);
+            EncryptionADPRC4EncryptDecrypt(sbox, ref result, M_OTABM_KEY_LENGTH, default_key);
             sbox=new rc4_sbox_t();
 
             return result;
