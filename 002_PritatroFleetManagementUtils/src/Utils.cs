@@ -564,16 +564,13 @@ namespace Pritatro.FleetManagement.Utils
            {
                Array.Reverse(tempRadioIDBytes);
            }
-           int tempInt = BitConverter.ToInt32(tempRadioIDBytes, 0);
-           return tempInt;
+           return BitConverter.ToInt32(tempRadioIDBytes, 0);
        }
 
        public static int GetRandomNumber(int Min, int Max)
        {
            Random rd = new Random((int)DateTime.Now.Ticks);
-           int number=rd.Next(Min, Max);
-
-           return number;
+           return rd.Next(Min, Max);
        }
     }
 }
