@@ -157,7 +157,7 @@ namespace customimagebox
 			for(int index=b.Length-1;index>=0;index--)
 				if ( b[index] != 0 )
 				{
-					iAux = (int)Math.Pow(256,(double)index);
+					iAux = (int)Math.Pow(256, index);
 					iRes = iRes + b[index]*iAux;
 				}
 			return iRes;
