@@ -850,7 +850,7 @@ namespace DBAccess
                 switch (childNode.Name)
                 {
                     case "EVENTTYPE":
-                        item.EventType = (DBConstants.EventType)(int)System.Convert.ToUInt32(childNode.InnerText, System.Globalization.CultureInfo.InvariantCulture);
+                        item.EventType = (DBConstants.EventType)System.Convert.ToUInt32(childNode.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                         break;
 
                     case "DATETIME":
