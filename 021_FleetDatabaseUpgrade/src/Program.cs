@@ -118,12 +118,8 @@ namespace FleetDatabaseUpgrade
                             {
                                 ViewDatabaseTableClass viewdatabaseTableClass_instance = new ViewDatabaseTableClass();
                                 viewdatabaseTableClass_instance.ViewId_Column_Item_String = myReader["ViewId"].ToString();
-                                var x1 = myReader["ViewId"].ToString();
                                 viewdatabaseTableClass_instance.Name_Column_Item_String = myReader["Name"].ToString();
-                                var x2 = myReader["Name"].ToString();
-                                var x3 = myReader["ViewType"].ToString();
                                 viewdatabaseTableClass_instance.ViewType_Column_Item_String = myReader["ViewType"].ToString();
-                                var x4 = myReader["QueryRowFilter"].ToString();
                                 viewdatabaseTableClass_instance.QueryRowFilter_Column_Item_String = myReader["QueryRowFilter"].ToString();
                                 viewdatabaseTableClass_instance.QuerySort_Column_Item_String = myReader["QuerySort"].ToString();
                                 viewdatabaseTableClass_instance.QueryInformation_Column_Item_String = myReader["QueryInformation"].ToString();
