@@ -9,7 +9,7 @@ namespace menuhandler
 
     public class CDrawMenu
     {
-        private const int   SEPERATOR_HEIGHT   = 8;
+        private const int   SEPARATOR_HEIGHT   = 8;
         private const int   SBORDER_WIDTH      = 1;
         private const int   BORDER_SIZE        = 2;
         private const int   LBUFFER_WIDTH      = 15;
@@ -21,7 +21,7 @@ namespace menuhandler
 
         private const int CHECKBOX_BLANKINDEX   = 21;
         private const int CHECKBOX_BLACKINDEX   = 22;
-        private const int CHECKBox_WHITEINDEX   = 23;
+        private const int CHECKBOX_WHITEINDEX   = 23;
         
         private const string DEFAULT_FONT_FAMILY    = "Arial Unicode MS";
         private const float DEFAULT_FONT_SIZE       = 8;
@@ -75,7 +75,7 @@ namespace menuhandler
         {
             int height = 0;
             if(menuItem.Text == "-")
-                return SEPERATOR_HEIGHT;
+                return SEPARATOR_HEIGHT;
             if(unicodeFont.Height > SystemInformation.SmallIconSize.Height)
                 height = unicodeFont.Height + 2;
             else
@@ -208,7 +208,7 @@ namespace menuhandler
             {
                 if(selected)
                 {
-                    menuImage = il.Images[CHECKBox_WHITEINDEX];
+                    menuImage = il.Images[CHECKBOX_WHITEINDEX];
                 }else
                 {
                     menuImage = il.Images[CHECKBOX_BLACKINDEX];
