@@ -82,8 +82,8 @@ namespace Pritatro.Common.Communication.CommonUtil
             doc.LoadXml(strXml);
             XmlNodeList ndRadioList = doc.GetElementsByTagName(RadioString);
 
-            string val1 = ndRadioList[0].InnerText;
-            byte[] tmpPointer = Convert.FromBase64String(val1);
+            string encodedData = ndRadioList[0].InnerText;
+            byte[] tmpPointer = Convert.FromBase64String(encodedData);
 
             xmlData = null;
             try
