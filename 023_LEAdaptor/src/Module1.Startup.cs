@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using custom_datatypes;
-using b;
+using CrtImplementationDetails;
 
 // The rest of Module1 that the decompiled C++/CLI code names and did not carry along: the C++ runtime's start-up state
 // (never run on Mono; plain declarations so that Module1's start-up lines stand), and the MCallBack constructor that

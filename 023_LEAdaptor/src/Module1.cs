@@ -12,7 +12,7 @@ using System.Security.Principal;
 using System.Threading;
 using Microsoft.VisualC;
 using custom_datatypes;
-using b;
+using CrtImplementationDetails;
 internal partial class Module1
 {
     [FixedAddressValueType]

@@ -14,7 +14,7 @@ namespace custom_datatypes
     public struct MCallBack { }
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
     internal struct Progress
     {

@@ -9,7 +9,7 @@ using System.Security.Policy;
 using System.Security.Principal;
 using Microsoft.VisualC;
 using custom_datatypes;
-using b;
+using CrtImplementationDetails;
 namespace LEAdaptor
 {
     public class MRemoteSystem : System.IDisposable
