@@ -40,7 +40,7 @@ internal partial class Module1
 	internal static uint __exit_list_size_app_domain;
 
 	[FixedAddressValueType]
-	internal static g domainRoot;
+	internal static DomainRoot domainRoot;
 
 	[FixedAddressValueType]
 	internal unsafe static delegate*<void>* __onexitbegin_app_domain;
@@ -270,14 +270,14 @@ internal partial class Module1
 
 	internal unsafe static void InitializeDefaultDomain(LanguageSupport* p)
 	{
-		SetStringRoot((c*)p, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		SetStringRoot((StringRoot*)p, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		bs();
 	}
 
 	[DebuggerStepThrough]
 	internal unsafe static void RegisterUnloadEvents(LanguageSupport* p)
 	{
-		SetStringRoot((c*)p, "The C++ module failed to load during registration for the unload events.\n");
+		SetStringRoot((StringRoot*)p, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterDomainUnload(new EventHandler(OnDomainUnload));
 	}
 
@@ -342,7 +342,7 @@ internal partial class Module1
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			SetStringRoot((c*)p, "The C++ module failed to load.\n");
+			SetStringRoot((StringRoot*)p, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
@@ -360,23 +360,23 @@ internal partial class Module1
 			{
 				Cleanup(p, ex);
 			}
-			throw new InvalidOperationException(GetStringRoot((c*)p), ex);
+			throw new InvalidOperationException(GetStringRoot((StringRoot*)p), ex);
 		}
 	}
 
 	internal unsafe static LanguageSupport* ConstructLanguageSupport(LanguageSupport* p)
 	{
-		AllocStringRoot((c*)p);
+		AllocStringRoot((StringRoot*)p);
 		return p;
 	}
 
 	internal unsafe static void DestructLanguageSupport(LanguageSupport* p)
 	{
-		FreeStringRoot((c*)p);
+		FreeStringRoot((StringRoot*)p);
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static c* AllocStringRoot(c* p)
+	internal unsafe static StringRoot* AllocStringRoot(StringRoot* p)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(int*)p = intPtr.ToInt32();
@@ -384,7 +384,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeStringRoot(c* p)
+	internal unsafe static void FreeStringRoot(StringRoot* p)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)p);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -393,7 +393,7 @@ internal partial class Module1
 	}
 
     [DebuggerStepThrough]
-    internal unsafe static c* SetStringRoot(c* p, string t)
+    internal unsafe static StringRoot* SetStringRoot(StringRoot* p, string t)
     {
         IntPtr intPtr = new IntPtr(*(int*)p);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -401,7 +401,7 @@ internal partial class Module1
         return p;
     }
 
-	internal unsafe static string GetStringRoot(c* p)
+	internal unsafe static string GetStringRoot(StringRoot* p)
 	{
         IntPtr intPtr = new IntPtr(*(int*)p);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -455,7 +455,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static ValueType GetDomainHandle(g* p)
+	internal unsafe static ValueType GetDomainHandle(DomainRoot* p)
 	{
 		uint num = (uint)(*(int*)p);
 		if (num != 0u)
@@ -487,7 +487,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void FreeSystemRoot(i* p)
+	internal unsafe static void FreeSystemRoot(SystemRoot* p)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)p);
 		GCHandle gCHandle = (GCHandle)intPtr;

@@ -22,9 +22,9 @@ namespace CrtImplementationDetails
     }
 
     internal struct LanguageSupport { }
-    internal struct c { }
-    internal struct g { }
-    internal struct i { }
+    internal struct StringRoot { }
+    internal struct DomainRoot { }
+    internal struct SystemRoot { }
     internal struct in_addr { public uint S_addr; }
     internal struct _EXCEPTION_POINTERS { }
 }
