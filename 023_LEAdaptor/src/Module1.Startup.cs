@@ -42,7 +42,7 @@ internal partial class Module1
 
     /// <summary>MCallBack's constructor: the block holds a handle to its MRemoteSystem at offset 4, which
     /// RaiseStatusChange reads when the engine reports a status change.</summary>
-    internal unsafe static MCallBack* dh(MCallBack* p, LEAdaptor.MRemoteSystem target)
+    internal unsafe static MCallBack* ConstructMCallBack(MCallBack* p, LEAdaptor.MRemoteSystem target)
     {
         if (s_raiseStatusChange == null)
         {

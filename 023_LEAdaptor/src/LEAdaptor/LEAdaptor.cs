@@ -30,7 +30,7 @@ namespace LEAdaptor
 			{
 				if (ptr != null)
 				{
-					mCallBack = Module1.dh((MCallBack*) ptr, this);
+					mCallBack = Module1.ConstructMCallBack((MCallBack*) ptr, this);
 					callbackCreated = true;
 				}
 				else
