@@ -17,9 +17,9 @@ internal partial class Module1
     internal static __enative_startup_state __native_startup_state;
     internal static bool aj, al, ap;
     internal static int am;
-    internal static uint aw;
-    internal unsafe static delegate*<void>* ax;
-    internal unsafe static delegate*<void>* ay;
+    internal static uint __exit_list_size;
+    internal unsafe static delegate*<void>* __onexitend_m;
+    internal unsafe static delegate*<void>* __onexitbegin_m;
 
     internal static bool bp() { return false; }
     internal static bool bq() { return false; }

@@ -432,9 +432,9 @@ internal partial class Module1
 		if (EnsureDomainReady() == flag)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			ay = (delegate*<void>*)intPtr.ToPointer();
-			ax = ay;
-			aw = 32u;
+			__onexitbegin_m = (delegate*<void>*)intPtr.ToPointer();
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32u;
 			result = 1;
 		}
 		return result;
