@@ -306,9 +306,9 @@ internal partial class Module1
 	{
 		if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
 		{
-			bool flag = Interlocked.Decrement(ref am) == 0;
+			bool lastDomain = Interlocked.Decrement(ref am) == 0;
 			_app_exit_callback();
-			if (flag)
+			if (lastDomain)
 			{
 				ck();
 			}
@@ -321,9 +321,9 @@ internal partial class Module1
 	{
 		try
 		{
-			bool flag = Interlocked.Decrement(ref am) == 0;
+			bool lastDomain = Interlocked.Decrement(ref am) == 0;
 			RunAppExitCallbacks();
-			if (flag)
+			if (lastDomain)
 			{
 				ck();
 			}
@@ -338,7 +338,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static void Initialize(LanguageSupport* p)
 	{
-		bool flag = false;
+		bool counted = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
@@ -350,13 +350,13 @@ internal partial class Module1
 			finally
 			{
 				Interlocked.Increment(ref am);
-				flag = true;
+				counted = true;
 			}
 			ch(p);
 		}
 		catch (Exception ex)
 		{
-			if (flag)
+			if (counted)
 			{
 				Cleanup(p, ex);
 			}
