@@ -207,7 +207,7 @@ internal partial class Module1
 
 	internal static unsafe int DefaultDomainCallback(void* cookie)
 	{
-		GC.KeepAlive(2147483647);
+		GC.KeepAlive(int.MaxValue);
 		return 0;
 	}
 
