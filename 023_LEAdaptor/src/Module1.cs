@@ -163,46 +163,15 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsManagedCodeAllowed()
 	{
-		int num;
 		if (__native_dllmain_reason == uint.MaxValue)
 		{
-			num = 0;
+			return true;
 		}
-		else
+		if (__native_vcclrit_reason != uint.MaxValue)
 		{
-			num = 1;
+			return true;
 		}
-		int result;
-		if ((byte)num == 0)
-		{
-			result = 1;
-			return result != 0;
-		}
-		int num2;
-		if (__native_vcclrit_reason == uint.MaxValue)
-		{
-			num2 = 0;
-		}
-		else
-		{
-			num2 = 1;
-		}
-		if ((byte)num2 != 0)
-		{
-			result = 1;
-			return result != 0;
-		}
-		int num3;
-		if (__native_dllmain_reason != 1u && __native_dllmain_reason != 0u)
-		{
-			num3 = 1;
-		}
-		else
-		{
-			num3 = 0;
-		}
-		result = num3;
-		return result != 0;
+		return __native_dllmain_reason != 1u && __native_dllmain_reason != 0u;
 	}
 
 	internal static unsafe int DefaultDomainCallback(void* cookie)
@@ -214,23 +183,11 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool NeedsDefaultDomainInit()
 	{
-		int num;
 		if (bp() && !aj)
 		{
-			num = 1;
+			return true;
 		}
-		else
-		{
-            if (bq() && !al)
-            {
-                num = (int)__native_startup_state==0 ? 1 : 0 ;
-            }
-            else
-            {
-                num = 0;
-            }
-		}
-		return num != 0;
+		return bq() && !al && __native_startup_state == 0;
 	}
 
 	internal static void ResetInitialized()
@@ -427,9 +384,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
-		if (EnsureDomainReady() == flag)
+		if (EnsureDomainReady())
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			__onexitbegin_m = (delegate*<void>*)intPtr.ToPointer();
@@ -443,8 +399,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (EnsureDomainReady() == flag)
+		if (EnsureDomainReady())
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			__onexitbegin_app_domain = (delegate*<void>*)intPtr.ToPointer();
