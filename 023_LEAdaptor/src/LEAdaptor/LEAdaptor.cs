@@ -22,15 +22,15 @@ namespace LEAdaptor
 
         public unsafe MRemoteSystem()
 		{
-			PeerManager* result = null;
-			void* ptr = Module1.@new(8u);
+			PeerManager* managerBlock = null;
+			void* callbackBlock = Module1.@new(8u);
 			bool callbackCreated = false;
             MCallBack* mCallBack;
 			try
 			{
-				if (ptr != null)
+				if (callbackBlock != null)
 				{
-					mCallBack = Module1.ConstructMCallBack((MCallBack*) ptr, this);
+					mCallBack = Module1.ConstructMCallBack((MCallBack*) callbackBlock, this);
 					callbackCreated = true;
 				}
 				else
@@ -43,23 +43,23 @@ namespace LEAdaptor
 			{
 				if (!callbackCreated)
 				{
-					Module1.delete(ptr);
+					Module1.delete(callbackBlock);
 				}
 			}
 			commFeedBack = (CommFeedBack*) mCallBack;
-			result = (PeerManager*) Module1.@new(464u);
+			managerBlock = (PeerManager*) Module1.@new(464u);
 			bool managerCreated = false;
-			PeerManager* ptr2;
+			PeerManager* createdManager;
 			try
 			{
-				if (result != null)
+				if (managerBlock != null)
 				{
-					ptr2 = Module1.CreatePeerManager(result, commFeedBack);
+					createdManager = Module1.CreatePeerManager(managerBlock, commFeedBack);
 					managerCreated = true;
 				}
 				else
 				{
-					ptr2 = null;
+					createdManager = null;
 					managerCreated = true;
 				}
 			}
@@ -67,10 +67,10 @@ namespace LEAdaptor
 			{
 				if (!managerCreated)
 				{
-					Module1.delete(result);
+					Module1.delete(managerBlock);
 				}
 			}
-			manager = ptr2;
+			manager = createdManager;
 		}
 
 		private unsafe void ReleaseNative()
@@ -86,61 +86,61 @@ namespace LEAdaptor
 
 		public unsafe int Open(byte localType, uint localID, ushort localPort, uint remoteIPAddress, ushort remotePort, ushort systemType, byte[] authKey)
 		{
-			byte* ptr = null;
-			bool flag = false;
+			byte* nativeAuthKey = null;
+			bool authSupport = false;
 			if (authKey != null)
 			{
-				flag = true;
-				ptr = (byte*) Module1.AllocBuffer((uint) authKey.Length);
+				authSupport = true;
+				nativeAuthKey = (byte*) Module1.AllocBuffer((uint) authKey.Length);
 				for (int i = 0; i < authKey.Length; i++)
 				{
-					ptr[i] = authKey[i];
+					nativeAuthKey[i] = authKey[i];
 				}
 			}
-			int num = Module1.PeerInitPeer(manager, localType, localID, localPort, remoteIPAddress, remotePort, systemType, flag, ptr, false, false, false, false, false, false, false, false, false, 1, 0, 0, 0);
-			if (flag)
+			int status = Module1.PeerInitPeer(manager, localType, localID, localPort, remoteIPAddress, remotePort, systemType, authSupport, nativeAuthKey, false, false, false, false, false, false, false, false, false, 1, 0, 0, 0);
+			if (authSupport)
 			{
-				Module1.FreeBuffer(ptr);
+				Module1.FreeBuffer(nativeAuthKey);
 			}
-			if (num != 0)
+			if (status != 0)
 			{
-				return num;
+				return status;
 			}
-			num = Module1.PeerStartLinkEstablishment(manager);
-			return num;
+			status = Module1.PeerStartLinkEstablishment(manager);
+			return status;
 		}
 
 		public unsafe int Close()
 		{
-			int num = Module1.PeerSendDeregistrationToAll(manager);
-			int num2 = Module1.PeerStopLinkEstablishment(manager);
+			int deregisterStatus = Module1.PeerSendDeregistrationToAll(manager);
+			int stopStatus = Module1.PeerStopLinkEstablishment(manager);
 			int result;
-			if (num != 0)
+			if (deregisterStatus != 0)
 			{
-				result = num;
+				result = deregisterStatus;
 				return result;
 			}
-			result = num2;
+			result = stopStatus;
 			return result;
 		}
 
 		public unsafe int InitPeer(byte localType, uint localID, ushort localPort, uint remoteIPAddress, ushort remotePort, ushort systemID, [MarshalAs(UnmanagedType.U1)] bool authSupport, byte[] authKey, [MarshalAs(UnmanagedType.U1)] bool altUDPTransport, [MarshalAs(UnmanagedType.U1)] bool voiceSupport, [MarshalAs(UnmanagedType.U1)] bool dataSupport, [MarshalAs(UnmanagedType.U1)] bool slaveSupport, [MarshalAs(UnmanagedType.U1)] bool masterSupport, [MarshalAs(UnmanagedType.U1)] bool consoleAppSupport, [MarshalAs(UnmanagedType.U1)] bool monitorSupport, [MarshalAs(UnmanagedType.U1)] bool csbkSupport, [MarshalAs(UnmanagedType.U1)] bool remoteProgramSupport, byte stateStatus, byte signalingMode, byte slot1Config, byte slot2Config)
 		{
-			byte* ptr = null;
+			byte* nativeAuthKey = null;
 			if (authKey != null)
 			{
-				ptr = (byte*) Module1.AllocBuffer((uint) authKey.Length);
+				nativeAuthKey = (byte*) Module1.AllocBuffer((uint) authKey.Length);
 				for (int i = 0; i < authKey.Length; i++)
 				{
-					ptr[i] = authKey[i];
+					nativeAuthKey[i] = authKey[i];
 				}
 			}
-			int num = Module1.PeerInitPeer(manager, localType, localID, localPort, remoteIPAddress, remotePort, systemID, authSupport, ptr, altUDPTransport, voiceSupport, dataSupport, slaveSupport, masterSupport, consoleAppSupport, monitorSupport, csbkSupport, remoteProgramSupport, stateStatus, signalingMode, slot1Config, slot2Config);
+			int status = Module1.PeerInitPeer(manager, localType, localID, localPort, remoteIPAddress, remotePort, systemID, authSupport, nativeAuthKey, altUDPTransport, voiceSupport, dataSupport, slaveSupport, masterSupport, consoleAppSupport, monitorSupport, csbkSupport, remoteProgramSupport, stateStatus, signalingMode, slot1Config, slot2Config);
 			if (authKey != null)
 			{
-				Module1.FreeBuffer(ptr);
+				Module1.FreeBuffer(nativeAuthKey);
 			}
-			return num;
+			return status;
 		}
 
 		public unsafe int StartLinkEstablishment()
