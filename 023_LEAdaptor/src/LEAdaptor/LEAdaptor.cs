@@ -22,7 +22,6 @@ namespace LEAdaptor
 
         public unsafe MRemoteSystem()
 		{
-			PeerManager* managerBlock = null;
 			void* callbackBlock = Module1.@new(8u);
 			bool callbackCreated = false;
             MCallBack* mCallBack;
@@ -47,7 +46,7 @@ namespace LEAdaptor
 				}
 			}
 			commFeedBack = (CommFeedBack*) mCallBack;
-			managerBlock = (PeerManager*) Module1.@new(464u);
+			PeerManager* managerBlock = (PeerManager*) Module1.@new(464u);
 			bool managerCreated = false;
 			PeerManager* createdManager;
 			try
@@ -106,22 +105,18 @@ namespace LEAdaptor
 			{
 				return status;
 			}
-			status = Module1.PeerStartLinkEstablishment(manager);
-			return status;
+			return Module1.PeerStartLinkEstablishment(manager);
 		}
 
 		public unsafe int Close()
 		{
 			int deregisterStatus = Module1.PeerSendDeregistrationToAll(manager);
 			int stopStatus = Module1.PeerStopLinkEstablishment(manager);
-			int result;
 			if (deregisterStatus != 0)
 			{
-				result = deregisterStatus;
-				return result;
+				return deregisterStatus;
 			}
-			result = stopStatus;
-			return result;
+			return stopStatus;
 		}
 
 		public unsafe int InitPeer(byte localType, uint localID, ushort localPort, uint remoteIPAddress, ushort remotePort, ushort systemID, [MarshalAs(UnmanagedType.U1)] bool authSupport, byte[] authKey, [MarshalAs(UnmanagedType.U1)] bool altUDPTransport, [MarshalAs(UnmanagedType.U1)] bool voiceSupport, [MarshalAs(UnmanagedType.U1)] bool dataSupport, [MarshalAs(UnmanagedType.U1)] bool slaveSupport, [MarshalAs(UnmanagedType.U1)] bool masterSupport, [MarshalAs(UnmanagedType.U1)] bool consoleAppSupport, [MarshalAs(UnmanagedType.U1)] bool monitorSupport, [MarshalAs(UnmanagedType.U1)] bool csbkSupport, [MarshalAs(UnmanagedType.U1)] bool remoteProgramSupport, byte stateStatus, byte signalingMode, byte slot1Config, byte slot2Config)
