@@ -16,7 +16,7 @@ internal partial class Module1
     internal static uint __native_vcclrit_reason = uint.MaxValue;
     internal static __enative_startup_state __native_startup_state;
     internal static bool aj, al, ap;
-    internal static int am;
+    internal static int allDomainsCount;
     internal static uint __exit_list_size;
     internal unsafe static delegate*<void>* __onexitend_m;
     internal unsafe static delegate*<void>* __onexitbegin_m;

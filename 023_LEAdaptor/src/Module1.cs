@@ -263,7 +263,7 @@ internal partial class Module1
 	{
 		if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
 		{
-			bool lastDomain = Interlocked.Decrement(ref am) == 0;
+			bool lastDomain = Interlocked.Decrement(ref allDomainsCount) == 0;
 			_app_exit_callback();
 			if (lastDomain)
 			{
@@ -278,7 +278,7 @@ internal partial class Module1
 	{
 		try
 		{
-			bool lastDomain = Interlocked.Decrement(ref am) == 0;
+			bool lastDomain = Interlocked.Decrement(ref allDomainsCount) == 0;
 			RunAppExitCallbacks();
 			if (lastDomain)
 			{
@@ -306,7 +306,7 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref am);
+				Interlocked.Increment(ref allDomainsCount);
 				counted = true;
 			}
 			ch(p);
