@@ -29,11 +29,9 @@ namespace phoenix_cpservices
             XmlNode node6;
             string innerText;
             string str7;
-            string str8;
             XmlNode node7;
             string str9;
             XmlElement element2;
-            CCustomException exception;
             try
             {
                 this.GetPtrToSpecificNode("SCANLSTELH_SLTY", listID, -1, out node2);
@@ -60,7 +58,7 @@ namespace phoenix_cpservices
                             else
                             {
                                 str3 = node4.Attributes["CP"].Value;
-                                newChild = itemRangeXml.CreateNode(XmlNodeType.Element, string.Concat(new object[] { "ID", str3 }), string.Empty);
+                                newChild = itemRangeXml.CreateNode(XmlNodeType.Element, ID + str3, string.Empty);
                                 ((XmlElement)newChild).SetAttribute("CP", str3);
                                 node3.AppendChild(newChild);
                             }
@@ -74,7 +72,7 @@ namespace phoenix_cpservices
                                 str9 = node2.ParentNode["SCANLSTELH_TRKSYSITEM"].InnerText;
                                 str5 = str5 + "[TRKP_TSITEM=" + XPathLiteral(str9) + "]";
                             }
-                            str5 = (str5 + "/") + str4;
+                            str5 += "/" + str4;
                             list = this.guiData.SelectNodes(str5);
                             list2 = null;
                             if (delItems != null)
@@ -97,9 +95,8 @@ namespace phoenix_cpservices
                                 {
                                     if (isIDFld)
                                     {
-                                        str8 = str7;
-                                        node7 = itemRangeXml.CreateNode(XmlNodeType.Element, string.Concat(new object[] { "ID", str8 }), string.Empty);
-                                        ((XmlElement)node7).SetAttribute("CP", str8);
+                                        node7 = itemRangeXml.CreateNode(XmlNodeType.Element, ID + str7, string.Empty);
+                                        ((XmlElement)node7).SetAttribute("CP", str7);
                                         node3.AppendChild(node7);
                                         continue;
                                     }
@@ -133,8 +130,7 @@ namespace phoenix_cpservices
             }
             catch (NullReferenceException)
             {
-                exception = CCustomExceptionHandler.CreateException(0x412U, base.GetType().ToString(), "AddAliasForScanList", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
-                throw exception;
+                throw CCustomExceptionHandler.CreateException(0x412U, GetType().ToString(), "AddAliasForScanList", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
             }
             catch (Exception exception3)
             {
@@ -157,20 +153,19 @@ namespace phoenix_cpservices
             {
                 num2 = -1;
             }
-            XmlNode node2 = fieldNode;
-            XmlNode parentNode = node2.ParentNode;
+            XmlNode parentNode = fieldNode.ParentNode;
             if (fieldNode.Attributes["TypeID"] != null)
             {
                 XmlNode node10;
                 XmlNode node11;
                 string str5 = string.Empty;
-                if (node2.Attributes["Alias"] != null)
+                if (fieldNode.Attributes["Alias"] != null)
                 {
-                    str5 = node2.Attributes["Alias"].Value;
+                    str5 = fieldNode.Attributes["Alias"].Value;
                 }
-                else if (node2.Attributes["ALIAS"] != null)
+                else if (fieldNode.Attributes["ALIAS"] != null)
                 {
-                    str5 = node2.Attributes["ALIAS"].Value;
+                    str5 = fieldNode.Attributes["ALIAS"].Value;
                 }
                 string str6 = null;
                 bool flag;
@@ -182,7 +177,7 @@ namespace phoenix_cpservices
                     {
                         string fieldValue = null;
                         this.fldRangeObj.GetDefault(name, out fieldValue);
-                        UpdateFieldValue(node2, fieldValue);
+                        UpdateFieldValue(fieldNode, fieldValue);
                     }
                     return;
                 }
@@ -206,8 +201,8 @@ namespace phoenix_cpservices
                     {
                         string str8 = node10.Attributes["TypeID"].Value;
                         string str9 = node10.Attributes["CP"].Value;
-                        node2.Attributes["TypeID"].Value = str8;
-                        node2.InnerText = str9;
+                        fieldNode.Attributes["TypeID"].Value = str8;
+                        fieldNode.InnerText = str9;
                         if (fieldNode.Name.Equals("TRKP_TSITEM"))
                         {
                             str4 = str9;
@@ -216,15 +211,14 @@ namespace phoenix_cpservices
                     }
                     else
                     {
-                        string[] strArray1 = new string[] { "node()[name()='ALIAS' and text()=", XPathLiteral(str5), " and @TypeID=", XPathLiteral(node2.Attributes["TypeID"].Value), "]" };
-                        xpath = string.Concat(strArray1);
+                        xpath = "node()[name()='ALIAS' and text()=" + XPathLiteral(str5) + " and @TypeID=" + XPathLiteral(fieldNode.Attributes["TypeID"].Value) + "]";
                         node10 = node3.SelectSingleNode(xpath);
                         if (node10 != null)
                         {
                             string str10 = node10.Attributes["TypeID"].Value;
                             string str11 = node10.Attributes["CP"].Value;
-                            node2.Attributes["TypeID"].Value = str10;
-                            node2.InnerText = str11;
+                            fieldNode.Attributes["TypeID"].Value = str10;
+                            fieldNode.InnerText = str11;
                             if (fieldNode.Name.Equals("TRKP_TSITEM"))
                             {
                                 str4 = str11;
@@ -236,18 +230,14 @@ namespace phoenix_cpservices
                             flag2 = false;
                         }
                     }
-                    bool flag3 = true;
-                    string str12 = name + "type".ToUpper(CultureInfo.InvariantCulture);
-                    string str13 = name + "ID".ToUpper(CultureInfo.InvariantCulture);
+                    string str12 = name + TYPE;
+                    string str13 = name + ID;
                     XmlNode node12 = parentNode[str12];
                     XmlNode node13 = parentNode[str13];
-                    string fieldValue = node2.Attributes["TypeID"].Value;
-                    string str15 = node2.InnerText;
-                    if (flag3)
-                    {
-                        UpdateFieldValAttr(node12, fieldValue, fieldNode.Attributes["Applicable"].Value);
-                        UpdateFieldValAttr(node13, str15, fieldNode.Attributes["Applicable"].Value);
-                    }
+                    string fieldValue = fieldNode.Attributes["TypeID"].Value;
+                    string str15 = fieldNode.InnerText;
+                    UpdateFieldValAttr(node12, fieldValue, fieldNode.Attributes["Applicable"].Value);
+                    UpdateFieldValAttr(node13, str15, fieldNode.Attributes["Applicable"].Value);
                 }
                 if (!flag2)
                 {
@@ -265,33 +255,33 @@ namespace phoenix_cpservices
 
                         case "CP_RXSIGSYSIT":
                         case "CP_TXSIGSYSIT":
-                            str17 = name + "type".ToUpper(CultureInfo.InvariantCulture);
-                            str18 = name + "ID".ToUpper(CultureInfo.InvariantCulture);
+                            str17 = name + TYPE;
+                            str18 = name + ID;
                             this.fldRangeObj.GetDefault(str17, out str20);
                             this.fldRangeObj.GetDefault(str18, out str21);
                             node16 = parentNode[str17];
                             node17 = parentNode[str18];
-                            UpdateItemFldValue(node2, str20, str21);
+                            UpdateItemFldValue(fieldNode, str20, str21);
                             UpdateFieldValue(node16, str20);
                             UpdateFieldValue(node17, str21);
                             break;
 
                         case "TRKP_TSITEM":
-                            str17 = name + "type".ToUpper(CultureInfo.InvariantCulture);
-                            str18 = name + "ID".ToUpper(CultureInfo.InvariantCulture);
+                            str17 = name + TYPE;
+                            str18 = name + ID;
                             node11 = node3.SelectSingleNode("ALIAS");
                             str20 = node11.Attributes["TypeID"].Value;
                             str21 = node11.Attributes["CP"].Value;
                             str4 = node11.Attributes["CP"].Value;
                             str26 = node11.InnerText;
-                            UpdateItemFldValue(node2, str20, str21);
-                            if (node2.Attributes["Alias"] != null)
+                            UpdateItemFldValue(fieldNode, str20, str21);
+                            if (fieldNode.Attributes["Alias"] != null)
                             {
-                                node2.Attributes["Alias"].Value = str26;
+                                fieldNode.Attributes["Alias"].Value = str26;
                             }
                             else
                             {
-                                node2.Attributes["ALIAS"].Value = str26;
+                                fieldNode.Attributes["ALIAS"].Value = str26;
                             }
                             node16 = parentNode[str17];
                             node17 = parentNode[str18];
@@ -300,27 +290,26 @@ namespace phoenix_cpservices
                             break;
 
                         default:
-                            str17 = name + "type".ToUpper(CultureInfo.InvariantCulture);
-                            str18 = name + "ID".ToUpper(CultureInfo.InvariantCulture);
+                            str17 = name + TYPE;
+                            str18 = name + ID;
                             node16 = parentNode[str17];
                             node17 = parentNode[str18];
                             this.fldRangeObj.GetDefault(str17, out str20);
                             this.fldRangeObj.GetDefault(str18, out str21);
-                            UpdateItemFldValue(node2, str20, str21);
+                            UpdateItemFldValue(fieldNode, str20, str21);
                             UpdateFieldValue(node16, str20);
                             UpdateFieldValue(node17, str21);
-                            bool flag4 = this.ValidateRange(name, str2, listID, num2, ref updNodes, delItems);
-                            if (!flag4)
+                            if (!this.ValidateRange(name, str2, listID, num2, ref updNodes, delItems))
                             {
-                                if (node2.Attributes["TypeID"] != null)
+                                if (fieldNode.Attributes["TypeID"] != null)
                                 {
-                                    str17 = name + "type".ToUpper(CultureInfo.InvariantCulture);
-                                    str18 = name + "ID".ToUpper(CultureInfo.InvariantCulture);
+                                    str17 = name + TYPE;
+                                    str18 = name + ID;
                                     this.fldRangeObj.GetDefault(str17, out str20);
                                     this.fldRangeObj.GetDefault(str18, out str21);
                                     node16 = parentNode[str17];
                                     node17 = parentNode[str18];
-                                    UpdateItemFldValue(node2, str20, str21);
+                                    UpdateItemFldValue(fieldNode, str20, str21);
                                     UpdateFieldValue(node16, str20);
                                     UpdateFieldValue(node17, str21);
                                 }
@@ -328,7 +317,7 @@ namespace phoenix_cpservices
                                 {
                                     string str27;
                                     this.fldRangeObj.GetDefault(name, out str27);
-                                    UpdateFieldValue(node2, str27);
+                                    UpdateFieldValue(fieldNode, str27);
                                 }
                             }
                             break;
@@ -336,10 +325,8 @@ namespace phoenix_cpservices
                 }
                 if (name == "TRKP_TSITEM")
                 {
-                    XmlNode node18 = null;
-                    XmlNode node19 = null;
-                    node18 = this.guiDataCache.RetrieveSingleNode(this.guiData, "TRKS_HMINDID", Convert.ToInt32(fieldNode.Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo), -1);
-                    node19 = this.updDataCache.RetrieveSingleNode(updNodes, "SHADOW_HMINDID", int.Parse(fieldNode.Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo), -1);
+                    XmlNode node18 = this.guiDataCache.RetrieveSingleNode(this.guiData, "TRKS_HMINDID", Convert.ToInt32(fieldNode.Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo), -1);
+                    XmlNode node19 = this.updDataCache.RetrieveSingleNode(updNodes, "SHADOW_HMINDID", int.Parse(fieldNode.Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo), -1);
                     if ((node18 != null) && (node19 != null))
                     {
                         node19.InnerText = node18.InnerText;
@@ -386,12 +373,11 @@ namespace phoenix_cpservices
                     }
                     return;
                 }
-                bool flag5 = this.ValidateRange(name, str2, listID, num2, ref updNodes, delItems);
-                if (!flag5)
+                if (!this.ValidateRange(name, str2, listID, num2, ref updNodes, delItems))
                 {
                     string defaultValue = null;
                     this.GetDefault(name, listID, out defaultValue, ref updNodes, delItems);
-                    UpdateFieldValue(node2, defaultValue);
+                    UpdateFieldValue(fieldNode, defaultValue);
                 }
                 if (name.Equals("TBP_TOPBTNSHORT", StringComparison.InvariantCulture) || name.Equals("TBP_TOPBTNLONG", StringComparison.InvariantCulture))
                 {
@@ -426,8 +412,7 @@ namespace phoenix_cpservices
         {
             if (fieldNode.Attributes["TypeID"] == null)
             {
-                CCustomException exception = CCustomExceptionHandler.CreateException(0x41dU, base.GetType().ToString(), "UpdateItemFldValue", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
-                throw exception;
+                throw CCustomExceptionHandler.CreateException(0x41dU, GetType().ToString(), "UpdateItemFldValue", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
             }
             fieldNode.Attributes["TypeID"].Value = itemTypeValue;
             fieldNode.InnerText = itemIDValue;
