@@ -12,37 +12,36 @@ namespace phoenix_cpservices
     {
         private void AddAliasForAvailableMemberList(string fldID, int listID, int listLetID, XmlNodeList itemTypes, bool isIDFld, ref XmlDocument itemRangeXml, ref XmlDocument updNodes, ArrayList delItems)
         {
-            XmlNode node2;
-            XmlNode node3;
-            int num;
-            XmlNode node4;
+            XmlNode scanTypeNode;
+            XmlNode rangeRootNode;
+            int i;
+            XmlNode currNode;
             string name;
-            XmlElement element;
-            XmlNode newChild;
-            string str3;
-            bool flag;
-            XmlNodeList list;
-            string str4;
-            string str5;
-            SortedList list2;
-            int num2;
-            XmlNode node6;
-            string innerText;
-            string str7;
-            XmlNode node7;
-            string str9;
-            XmlElement element2;
+            XmlElement newNode;
+            XmlNode tagIDNode;
+            string cpValue;
+            bool useListLetID;
+            XmlNodeList aliasNodes;
+            string aliasFld;
+            string aliasXPath;
+            SortedList sortedDelAlias;
+            int j;
+            XmlNode tempCurrNode;
+            string aliasStr;
+            string itemListID;
+            string trunkingSystemItem;
+            XmlElement childNode;
             try
             {
-                this.GetPtrToSpecificNode("SCANLSTELH_SLTY", listID, -1, out node2);
-                node3 = itemRangeXml.DocumentElement.SelectSingleNode("RANGE");
-                for (num = 0; num < itemTypes.Count; num++)
+                this.GetPtrToSpecificNode("SCANLSTELH_SLTY", listID, -1, out scanTypeNode);
+                rangeRootNode = itemRangeXml.DocumentElement.SelectSingleNode("RANGE");
+                for (i = 0; i < itemTypes.Count; i++)
                 {
-                    node4 = itemTypes[num];
-                    if (node4.NodeType.Equals(XmlNodeType.Element))
+                    currNode = itemTypes[i];
+                    if (currNode.NodeType.Equals(XmlNodeType.Element))
                     {
-                        name = node4.Name;
-                        if (node2.InnerText.Equals("PRIORITYSCAN") && fldID.Equals("SP_CNVPERCOMPID") && (itemTypes.Count == 1))
+                        name = currNode.Name;
+                        if (scanTypeNode.InnerText.Equals("PRIORITYSCAN") && fldID.Equals("SP_CNVPERCOMPID") && (itemTypes.Count == 1))
                         {
                             name = "TRK_PER_CMP_TYPE";
                         }
@@ -50,91 +49,91 @@ namespace phoenix_cpservices
                         {
                             if (!isIDFld)
                             {
-                                element = (XmlElement)itemRangeXml.CreateNode(XmlNodeType.Element, name, string.Empty);
-                                element.SetAttribute("TypeID", name);
-                                element.SetAttribute("CP", node4.Attributes["CP"].Value);
-                                node3.AppendChild(element);
+                                newNode = (XmlElement)itemRangeXml.CreateNode(XmlNodeType.Element, name, string.Empty);
+                                newNode.SetAttribute("TypeID", name);
+                                newNode.SetAttribute("CP", currNode.Attributes["CP"].Value);
+                                rangeRootNode.AppendChild(newNode);
                             }
                             else
                             {
-                                str3 = node4.Attributes["CP"].Value;
-                                newChild = itemRangeXml.CreateNode(XmlNodeType.Element, ID + str3, string.Empty);
-                                ((XmlElement)newChild).SetAttribute("CP", str3);
-                                node3.AppendChild(newChild);
+                                cpValue = currNode.Attributes["CP"].Value;
+                                tagIDNode = itemRangeXml.CreateNode(XmlNodeType.Element, ID + cpValue, string.Empty);
+                                ((XmlElement)tagIDNode).SetAttribute("CP", cpValue);
+                                rangeRootNode.AppendChild(tagIDNode);
                             }
                         }
-                        else if ((!node2.InnerText.Equals("CONVENTIONALSCAN") || !name.Equals("TRK_PER_CMP_TYPE")) && (!node2.InnerText.Equals("PRIORITYSCAN") || !name.Equals("CNV_PER_CMP_TYPE")))
+                        else if ((!scanTypeNode.InnerText.Equals("CONVENTIONALSCAN") || !name.Equals("TRK_PER_CMP_TYPE")) && (!scanTypeNode.InnerText.Equals("PRIORITYSCAN") || !name.Equals("CNV_PER_CMP_TYPE")))
                         {
-                            this.GetAliasField(name, out str4, out flag);
-                            str5 = "//" + name;
-                            if (node2.InnerText == "PRIORITYSCAN")
+                            this.GetAliasField(name, out aliasFld, out useListLetID);
+                            aliasXPath = "//" + name;
+                            if (scanTypeNode.InnerText == "PRIORITYSCAN")
                             {
-                                str9 = node2.ParentNode["SCANLSTELH_TRKSYSITEM"].InnerText;
-                                str5 = str5 + "[TRKP_TSITEM=" + XPathLiteral(str9) + "]";
+                                trunkingSystemItem = scanTypeNode.ParentNode["SCANLSTELH_TRKSYSITEM"].InnerText;
+                                aliasXPath = aliasXPath + "[TRKP_TSITEM=" + XPathLiteral(trunkingSystemItem) + "]";
                             }
-                            str5 += "/" + str4;
-                            list = this.guiData.SelectNodes(str5);
-                            list2 = null;
+                            aliasXPath += "/" + aliasFld;
+                            aliasNodes = this.guiData.SelectNodes(aliasXPath);
+                            sortedDelAlias = null;
                             if (delItems != null)
                             {
-                                list2 = GetDelSortedList(delItems, name);
+                                sortedDelAlias = GetDelSortedList(delItems, name);
                             }
-                            for (num2 = 0; num2 < list.Count; num2++)
+                            for (j = 0; j < aliasNodes.Count; j++)
                             {
-                                node6 = list[num2];
-                                innerText = node6.InnerText;
-                                if (flag)
+                                tempCurrNode = aliasNodes[j];
+                                aliasStr = tempCurrNode.InnerText;
+                                if (useListLetID)
                                 {
-                                    str7 = node6.Attributes["ListLetID"].Value;
+                                    itemListID = tempCurrNode.Attributes["ListLetID"].Value;
                                 }
                                 else
                                 {
-                                    str7 = node6.Attributes["ListID"].Value;
+                                    itemListID = tempCurrNode.Attributes["ListID"].Value;
                                 }
-                                if ((list2 == null) || (list2[Convert.ToInt32(str7, CultureInfo.InvariantCulture)] == null))
+                                if ((sortedDelAlias == null) || (sortedDelAlias[Convert.ToInt32(itemListID, CultureInfo.InvariantCulture)] == null))
                                 {
                                     if (isIDFld)
                                     {
-                                        node7 = itemRangeXml.CreateNode(XmlNodeType.Element, ID + str7, string.Empty);
-                                        ((XmlElement)node7).SetAttribute("CP", str7);
-                                        node3.AppendChild(node7);
+                                        tagIDNode = itemRangeXml.CreateNode(XmlNodeType.Element, ID + itemListID, string.Empty);
+                                        ((XmlElement)tagIDNode).SetAttribute("CP", itemListID);
+                                        rangeRootNode.AppendChild(tagIDNode);
                                         continue;
                                     }
-                                    if (innerText.Length <= 0)
+                                    if (aliasStr.Length <= 0)
                                     {
                                         continue;
                                     }
-                                    if (node6.ParentNode.Name.Equals("TRK_PER_CMP_TYPE"))
+                                    if (tempCurrNode.ParentNode.Name.Equals("TRK_PER_CMP_TYPE"))
                                     {
-                                        XmlNode node8 = node6.ParentNode["TRKP_TGLSTEN"];
-                                        string str10 = node8.Attributes["TypeID"].Value;
-                                        if (str10.Equals("ATG") || str10.Equals("DYN"))
+                                        XmlNode talkgroupListNode = tempCurrNode.ParentNode["TRKP_TGLSTEN"];
+                                        string talkgroupListType = talkgroupListNode.Attributes["TypeID"].Value;
+                                        if (talkgroupListType.Equals("ATG") || talkgroupListType.Equals("DYN"))
                                         {
                                             continue;
                                         }
                                     }
-                                    element2 = (XmlElement)itemRangeXml.CreateNode(XmlNodeType.Element, "ALIAS", string.Empty);
-                                    element2.SetAttribute("TypeID", name);
-                                    element2.SetAttribute("CP", str7);
-                                    element2.InnerText = innerText;
-                                    node3.AppendChild(element2);
+                                    childNode = (XmlElement)itemRangeXml.CreateNode(XmlNodeType.Element, "ALIAS", string.Empty);
+                                    childNode.SetAttribute("TypeID", name);
+                                    childNode.SetAttribute("CP", itemListID);
+                                    childNode.InnerText = aliasStr;
+                                    rangeRootNode.AppendChild(childNode);
                                 }
                             }
                         }
                     }
                 }
             }
-            catch (CCustomException exception2)
+            catch (CCustomException ex)
             {
-                throw exception2;
+                throw ex;
             }
             catch (NullReferenceException)
             {
                 throw CCustomExceptionHandler.CreateException(0x412U, GetType().ToString(), "AddAliasForScanList", Environment.StackTrace.ToString(NumberFormatInfo.InvariantInfo));
             }
-            catch (Exception exception3)
+            catch (Exception ex)
             {
-                CCustomExceptionHandler.HandleE(exception3);
+                CCustomExceptionHandler.HandleE(ex);
             }
         }
 
