@@ -140,113 +140,113 @@ namespace phoenix_cpservices
         private void ValidateRng4Paste(ref XmlNode fieldNode, bool checkOnly, ref XmlDocument updNodes, ref ArrayList delItems)
         {
             string name = fieldNode.Name;
-            string str2 = fieldNode.InnerText;
+            string fieldValue = fieldNode.InnerText;
             int listID = int.Parse(fieldNode.Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo);
-            int num2;
-            string str4 = null;
+            int listLetID;
+            string pastedSystemItem = null;
             if (fieldNode.Attributes["ListLetID"] != null)
             {
-                num2 = int.Parse(fieldNode.Attributes["ListLetID"].Value, NumberFormatInfo.InvariantInfo);
+                listLetID = int.Parse(fieldNode.Attributes["ListLetID"].Value, NumberFormatInfo.InvariantInfo);
             }
             else
             {
-                num2 = -1;
+                listLetID = -1;
             }
             XmlNode parentNode = fieldNode.ParentNode;
             if (fieldNode.Attributes["TypeID"] != null)
             {
-                XmlNode node10;
-                XmlNode node11;
-                string str5 = string.Empty;
+                XmlNode rangeItem;
+                XmlNode firstAlias;
+                string aliasName = string.Empty;
                 if (fieldNode.Attributes["Alias"] != null)
                 {
-                    str5 = fieldNode.Attributes["Alias"].Value;
+                    aliasName = fieldNode.Attributes["Alias"].Value;
                 }
                 else if (fieldNode.Attributes["ALIAS"] != null)
                 {
-                    str5 = fieldNode.Attributes["ALIAS"].Value;
+                    aliasName = fieldNode.Attributes["ALIAS"].Value;
                 }
-                string str6 = null;
-                bool flag;
+                string fixedString = null;
+                bool itemDpd;
                 XmlDocument rangeXml = null;
-                this.fldRangeObj.GetFixedRange(name, out str6, out flag, out rangeXml);
-                if (str6.Equals("true"))
+                this.fldRangeObj.GetFixedRange(name, out fixedString, out itemDpd, out rangeXml);
+                if (fixedString.Equals("true"))
                 {
-                    if (!this.fldRangeObj.ValidateFixedRange(name, str6))
+                    if (!this.fldRangeObj.ValidateFixedRange(name, fixedString))
                     {
-                        string fieldValue = null;
-                        this.fldRangeObj.GetDefault(name, out fieldValue);
-                        UpdateFieldValue(fieldNode, fieldValue);
+                        string defaultValue = null;
+                        this.fldRangeObj.GetDefault(name, out defaultValue);
+                        UpdateFieldValue(fieldNode, defaultValue);
                     }
                     return;
                 }
-                bool flag2 = true;
-                XmlNode node3 = null;
+                bool rangeMatched = true;
+                XmlNode rangeRootNode = null;
                 if ((name == "TRKP_SLITEM") && !this.inSameArchiveForPaste)
                 {
-                    flag2 = false;
+                    rangeMatched = false;
                 }
                 if (((name == "TRKS_DYNTGPER") || (name == "TRKS_ATGTGPER")) && this.inSameArchiveForPaste)
                 {
-                    flag2 = false;
+                    rangeMatched = false;
                 }
-                if (flag2)
+                if (rangeMatched)
                 {
-                    this.GetDynamicRange(name, listID, num2, false, ref rangeXml, ref updNodes, delItems);
-                    node3 = rangeXml.DocumentElement.SelectSingleNode("RANGE");
-                    string xpath = "node()[name()!='ALIAS' and name()=" + XPathLiteral(str5) + "]";
-                    node10 = node3.SelectSingleNode(xpath);
-                    if (node10 != null)
+                    this.GetDynamicRange(name, listID, listLetID, false, ref rangeXml, ref updNodes, delItems);
+                    rangeRootNode = rangeXml.DocumentElement.SelectSingleNode("RANGE");
+                    string xpath = "node()[name()!='ALIAS' and name()=" + XPathLiteral(aliasName) + "]";
+                    rangeItem = rangeRootNode.SelectSingleNode(xpath);
+                    if (rangeItem != null)
                     {
-                        string str8 = node10.Attributes["TypeID"].Value;
-                        string str9 = node10.Attributes["CP"].Value;
-                        fieldNode.Attributes["TypeID"].Value = str8;
-                        fieldNode.InnerText = str9;
+                        string typeID = rangeItem.Attributes["TypeID"].Value;
+                        string cpValue = rangeItem.Attributes["CP"].Value;
+                        fieldNode.Attributes["TypeID"].Value = typeID;
+                        fieldNode.InnerText = cpValue;
                         if (fieldNode.Name.Equals("TRKP_TSITEM"))
                         {
-                            str4 = str9;
+                            pastedSystemItem = cpValue;
                         }
-                        flag2 = true;
+                        rangeMatched = true;
                     }
                     else
                     {
-                        xpath = "node()[name()='ALIAS' and text()=" + XPathLiteral(str5) + " and @TypeID=" + XPathLiteral(fieldNode.Attributes["TypeID"].Value) + "]";
-                        node10 = node3.SelectSingleNode(xpath);
-                        if (node10 != null)
+                        xpath = "node()[name()='ALIAS' and text()=" + XPathLiteral(aliasName) + " and @TypeID=" + XPathLiteral(fieldNode.Attributes["TypeID"].Value) + "]";
+                        rangeItem = rangeRootNode.SelectSingleNode(xpath);
+                        if (rangeItem != null)
                         {
-                            string str10 = node10.Attributes["TypeID"].Value;
-                            string str11 = node10.Attributes["CP"].Value;
-                            fieldNode.Attributes["TypeID"].Value = str10;
-                            fieldNode.InnerText = str11;
+                            string typeID = rangeItem.Attributes["TypeID"].Value;
+                            string cpValue = rangeItem.Attributes["CP"].Value;
+                            fieldNode.Attributes["TypeID"].Value = typeID;
+                            fieldNode.InnerText = cpValue;
                             if (fieldNode.Name.Equals("TRKP_TSITEM"))
                             {
-                                str4 = str11;
+                                pastedSystemItem = cpValue;
                             }
-                            flag2 = true;
+                            rangeMatched = true;
                         }
                         else
                         {
-                            flag2 = false;
+                            rangeMatched = false;
                         }
                     }
-                    string str12 = name + TYPE;
-                    string str13 = name + ID;
-                    XmlNode node12 = parentNode[str12];
-                    XmlNode node13 = parentNode[str13];
-                    string fieldValue = fieldNode.Attributes["TypeID"].Value;
-                    string str15 = fieldNode.InnerText;
-                    UpdateFieldValAttr(node12, fieldValue, fieldNode.Attributes["Applicable"].Value);
-                    UpdateFieldValAttr(node13, str15, fieldNode.Attributes["Applicable"].Value);
+                    string typeFieldName = name + TYPE;
+                    string idFieldName = name + ID;
+                    XmlNode typeFieldNode = parentNode[typeFieldName];
+                    XmlNode idFieldNode = parentNode[idFieldName];
+                    string typeValue = fieldNode.Attributes["TypeID"].Value;
+                    string idValue = fieldNode.InnerText;
+                    UpdateFieldValAttr(typeFieldNode, typeValue, fieldNode.Attributes["Applicable"].Value);
+                    UpdateFieldValAttr(idFieldNode, idValue, fieldNode.Attributes["Applicable"].Value);
                 }
-                if (!flag2)
+                if (!rangeMatched)
                 {
-                    XmlNode node16;
-                    XmlNode node17;
-                    string str17;
-                    string str18;
-                    string str20;
-                    string str21;
-                    string str26;
+                    XmlNode typeFieldNode;
+                    XmlNode idFieldNode;
+                    string typeFieldName;
+                    string idFieldName;
+                    string typeValue;
+                    string idValue;
+                    string aliasText;
                     switch (name)
                     {
                         case "ZP_PERSIT":
@@ -254,69 +254,69 @@ namespace phoenix_cpservices
 
                         case "CP_RXSIGSYSIT":
                         case "CP_TXSIGSYSIT":
-                            str17 = name + TYPE;
-                            str18 = name + ID;
-                            this.fldRangeObj.GetDefault(str17, out str20);
-                            this.fldRangeObj.GetDefault(str18, out str21);
-                            node16 = parentNode[str17];
-                            node17 = parentNode[str18];
-                            UpdateItemFldValue(fieldNode, str20, str21);
-                            UpdateFieldValue(node16, str20);
-                            UpdateFieldValue(node17, str21);
+                            typeFieldName = name + TYPE;
+                            idFieldName = name + ID;
+                            this.fldRangeObj.GetDefault(typeFieldName, out typeValue);
+                            this.fldRangeObj.GetDefault(idFieldName, out idValue);
+                            typeFieldNode = parentNode[typeFieldName];
+                            idFieldNode = parentNode[idFieldName];
+                            UpdateItemFldValue(fieldNode, typeValue, idValue);
+                            UpdateFieldValue(typeFieldNode, typeValue);
+                            UpdateFieldValue(idFieldNode, idValue);
                             break;
 
                         case "TRKP_TSITEM":
-                            str17 = name + TYPE;
-                            str18 = name + ID;
-                            node11 = node3.SelectSingleNode("ALIAS");
-                            str20 = node11.Attributes["TypeID"].Value;
-                            str21 = node11.Attributes["CP"].Value;
-                            str4 = node11.Attributes["CP"].Value;
-                            str26 = node11.InnerText;
-                            UpdateItemFldValue(fieldNode, str20, str21);
+                            typeFieldName = name + TYPE;
+                            idFieldName = name + ID;
+                            firstAlias = rangeRootNode.SelectSingleNode("ALIAS");
+                            typeValue = firstAlias.Attributes["TypeID"].Value;
+                            idValue = firstAlias.Attributes["CP"].Value;
+                            pastedSystemItem = firstAlias.Attributes["CP"].Value;
+                            aliasText = firstAlias.InnerText;
+                            UpdateItemFldValue(fieldNode, typeValue, idValue);
                             if (fieldNode.Attributes["Alias"] != null)
                             {
-                                fieldNode.Attributes["Alias"].Value = str26;
+                                fieldNode.Attributes["Alias"].Value = aliasText;
                             }
                             else
                             {
-                                fieldNode.Attributes["ALIAS"].Value = str26;
+                                fieldNode.Attributes["ALIAS"].Value = aliasText;
                             }
-                            node16 = parentNode[str17];
-                            node17 = parentNode[str18];
-                            UpdateFieldValue(node16, str20);
-                            UpdateFieldValue(node17, str21);
+                            typeFieldNode = parentNode[typeFieldName];
+                            idFieldNode = parentNode[idFieldName];
+                            UpdateFieldValue(typeFieldNode, typeValue);
+                            UpdateFieldValue(idFieldNode, idValue);
                             break;
 
                         default:
-                            str17 = name + TYPE;
-                            str18 = name + ID;
-                            node16 = parentNode[str17];
-                            node17 = parentNode[str18];
-                            this.fldRangeObj.GetDefault(str17, out str20);
-                            this.fldRangeObj.GetDefault(str18, out str21);
-                            UpdateItemFldValue(fieldNode, str20, str21);
-                            UpdateFieldValue(node16, str20);
-                            UpdateFieldValue(node17, str21);
-                            if (!this.ValidateRange(name, str2, listID, num2, ref updNodes, delItems))
+                            typeFieldName = name + TYPE;
+                            idFieldName = name + ID;
+                            typeFieldNode = parentNode[typeFieldName];
+                            idFieldNode = parentNode[idFieldName];
+                            this.fldRangeObj.GetDefault(typeFieldName, out typeValue);
+                            this.fldRangeObj.GetDefault(idFieldName, out idValue);
+                            UpdateItemFldValue(fieldNode, typeValue, idValue);
+                            UpdateFieldValue(typeFieldNode, typeValue);
+                            UpdateFieldValue(idFieldNode, idValue);
+                            if (!this.ValidateRange(name, fieldValue, listID, listLetID, ref updNodes, delItems))
                             {
                                 if (fieldNode.Attributes["TypeID"] != null)
                                 {
-                                    str17 = name + TYPE;
-                                    str18 = name + ID;
-                                    this.fldRangeObj.GetDefault(str17, out str20);
-                                    this.fldRangeObj.GetDefault(str18, out str21);
-                                    node16 = parentNode[str17];
-                                    node17 = parentNode[str18];
-                                    UpdateItemFldValue(fieldNode, str20, str21);
-                                    UpdateFieldValue(node16, str20);
-                                    UpdateFieldValue(node17, str21);
+                                    typeFieldName = name + TYPE;
+                                    idFieldName = name + ID;
+                                    this.fldRangeObj.GetDefault(typeFieldName, out typeValue);
+                                    this.fldRangeObj.GetDefault(idFieldName, out idValue);
+                                    typeFieldNode = parentNode[typeFieldName];
+                                    idFieldNode = parentNode[idFieldName];
+                                    UpdateItemFldValue(fieldNode, typeValue, idValue);
+                                    UpdateFieldValue(typeFieldNode, typeValue);
+                                    UpdateFieldValue(idFieldNode, idValue);
                                 }
                                 else
                                 {
-                                    string str27;
-                                    this.fldRangeObj.GetDefault(name, out str27);
-                                    UpdateFieldValue(fieldNode, str27);
+                                    string defaultValue;
+                                    this.fldRangeObj.GetDefault(name, out defaultValue);
+                                    UpdateFieldValue(fieldNode, defaultValue);
                                 }
                             }
                             break;
@@ -324,31 +324,31 @@ namespace phoenix_cpservices
                 }
                 if (name == "TRKP_TSITEM")
                 {
-                    XmlNode node18 = this.guiDataCache.RetrieveSingleNode(this.guiData, "TRKS_HMINDID", Convert.ToInt32(fieldNode.Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo), -1);
-                    XmlNode node19 = this.updDataCache.RetrieveSingleNode(updNodes, "SHADOW_HMINDID", int.Parse(fieldNode.Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo), -1);
-                    if ((node18 != null) && (node19 != null))
+                    XmlNode homeIndividualIDNode = this.guiDataCache.RetrieveSingleNode(this.guiData, "TRKS_HMINDID", Convert.ToInt32(fieldNode.Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo), -1);
+                    XmlNode shadowHomeIndividualIDNode = this.updDataCache.RetrieveSingleNode(updNodes, "SHADOW_HMINDID", int.Parse(fieldNode.Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo), -1);
+                    if ((homeIndividualIDNode != null) && (shadowHomeIndividualIDNode != null))
                     {
-                        node19.InnerText = node18.InnerText;
+                        shadowHomeIndividualIDNode.InnerText = homeIndividualIDNode.InnerText;
                     }
-                    List<XmlNode> list = this.guiDataCache.RetrieveNodeList(this.guiData, "SCAN_PER_DLH_TYPE");
-                    string str25 = null;
-                    XmlNode node20 = null;
-                    foreach (XmlNode node21 in list)
+                    List<XmlNode> scanListHeaders = this.guiDataCache.RetrieveNodeList(this.guiData, "SCAN_PER_DLH_TYPE");
+                    string scanSystemItem = null;
+                    XmlNode scanMemberNode = null;
+                    foreach (XmlNode scanListHeader in scanListHeaders)
                     {
-                        if (node21.SelectSingleNode("SCANLSTELH_SLTY").InnerText.Equals("PRIORITYSCAN"))
+                        if (scanListHeader.SelectSingleNode("SCANLSTELH_SLTY").InnerText.Equals("PRIORITYSCAN"))
                         {
-                            str25 = node21.SelectSingleNode("SCANLSTELH_TRKSYSITEM").InnerText;
-                            if (!str25.Equals(str4))
+                            scanSystemItem = scanListHeader.SelectSingleNode("SCANLSTELH_TRKSYSITEM").InnerText;
+                            if (!scanSystemItem.Equals(pastedSystemItem))
                             {
-                                List<XmlNode> list2 = this.guiDataCache.RetrieveNodeList(this.guiData, "SP_CNVPERCOMP");
-                                if (list2 != null)
+                                List<XmlNode> scanMemberRefs = this.guiDataCache.RetrieveNodeList(this.guiData, "SP_CNVPERCOMP");
+                                if (scanMemberRefs != null)
                                 {
-                                    foreach (XmlNode current in list2)
+                                    foreach (XmlNode current in scanMemberRefs)
                                     {
                                         if (current.InnerText.Equals(fieldNode.Attributes["ListID"].Value))
                                         {
-                                            node20 = this.guiDataCache.RetrieveSingleNode(this.guiData, "SCAN_PER_DLL_TYPE", Convert.ToInt32(current.ParentNode.Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo), Convert.ToInt32(current.ParentNode.Attributes["ListLetID"].Value, NumberFormatInfo.InvariantInfo));
-                                            node20.ParentNode.RemoveChild(node20);
+                                            scanMemberNode = this.guiDataCache.RetrieveSingleNode(this.guiData, "SCAN_PER_DLL_TYPE", Convert.ToInt32(current.ParentNode.Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo), Convert.ToInt32(current.ParentNode.Attributes["ListLetID"].Value, NumberFormatInfo.InvariantInfo));
+                                            scanMemberNode.ParentNode.RemoveChild(scanMemberNode);
                                         }
                                     }
                                 }
@@ -364,15 +364,15 @@ namespace phoenix_cpservices
                 {
                     if (fieldNode.InnerText.Equals("STR_12PT5KHZAT900M"))
                     {
-                        this.HndlFldValueDpd("TRKS_BDSEL", "STR_900", listID, num2, false, ref updNodes, ref rangeXmlDoc);
+                        this.HndlFldValueDpd("TRKS_BDSEL", "STR_900", listID, listLetID, false, ref updNodes, ref rangeXmlDoc);
                     }
                     else
                     {
-                        this.HndlFldValueDpd("TRKS_BDSEL", "STR_700800", listID, num2, false, ref updNodes, ref rangeXmlDoc);
+                        this.HndlFldValueDpd("TRKS_BDSEL", "STR_700800", listID, listLetID, false, ref updNodes, ref rangeXmlDoc);
                     }
                     return;
                 }
-                if (!this.ValidateRange(name, str2, listID, num2, ref updNodes, delItems))
+                if (!this.ValidateRange(name, fieldValue, listID, listLetID, ref updNodes, delItems))
                 {
                     string defaultValue = null;
                     this.GetDefault(name, listID, out defaultValue, ref updNodes, delItems);
