@@ -24,8 +24,7 @@ namespace phoenix_cpservices
 			{
 				case "RC_INTANLGFX":
 				case "RC_INTANLGFX_M":
-					string val;
-					if(fldRangeObj.ValidateAvail(tagName, out val))
+					if(fldRangeObj.ValidateAvail(tagName, out string _))
 					{
 						XmlNode intSqldDefault = pastedDoc.DocumentElement.SelectSingleNode("//RC_INTMICAGCEN");
 						if(intSqldDefault == null)
@@ -55,8 +54,7 @@ namespace phoenix_cpservices
 					break;
 				case "RC_EXTANLGFX":
 				case "RC_EXTANLGFX_M":
-					string val2;
-					if(fldRangeObj.ValidateAvail(tagName, out val2))
+					if(fldRangeObj.ValidateAvail(tagName, out string _))
 					{
 						XmlNode extSqldDefault = pastedDoc.DocumentElement.SelectSingleNode("//RC_INTMICAGCEN");
 						if(extSqldDefault == null)
@@ -88,8 +86,7 @@ namespace phoenix_cpservices
 				case "RC_IXTDIGFX":
 				case "RC_EXTDIGFX_M":
 				case "RC_EXTDIGFX":
-					string val4;
-					if(fldRangeObj.ValidateAvail(tagName, out val4))
+					if(fldRangeObj.ValidateAvail(tagName, out string _))
 					{
 						XmlNode extDigDefault = pastedDoc.DocumentElement.SelectSingleNode("//RC_DGTLMICAGCEN");
 						if(extDigDefault == null)
