@@ -40,13 +40,13 @@ namespace phoenix_cpservices
                 if (((DeleteItemDataNewID)((SortedList)delListArray[counter]).GetByIndex(0)).sTypeID.Equals(typeID) == true)
                 {
                     arrayListExists = true;
-                    SortedList obj1 = (SortedList)delListArray[counter];
-                    while (obj1[tempIndex] != null)
+                    SortedList sortedDelList = (SortedList)delListArray[counter];
+                    while (sortedDelList[tempIndex] != null)
                     {
                         tempIndex++;
                     }
 
-                    obj1.Add(tempIndex, obj);
+                    sortedDelList.Add(tempIndex, obj);
 
                     break;
                 }
