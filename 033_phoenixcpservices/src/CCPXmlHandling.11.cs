@@ -32,7 +32,7 @@ namespace phoenix_cpservices
             }
             string sCPVer;
             deviceInfoObj.GetCPVer(out sCPVer);
-            sCPVer = sCPVer.Substring(0, 4);
+            sCPVer = sCPVer.Substring(0, VERSLENGTH);
 
             string sRadioType;
             deviceInfoObj.GetRadioType(out sRadioType);
