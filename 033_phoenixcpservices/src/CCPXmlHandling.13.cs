@@ -568,7 +568,7 @@ namespace phoenix_cpservices
             }
             string cpVer;
             deviceInfoObj.GetCPVer(out cpVer);
-            cpVer = cpVer.Substring(0, 4);
+            cpVer = cpVer.Substring(0, VERSLENGTH);
             switch (currNode.Name)
             {
                 case "TRKS_HMSYSID":
