@@ -196,7 +196,7 @@ public partial class CCPXmlHandling
       ///Logic Branch: Radio Type
       String radioVer;
       deviceInfoObj.GetCPVer(out radioVer); 
-      radioVer = radioVer.Substring(0,4); ///CP version for logic branch
+      radioVer = radioVer.Substring(0,VERSLENGTH); ///CP version for logic branch
 
     
       String radioType;
