@@ -139,7 +139,7 @@ namespace phoenix_cpservices
 				string archVer;
 				deviceInfoObj.GetUpdTypeArchVer(out updTypeArch, out archVer);
 				//fetching the CPVersion in the codeplug into a local variable
-				cpVersion = cpVersion.Substring(0, 4);
+				cpVersion = cpVersion.Substring(0, VERSLENGTH);
 				XmlNodeList channelEleList = codeplugDoc.DocumentElement.SelectNodes("//CP_TALKAROUNDEN");
 				for(int i=0; i<channelEleList.Count; i++)
 				{
