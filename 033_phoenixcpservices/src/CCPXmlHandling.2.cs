@@ -78,7 +78,7 @@ namespace phoenix_cpservices
 
                 // Get device CP version
                 deviceInfoObj.GetCPVer(out cpVer);
-                cpVer = cpVer.Substring(0, 4);
+                cpVer = cpVer.Substring(0, VERSLENGTH);
 
                 #region To Validate the Field values from GUI XML Strings prepared to perform Add Subscribers(eg:TriggerAddSub)
                 //  to validate  the  Field values and set to the default value corresponding to the "ListId", If the data 
@@ -484,7 +484,7 @@ namespace phoenix_cpservices
 
             // Get device CP version
             deviceInfoObj.GetCPVer(out cpVer);
-            cpVer = cpVer.Substring(0, 4);
+            cpVer = cpVer.Substring(0, VERSLENGTH);
 
             switch (fldName)
             {
