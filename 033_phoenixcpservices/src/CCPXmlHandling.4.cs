@@ -31,7 +31,7 @@ using custom_exception;
             }
             string cpVer;
             deviceInfoObj.GetCPVer(out cpVer); //get c.p. version
-            cpVer = cpVer.Substring(0, 4);
+            cpVer = cpVer.Substring(0, VERSLENGTH);
 
             XmlNode parentFieldNode = fieldNode.ParentNode; // contains the details of the field's Parent Node
 
