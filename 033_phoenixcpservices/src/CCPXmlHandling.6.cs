@@ -41,7 +41,7 @@ namespace phoenix_cpservices
             deviceInfoObj.GetRadioType(out curRadioType);
             string curCPVersion;
             deviceInfoObj.GetCPVer(out curCPVersion);
-            curCPVersion = curCPVersion.Substring(0, 4);
+            curCPVersion = curCPVersion.Substring(0, VERSLENGTH);
 
             cpFieldParent = fieldNode.ParentNode;
 
