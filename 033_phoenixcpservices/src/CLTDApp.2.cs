@@ -41,7 +41,7 @@ namespace phoenix_cpservices
 
                 string cpVer = string.Empty;
                 deviceInfo.GetCPVer(out cpVer);
-                string cpVerShort = cpVer.Substring(0, 4);
+                string cpVerShort = cpVer.Substring(0, VERSLENGTH);
 
                 if (partition.Equals(APP_PARTITION))
                 {
