@@ -746,7 +746,7 @@ namespace phoenix_cpservices
             //get the Branding CP version
             string cPVer;
             deviceInfo.GetCPVer(out cPVer);
-            cPVer = cPVer.Substring(0, 4);
+            cPVer = cPVer.Substring(0, VERSLENGTH);
 
             //Get structinfo to check if structure is "EXLISTL"
             TypeStruct structInfo;
