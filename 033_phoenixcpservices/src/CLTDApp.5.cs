@@ -115,7 +115,7 @@ namespace phoenix_cpservices
                     string cpVer;
 
                     deviceInfo.GetCPVer(out cpVer);
-                    cpVer = cpVer.Substring(0, 4);
+                    cpVer = cpVer.Substring(0, VERSLENGTH);
 
                     ////get the unpack & pack partition
                     if (rootNode.FirstChild.Name == "UCL_GLB_PHONE_NUMBER_DLH_TYPE_GRP" ||
