@@ -20,7 +20,7 @@ namespace phoenix_cpservices
         {
             string versionStr;
             deviceInfo.GetCPVer(out versionStr);
-            versionStr = versionStr.Substring(0, 4);
+            versionStr = versionStr.Substring(0, VERSLENGTH);
             //If it is predefined choice or value table, then overwrite the LisId and 
             //LisLetId with the paste location's LisId and LisLetId attribute
             if (depth >= 2)
