@@ -370,7 +370,7 @@ namespace phoenix_cpservices
                 deviceInfo.GetModel(out radioModel);
                 string cpMajorMinorVer = null;
                 deviceInfo.GetCPVer(out cpMajorMinorVer);
-                cpMajorMinorVer = (cpMajorMinorVer.Substring(0, 4));  // cpver(Only 4 chars)
+                cpMajorMinorVer = (cpMajorMinorVer.Substring(0, VERSLENGTH));  // cpver(Only 4 chars)
 
                 XmlNamespaceManager nsManager = new XmlNamespaceManager(updDoc.NameTable);
                 nsManager.AddNamespace(string.Empty, updDoc.NamespaceURI);
