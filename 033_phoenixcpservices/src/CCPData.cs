@@ -1784,7 +1784,7 @@ namespace phoenix_cpservices
                         tInToUse = 0;
                         tDoubleToUse = 0;
                         CDataConvert.CvtByteArrayToInteger(cpValue, out tInToUse);
-                        tDoubleToUse = ((double)tInToUse - (double)13) / 2;
+                        tDoubleToUse = ((double)tInToUse - 13) / 2;
                         guiValue = tDoubleToUse.ToString(CultureInfo.InvariantCulture);
                         break;
                     }
