@@ -49,7 +49,7 @@ namespace phoenix_cpservices
                     short minFldSetVer;
                     string fldSetVer;
                     deviceInfo.GetUpdTypeArchVer(out minFldSetVer, out fldSetVer);
-                    byte sendIshType = (byte)129;
+                    byte sendIshType = 129;
                     string ishString = "FEAT_DESCR_CMP_TYPE";
                     string structTypeGrp = ishString + "_GRP";
                     XmlDocument tempDoc = new XmlDocument();
@@ -448,7 +448,7 @@ namespace phoenix_cpservices
 
                                         if (format.Equals(COMPOSITE) && sendUpdatedFlag.Equals(PARTIAL))
                                         {
-                                            byte ishType = (byte)128;
+                                            byte ishType = 128;
                                             ushort usValue = Convert.ToUInt16(si.typeIDInteger, NumberFormatInfo.InvariantInfo);
 
                                             byte[] cpDataArray = null;
