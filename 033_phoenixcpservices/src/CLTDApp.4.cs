@@ -823,8 +823,8 @@ namespace phoenix_cpservices
                     }
                     typeNode.InsertAfter(newNode, prevFieldNode);
                 }
-                prevFields.Add((object)prevFieldName);
-                addedFields.Add((object)newNode);
+                prevFields.Add(prevFieldName);
+                addedFields.Add(newNode);
                 prevFieldName = newNode.Name;
             }
             else
