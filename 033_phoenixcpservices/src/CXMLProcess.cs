@@ -51,9 +51,7 @@ namespace phoenix_cpservices {
         }
 
         public static string GetXPathAttrMatch(string attribName, string attribValue) {
-            string xpath = string.Empty;
-            xpath = "*[@" + attribName + "=\"" + attribValue + "\"]";
-            return xpath;
+            return "*[@" + attribName + "=\"" + attribValue + "\"]";
         }
 
         // This method retrieves the field specified by the field name, ListID and ListLetID from an XML node
