@@ -94,7 +94,6 @@ namespace phoenix_cpservices.Dependency
 						cpXmlHandling.HndlFldAttrDpd("TRKS_RMBASETM", CPXMLConstants.ENABLED, listID, listLetID, checkOnly, ref updNodes, ref chkNodes);
 					break;
 				}
-					//Part of Change Request # CPTM00010089838
 				case "TRKEP_EMERTY": //Change 127
 				{
 					if(fieldValue.Equals(CPXMLConstants.DISABLED.ToUpperInvariant()))
@@ -418,7 +417,6 @@ namespace phoenix_cpservices.Dependency
 				case "TRKSZE_RSSIGVTHR": /// Accepted RSSI Give Up Threshold
 				case "TRKSZE_RSSIVETHR": /// Accepted RSSI Victory Threshold
 				//Percentage Filter 
-				//Part of Change Request # CPTM00010089992
 				case "TRKSZE_FLTCONSK1": /// Filter Control K1
 				case "TRKSZE_FLTCONSK2": /// Filter Control K2
 				case "TRKSZE_FLTCONSK3": /// Filter Control K3
@@ -674,7 +672,6 @@ namespace phoenix_cpservices.Dependency
 					break;
 				}
 
-				//Part of Change Request # CPTM00010089838
 				case "TRKPAGTGFLELL_TGIDNUM":
 				{
 					if(checkType == DependencyHandler.ModifyItem)
@@ -895,7 +892,6 @@ namespace phoenix_cpservices.Dependency
 					break;
 				}
 
-				//Part of Change Request # CPTM00010089838
 				case "PHNUCLELL_CALLID":
 				case "DTMFCLELL_ACCCODE":
 				case "DTMFCLELL_DEACCCODE": 
