@@ -148,7 +148,6 @@ namespace phoenix_cpservices
                             }
                             else
                             {
-                                //SF-34206 && SF-35650
                                 if (!guidataAlias.Equals(EXLISTL))
                                 {
                                     compositeNode = generatedNode.ChildNodes[j];
@@ -799,7 +798,6 @@ namespace phoenix_cpservices
                                     }
                                 }
 
-                                //SF-34206
                                 if ((j == (copyNum - 1)) && (cpXmlHandling.CheckItemNum(lookupAttribute,
                                     -1, pasteUpdateTrkStat, pasteUpdateOverwrittenRecs) == false))
                                 {
@@ -1078,7 +1076,6 @@ namespace phoenix_cpservices
                             listIndex++;
                         }
 
-                        //SF-28720
                         alreadyAddIDs.Clear();
                         alreadyAddTypeID.Clear();
                         strArrayLists = "PASTE_MULTIINSTANCE";
