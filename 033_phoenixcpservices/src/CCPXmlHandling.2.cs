@@ -5,7 +5,7 @@ using constants;
 using System.Xml;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Text.RegularExpressions;                       //CIPR#2400
+using System.Text.RegularExpressions;
 using System.Reflection;                                      //For Reflection
 using custom_exception;
 using phoenix_cpservices.Dependency;
@@ -87,7 +87,7 @@ namespace phoenix_cpservices
                 bool chkOutput;
                 string tmpNameTypeID, tmpIDValue;
 
-                // CIPR-15317- check for attributes to decide which type of Value Validation is required     
+                // check for attributes to decide which type of Value Validation is required     
                 {
                     if (validType == validateType.chkRange || validType == validateType.pasteChkRange)
                     {
@@ -106,7 +106,6 @@ namespace phoenix_cpservices
 
                         if (chkOutput == false)
                         {
-                            //CIPR 1026 - modifcation for CIPR 572
                             if ((autoCorrect == true) || (paste == true))
                             {
                                 fldRangeObj.GetDefault(ref fieldNode);
@@ -287,7 +286,6 @@ namespace phoenix_cpservices
                     #endregion
                     #region Default case
                     //if the input is an attribute node,then these nodes should not be checked.
-                    // this condition is introduced during CIPR-1589.
                     case "":
                         var nodeTypeException = CCustomExceptionHandler.CreateException(1063u,
                                                                               this.GetType().ToString(), "ChkFldValueDpd",
@@ -564,7 +562,7 @@ namespace phoenix_cpservices
                 #endregion
 
                 #region Scan status request dependency
-                case "SP_TLKSCNEN": //CIPR-15155
+                case "SP_TLKSCNEN":
                     ChkFldValAttrDpd_Scan(ref fieldNode, valCheck, attrCheck, checkType, ref updNodes, ref chkNodes);
                     break;
                 #endregion
@@ -772,7 +770,6 @@ namespace phoenix_cpservices
                         }
                     }
                     break;
-                //CIPR-15103
                 case "RC_RDINHIBITSTATE":
 
                     if (fldValue.Equals("FALSE"))
@@ -986,7 +983,7 @@ namespace phoenix_cpservices
             XmlNodeList priorList = guiData.SelectNodes("//SP_PR1MEMTYPE");
             for (int nodeIndex = 0; nodeIndex < priorList.Count; nodeIndex++)
             {
-                // CIPR-8032. Changed NotAvail to -1
+                // Changed NotAvail to -1
                     int listID = Convert.ToInt32(priorList[nodeIndex].Attributes["ListID"].Value, NumberFormatInfo.InvariantInfo);
                     XmlNode priorNode;
                     GetUpdNodeValue("SP_PR1MEMTYPE", listID, -1, ref updNodes,
