@@ -467,7 +467,7 @@ namespace phoenix_cpservices
 
                 totalpBarCount += writePayPBarCnt;
 
-                // to prevent mis-intepreting the next payload as a DPD, due to mandiddatory sending in the same session. TPT-3470
+                // to prevent mis-intepreting the next payload as a DPD, due to mandiddatory sending in the same session.
                 this.deviceInfo.ResetUpdTypeArchVer();
 
                 try
@@ -716,7 +716,7 @@ namespace phoenix_cpservices
 
                 totalpBarCount += writePayPBarCnt;
 
-                // to prevent mis-intepreting the next payload as a DPD, due to mandiddatory sending in the same session. TPT-3470
+                // to prevent mis-intepreting the next payload as a DPD, due to mandiddatory sending in the same session.
                 this.deviceInfo.ResetUpdTypeArchVer();
 
                 if (resetDevice)
@@ -952,7 +952,7 @@ namespace phoenix_cpservices
 
                 totalpBarCount += writePayPBarCnt;
 
-                // set back the info NOT touched during Cloning to prevent mis-intepreting the next payload as a DPD, due to mandiddatory sending in the same session. TPT-3470
+                // set back the info NOT touched during Cloning to prevent mis-intepreting the next payload as a DPD, due to mandiddatory sending in the same session.
                 this.deviceInfo.SetCPVer(archiveCP);
                 this.deviceInfo.FeatSettings = deviceFeatSettings;
                 try
@@ -1073,7 +1073,7 @@ namespace phoenix_cpservices
         /// <summary>
         /// validates an archive in archiveInfo
         /// </summary>
-        /// <param name="multisiteCntrllerPath">path of multisite controller.TPT-4490</param>
+        /// <param name="multisiteCntrllerPath">path of multisite controller.</param>
         /// <param name="validationResult">validation result from CRC</param>
         public void ValidateArchive(out string multisiteCntrllerPath, out string validationResult, out string updMultisiteSettings)
         {
@@ -2712,7 +2712,7 @@ namespace phoenix_cpservices
         }
 
         /// <summary>
-        /// TPT-7866 This method is used to return memory monitoring UX266 value data
+        /// This method is used to return memory monitoring UX266 value data
         /// </summary>
         /// <param name="percentMemUsed">% Bytes of memory used per codeplug memory stat</param>
         /// <param name="dynMemApplic">To inform GUI whether to enable Memory Monitoring UI compoments
@@ -2724,7 +2724,7 @@ namespace phoenix_cpservices
         }
 
         /// <summary>
-        /// TPT-7866 This method is used to return total remaining available number of elements per
+        /// This method is used to return total remaining available number of elements per
         /// selected element's memory group
         /// </summary>
         /// <param name="memoryDict">Element name and remaining no of instances, total avail instances
