@@ -1,6 +1,6 @@
 // Stand-in for the Presence Notifier (PN) server that SSLMangrComp subscribes to: a small loopback server holding the
 // presence of the entities it is started with. It answers each subscription (UDP or TLS) with a Notify computed
-// from that table, in the wire format written down in 012_SSLMangrComp/src/Packets/PacketBase.cs:
+// from that table, in the wire format written down in SSLMangrComp/src/Packets/PacketBase.cs:
 // a UDP subscription (message 1) is answered by a UDP Notify (2) to its sender; a reliable one (3) by a length-prefixed
 // Notify (4) on a new TCP connection (subscription over UDP) or TLS connection (subscription over TLS) to the
 // sender's address and the port in its SUBSCRIBE_TCP_PORT TLV.

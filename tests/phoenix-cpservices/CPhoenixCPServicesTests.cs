@@ -27,7 +27,7 @@ namespace Tests.PhoenixCPServices
 
         internal static string Data(string name)
         {
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "033_data", name);
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "cpservices_data", name);
         }
 
         private string TempArchive()

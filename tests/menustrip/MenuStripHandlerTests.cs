@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests.Menustrip
 {
-    // The shipped menu file resources/MainMenu.dat (source 025_menustrip/resources/MainMenu.xml), encrypted and signed.
+    // The shipped menu file resources/MainMenu.dat (source menustrip/resources/MainMenu.xml), encrypted and signed.
     public class MenuStripHandlerTests
     {
         private static readonly string ShippedMenu = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resources", "MainMenu.dat");

@@ -41,7 +41,7 @@ namespace menuhandler
         private const string CLOSE_DIGEST = "</DIGEST>";
         private const string LEGACY_KEY = "LEGACY_KEY_PLACEHOLDER__";
         private const string LEGACY_IV = "IV_PLACE";
-        // The project's one key set (README, "CSecure key set"): the public key of the PKCS#12 025_menustrip/resources/garlevikcps.
+        // The project's one key set (README, "CSecure key set"): the public key of the PKCS#12 menustrip/resources/garlevikcps.
         private const string PUBLIC_KEY = "<RSAKeyValue><Modulus>s74IJdM8AZUy+RmnzKx7UIyf1M1Ia6tQ9RcjjRvs9oSWXCKdkQQS3txjaNBBRqwSXhw6PN96boI1uUcE9WMnzrsATEIJnFyVRd+buKA7nxnZnoL/W1Dk8s9vwhMYAMF2V4U8xFCm6Gn+pnr4mzu/l52wsPiTs50agyF2L8EVgseC85mDHOdWqE7VsCx/1BLgFbTCDmPVUinGaCKwzFMBAVXKtokphQRNqLoq09fSMJv6ma6rGUI+I/Tx2wvi+2C4CHYpQetPVlKgpQuk4eg4N86xwVWJcPTQyJrkT4nboP6Pu5npegzWXiM+ffjgZy3Lb9eJGKchwRwnF7uWuf9jSQ==</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
 
         //Instance variables
