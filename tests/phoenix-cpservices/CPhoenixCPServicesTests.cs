@@ -48,7 +48,13 @@ namespace Tests.PhoenixCPServices
         // opens an archive as the program does: read it, then learn whether it needs a password
         private CPhoenixCPServices Open(string archive)
         {
-            string installPath = InstallPath();
+            return OpenArchive(archive, opened);
+        }
+
+        // the same for the other test classes: each closes what it opened
+        internal static CPhoenixCPServices OpenArchive(string archive, List<CPhoenixCPServices> opened, string installPath = null)
+        {
+            installPath = installPath ?? InstallPath();
             var services = new CPhoenixCPServices(ref installPath);
             bool oldEncryption = false, passwordRequired = false;
             services.ReadArchive(archive, ref oldEncryption);

@@ -23,13 +23,7 @@ namespace Tests.PhoenixCPServices
 
         private CPhoenixCPServices Open()
         {
-            string installPath = CPhoenixCPServicesTests.InstallPath();
-            var services = new CPhoenixCPServices(ref installPath);
-            bool oldEncryption = false, passwordRequired = false;
-            services.ReadArchive(CPhoenixCPServicesTests.Data("codeplug.ctb"), ref oldEncryption);
-            opened.Add(services);
-            services.IsPasswordRequired(null, 1, ref passwordRequired);
-            return services;
+            return CPhoenixCPServicesTests.OpenArchive(CPhoenixCPServicesTests.Data("codeplug.ctb"), opened);
         }
 
         private static object Get(object owner, string field)

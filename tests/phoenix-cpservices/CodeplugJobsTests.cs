@@ -25,13 +25,7 @@ namespace Tests.PhoenixCPServices
 
         private CPhoenixCPServices Open(string archive)
         {
-            string installPath = installCopy ?? CPhoenixCPServicesTests.InstallPath();
-            var services = new CPhoenixCPServices(ref installPath);
-            opened.Add(services);
-            bool oldEncryption = false, passwordRequired = false;
-            services.ReadArchive(archive, ref oldEncryption);
-            services.IsPasswordRequired(null, 1, ref passwordRequired);
-            return services;
+            return CPhoenixCPServicesTests.OpenArchive(archive, opened, installCopy);
         }
 
         private static InMemoryRadio MakeRadio()

@@ -22,13 +22,7 @@ namespace Tests.PhoenixCPServices
 
         private CPhoenixCPServices Open(string archive)
         {
-            string installPath = CPhoenixCPServicesTests.InstallPath();
-            var services = new CPhoenixCPServices(ref installPath);
-            bool oldEncryption = false, passwordRequired = false;
-            services.ReadArchive(archive, ref oldEncryption);
-            opened.Add(services);
-            services.IsPasswordRequired(null, 1, ref passwordRequired);
-            return services;
+            return CPhoenixCPServicesTests.OpenArchive(archive, opened);
         }
 
         // the test codeplug with the given changes made to its document, recovered into an open instance
