@@ -51,6 +51,13 @@ namespace Pritatro.Common.BinarySerializer
 			"System.Collections.ArrayList"
 		};
 
+		private readonly HashSet<string> _collectionAssemblies = new HashSet<string>
+		{
+			"mscorlib",
+			"System",
+			"System.Core"
+		};
+
 		private readonly List<string> _arrayPostfixes = new List<string>
 		{
 			"[][]",
@@ -458,13 +465,15 @@ namespace Pritatro.Common.BinarySerializer
 				return;
 			}
 
-			if (_collectionSuffixes.Any(typeName.StartsWith))
+			if (_collectionSuffixes.Any(typeName.StartsWith) && (assembly == null || _collectionAssemblies.Contains(assembly.Split(',')[0].Trim())))
 			{
+				AddGenericArguments(typeName, ref typeList);
 				return;
 			}
 
 			if (_nullableSuffixes.Any(typeName.StartsWith))
 			{
+				AddGenericArguments(typeName, ref typeList);
 				return;
 			}
 
@@ -474,6 +483,47 @@ namespace Pritatro.Common.BinarySerializer
 			}
 
 			typeList.Add(new BinarySerializerTypeInfo(typeName, assembly));
+		}
+
+		private void AddGenericArguments(string typeName, ref HashSet<BinarySerializerTypeInfo> typeList)
+		{
+			var open = typeName.IndexOf('[');
+			var depth = 0;
+			var start = open + 1;
+			for (var i = start; open >= 0 && i < typeName.Length && depth >= 0; ++i)
+			{
+				depth += typeName[i] == '[' ? 1 : typeName[i] == ']' ? -1 : 0;
+				if ((typeName[i] == ',' && depth == 0) || depth < 0)
+				{
+					AddGenericArgument(typeName.Substring(start, i - start).Trim(), ref typeList);
+					start = i + 1;
+				}
+			}
+		}
+
+		private void AddGenericArgument(string argument, ref HashSet<BinarySerializerTypeInfo> typeList)
+		{
+			if (argument.StartsWith("[") && argument.EndsWith("]"))
+			{
+				argument = argument.Substring(1, argument.Length - 2);
+			}
+
+			var depth = 0;
+			var comma = argument.Length;
+			for (var i = 0; i < argument.Length && comma == argument.Length; ++i)
+			{
+				depth += argument[i] == '[' ? 1 : argument[i] == ']' ? -1 : 0;
+				comma = argument[i] == ',' && depth == 0 ? i : comma;
+			}
+
+			var typeName = argument.Substring(0, comma).Trim();
+			var assembly = comma < argument.Length ? argument.Substring(comma + 1).Trim() : null;
+			while (_arrayPostfixes.FirstOrDefault(typeName.EndsWith) is string postfix)
+			{
+				typeName = typeName.Remove(typeName.Length - postfix.Length);
+			}
+
+			AddType(typeName, assembly?.Split(',')[0].Trim() == "mscorlib" ? null : assembly, ref typeList);
 		}
 
 		private void GetAdditionalInfoTypes(object obj, ref HashSet<BinarySerializerTypeInfo> typeList)

@@ -143,6 +143,19 @@ namespace Tests.BinarySerializerParts
         }
 
         [Fact]
+        public void TheTypesThatCloseACollectionAndTheAssemblyACollectionComesFromAreVerified()
+        {
+            var empty = Parse(new Dictionary<string, List<BsInner>>()).Verify(new BinarySerializerTypeInfo[0]);
+            Assert.Equal(new[] { typeof(BsInner).FullName }, empty.NotExpectedTypes.Select(t => t.Type));
+
+            var bytes = Serialize(new HashSet<string> { "a" });
+            var text = System.Text.Encoding.ASCII.GetString(bytes);
+            System.Text.Encoding.ASCII.GetBytes("System.Cxre").CopyTo(bytes, text.IndexOf("System.Core", StringComparison.Ordinal));
+            var moved = new BinarySerializer().Parse(bytes).Verify(new BinarySerializerTypeInfo[0]);
+            Assert.StartsWith("System.Cxre,", moved.NotExpectedTypes.Single().AssemblyName);
+        }
+
+        [Fact]
         public void ExpandGivesAClassTreeWithoutCreatingTheTypes()
         {
             var root = (BinarySerializerClass)Parse(NewSample()).Expand();
