@@ -16,6 +16,7 @@ namespace SSLMangrComp.ConnectionLayer
 
         static TcpClient client;
         SslStream sslStream;
+        X509Chain caChain;
 
 
         /// <summary>
@@ -68,7 +69,8 @@ namespace SSLMangrComp.ConnectionLayer
                 sslStream.SetCipherList(clientConfig.CipherSuites);
                 /* We are only giving one -remoteCert for the remoteCertifiate ranther than  a       Stack of certs, as we will be giving only one Root Cert.*/
 
-                sslStream.AuthenticateAsClient(pnIPAddress.ToString(), localCerts, remoteCert != null ? new X509Chain(remoteCert.PEM) : new X509Chain(), SslProtocols.Tls, SslStrength.All, false);
+                caChain = remoteCert != null ? new X509Chain(remoteCert.PEM) : new X509Chain();
+                sslStream.AuthenticateAsClient(pnIPAddress.ToString(), localCerts, caChain, SslProtocols.Tls, SslStrength.All, false);
                 
                 if (!sslStream.IsMutuallyAuthenticated)
                 {
@@ -203,7 +205,7 @@ namespace SSLMangrComp.ConnectionLayer
                 case VerifyResult.X509_V_ERR_SELF_SIGNED_CERT_IN_CHAIN:
                 case VerifyResult.X509_V_ERR_CERT_UNTRUSTED:
                     {
-                        bOK = CheckCert(cert, chain);
+                        bOK = CheckCert(cert, caChain);
                         break;
                     }
                 default:// any other verification error rejects the certificate
@@ -251,10 +253,10 @@ namespace SSLMangrComp.ConnectionLayer
         }
 
         /// <summary>
-        /// This interface checks the remote certificte Chain recived from the server.
+        /// This interface checks the remote certificte against the configured CA certificates.
         /// </summary>
         /// <param name="cert">Remote Certificate</param>
-        /// <param name="chain">Certifcate Chain</param>
+        /// <param name="chain">Configured Certifcate Chain</param>
         /// <returns>True if validation was successful, false otherwise. </returns>
         public bool CheckCert(OpenSSL.X509.X509Certificate cert, X509Chain chain)
         {

@@ -18,6 +18,7 @@ namespace SSLMangrComp.ConnectionLayer
         private SslStream sslStream;
 
         private SecureClientConfiguration clientConfig;
+        private X509Chain caChain;
 
 
         public TLSClientWatcher()
@@ -64,7 +65,8 @@ namespace SSLMangrComp.ConnectionLayer
 
                 sslStream.SetCipherList(clientConfig.CipherSuites);
 
-                sslStream.AuthenticateAsClient(PNip.ToString(), localCerts, cACert != null ? new X509Chain(cACert.PEM) : new X509Chain(),
+                caChain = cACert != null ? new X509Chain(cACert.PEM) : new X509Chain();
+                sslStream.AuthenticateAsClient(PNip.ToString(), localCerts, caChain,
                     SslProtocols.Tls, SslStrength.All, false);
 
                 if (!sslStream.IsMutuallyAuthenticated)
@@ -192,7 +194,7 @@ namespace SSLMangrComp.ConnectionLayer
                     }
                 case VerifyResult.X509_V_ERR_DEPTH_ZERO_SELF_SIGNED_CERT:
                     {
-                        validationResult = CheckCert(cert, chain);
+                        validationResult = CheckCert(cert, caChain);
                         if (!validationResult)
                         {
                             Pritatro.Common.CustomException.CommonException ex = new Pritatro.Common.CustomException.CommonException(Pritatro.Common.CustomException.CommonErrorCode.VERIFY_CERTNOTTRUSTED);
@@ -207,7 +209,7 @@ namespace SSLMangrComp.ConnectionLayer
                 case VerifyResult.X509_V_ERR_UNABLE_TO_VERIFY_LEAF_SIGNATURE:
                 case VerifyResult.X509_V_ERR_CERT_UNTRUSTED:
                     {
-                        validationResult = CheckCert(cert, chain);
+                        validationResult = CheckCert(cert, caChain);
                         break;
                     }
             }
