@@ -110,6 +110,25 @@ namespace Tests.Menustrip
         }
 
         [Fact]
+        public void AFileEncryptedIntoAStringBufferDecryptsBackToItsBytes()
+        {
+            string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "resources", "MainMenu.xml");
+            Type secure = typeof(CMenuStripHandler).Assembly.GetType("menuhandler.CSecure");
+            Type encryptType = secure.GetNestedType("EncryptType");
+            object type = Enum.Parse(encryptType, "PREDEFINEDS");
+            foreach (bool compress in new[] { false, true })
+            {
+                object[] encrypt = { source, string.Empty, compress, type };
+                secure.GetMethod("EncryptFile", new[] { typeof(string), typeof(string).MakeByRefType(), typeof(bool), encryptType })
+                    .Invoke(Activator.CreateInstance(secure, true), encrypt);
+                object[] decrypt = { Convert.FromBase64String((string)encrypt[1]), null, compress, type };
+                secure.GetMethod("DecryptFile", new[] { typeof(byte[]), typeof(byte[]).MakeByRefType(), typeof(bool), encryptType })
+                    .Invoke(Activator.CreateInstance(secure, true), decrypt);
+                Assert.Equal(File.ReadAllBytes(source), (byte[])decrypt[1]);
+            }
+        }
+
+        [Fact]
         public void ShortcutNamesGiveTheirKeysAndAnUnknownNameNone()
         {
             var shortcuts = new CShorcutHandler();

@@ -400,7 +400,7 @@ namespace menuhandler
         }
 
         /// <summary>
-        /// Encrypts a file, prefixed with a UTF-8 byte order mark, into a string buffer.
+        /// Encrypts a file, prefixed with a UTF-8 byte order mark, into a string buffer (base64).
         /// </summary>
         public void EncryptFile(string fileName, ref string buffer, bool compress, EncryptType type)
         {
@@ -441,8 +441,7 @@ namespace menuhandler
                         encryptedStream = new MemoryStream();
                         cryptoStream = new CryptoStream(encryptedStream, rijndael.CreateEncryptor(), CryptoStreamMode.Write);
                         WriteThroughCryptoStream(sourceStream);
-                        encryptedStream.Position = 0L;
-                        buffer = new StreamReader(encryptedStream).ReadToEnd();
+                        buffer = Convert.ToBase64String(encryptedStream.ToArray());
                     }
                     else
                     {
@@ -456,8 +455,7 @@ namespace menuhandler
                         encryptedStream = new MemoryStream();
                         cryptoStream = new CryptoStream(encryptedStream, rijndael.CreateEncryptor(), CryptoStreamMode.Write);
                         WriteThroughCryptoStream(sourceStream);
-                        encryptedStream.Position = 0L;
-                        buffer = new StreamReader(encryptedStream).ReadToEnd();
+                        buffer = Convert.ToBase64String(encryptedStream.ToArray());
                     }
                 }
                 catch (CCustomException ex)
