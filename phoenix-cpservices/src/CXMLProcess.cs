@@ -205,6 +205,7 @@ namespace phoenix_cpservices {
                         }
                         newNode.AppendChild(selectedNode);
                         selectedNode = newNode;
+                        nodeType++;
                     }
                 }
             }

@@ -91,6 +91,22 @@ namespace Tests.PhoenixCPServices
         }
 
         [Fact]
+        public void AModifiedFieldMissingFromTheCodeplugGoesUnderItsListAndTheNearestAncestorTheCodeplugHolds()
+        {
+            var pack = new XmlDocument();
+            pack.LoadXml("<PACK><APP_PARTITION><GRP><FLD><CONVERSION/></FLD></GRP></APP_PARTITION></PACK>");
+            var codeplug = new XmlDocument();
+            codeplug.LoadXml("<CODEPLUG><APP_PARTITION Applicable=\"Enabled\"><GRP ListID=\"1\"/></APP_PARTITION></CODEPLUG>");
+            var field = new XmlDocument();
+            field.LoadXml("<FLD ListID=\"3\">5</FLD>");
+            var updates = new XmlDocument();
+            updates.LoadXml("<UPDATES/>");
+
+            Internal("CXMLProcess").GetMethod("AddModifiedField", Any).Invoke(null, new object[] { field.DocumentElement, pack.SelectSingleNode("//FLD"), codeplug, updates });
+            Assert.Equal("<UPDATES><APP_PARTITION Applicable=\"Enabled\"><GRP Applicable=\"Enabled\" ListID=\"3\"><FLD ListID=\"3\">5</FLD></GRP></APP_PARTITION></UPDATES>", updates.OuterXml);
+        }
+
+        [Fact]
         public void TheNodeCacheFollowsTheDocumentAndReturnsOnlyTheNodeAskedFor()
         {
             var doc = new XmlDocument();
