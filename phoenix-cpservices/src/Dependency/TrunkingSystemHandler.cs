@@ -855,9 +855,9 @@ namespace phoenix_cpservices.Dependency
 					else
 					{
 						//Update shadow attributes
-						cpXmlHandling.HndlFldAttrDpd("TRK_PER_PREF_SITE_DLH_TYPE", CPXMLConstants.ENABLED, listID, -1, checkOnly, ref updNodes, ref chkNodes);
+						cpXmlHandling.HndlFldAttrDpd("TRK_PER_PREF_SITE_DLH_TYPE", CPXMLConstants.ENABLED, ppssListID, -1, checkOnly, ref updNodes, ref chkNodes);
 						//Update shadow attributes
-						cpXmlHandling.HndlFldAttrDpd("TRK_PER_AG_TG_FS_DLH_TYPE", CPXMLConstants.ENABLED, listID, -1, checkOnly, ref updNodes, ref chkNodes);
+						cpXmlHandling.HndlFldAttrDpd("TRK_PER_AG_TG_FS_DLH_TYPE", CPXMLConstants.ENABLED, ppssListID, -1, checkOnly, ref updNodes, ref chkNodes);
 
 						///Default ID
 						XmlNode tempEMERTYNode = null;
