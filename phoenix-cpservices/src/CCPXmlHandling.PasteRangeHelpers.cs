@@ -295,9 +295,6 @@ namespace phoenix_cpservices
                             idFieldNode = parentNode[idFieldName];
                             this.fldRangeObj.GetDefault(typeFieldName, out typeValue);
                             this.fldRangeObj.GetDefault(idFieldName, out idValue);
-                            UpdateItemFldValue(fieldNode, typeValue, idValue);
-                            UpdateFieldValue(typeFieldNode, typeValue);
-                            UpdateFieldValue(idFieldNode, idValue);
                             if (!this.ValidateRange(name, fieldValue, listID, listLetID, ref updNodes, delItems))
                             {
                                 if (fieldNode.Attributes["TypeID"] != null)
